@@ -1,0 +1,71 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+[Serializable]
+public class FriendModelList
+{
+    [SerializeField]
+    private List<FriendModel> l;
+
+	public FriendModelList()
+	{
+	}
+
+	/// <summary>
+	/// Creates the list lazily. The other members use l directly and throw if List has not been
+	/// read first while l is still null.
+	/// </summary>
+	public List<FriendModel> List
+	{
+		get {
+			if (l == null) {
+				l = new List<FriendModel>();
+			}
+			return l;
+		}
+	}
+
+	public void AddFriend(FriendModel theFriend)
+	{
+		// Does not check for duplicates; the same user can be added twice.
+		l.Add(theFriend);
+	}
+
+	public void RemoveFriend(FriendModel theFriend)
+	{
+        FriendModel foundModel = l.Find(x => x.UserId == theFriend.UserId);
+        if (foundModel != null)
+        {
+            l.Remove(foundModel);
+        }
+    }
+
+    public void RemoveFriend(string theFriendID)
+    {
+        FriendModel foundModel = l.Find(x => x.UserId == theFriendID);
+        if (foundModel != null)
+        {
+            l.Remove(foundModel);
+        }
+    }
+
+    public FriendModel GetFriend(string id)
+    {
+        FriendModel foundModel = l.Find(x => x.UserId == id);
+        return foundModel;
+    }
+
+    public int Total
+	{
+		get {
+			return l.Count;
+		}
+	}
+
+	public bool IsContain(string theFriendID)
+    {
+		var found = l.Find(x => x.UserId == theFriendID);
+		return found != null;
+    }
+}

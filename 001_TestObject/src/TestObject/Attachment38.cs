@@ -1,0 +1,11 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Attachment switch key; name selects what is shown.
+    /// </summary>
+    public class Attachment38
+    {
+        public double time { get; set; }
+        public string name { get; set; }
+    }
+}

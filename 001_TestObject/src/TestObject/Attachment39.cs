@@ -1,0 +1,11 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Attachment switch key; name selects the attachment at time.
+    /// </summary>
+    public class Attachment39
+    {
+        public double time { get; set; }
+        public string name { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TestObject
+{
+    /// <summary>
+    /// One colour keyframe with a whole-number time.
+    /// </summary>
+    public class Color140
+    {
+        public Color140() {}
+        public int time { get; set; }
+        public string color { get; set; }
+        public string curve { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Slot colour key; colour stays an unparsed string.
+    /// </summary>
+    public class Color39
+    {
+        public double time { get; set; }
+        public string color { get; set; }
+        public string curve { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Rotate keyframe with a whole-number time and a fractional angle.
+    /// </summary>
+    public class Rotate189
+    {
+        public Rotate189() {}
+        public int time { get; set; }
+        public double angle { get; set; }
+        public string curve { get; set; }
+    }
+}

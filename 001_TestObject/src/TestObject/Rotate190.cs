@@ -1,0 +1,13 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Rotate keyframe with a whole-number time and a fractional angle.
+    /// </summary>
+    public class Rotate190
+    {
+        public Rotate190() {}
+        public int time { get; set; }
+        public double angle { get; set; }
+        public string curve { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Rotate key; double angle keeps fractional rotation values.
+    /// </summary>
+    public class Rotate24
+    {
+        public double time { get; set; }
+        public double angle { get; set; }
+        public string curve { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace TestObject
+{
+    /// <summary>
+    /// One scale keyframe in which time, x and y are all whole numbers.
+    /// </summary>
+    public class Scale190
+    {
+        public Scale190() {}
+        public int time { get; set; }
+        public int x { get; set; }
+        public int y { get; set; }
+        public string curve { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Deform key with only time and curve fields.
+    /// </summary>
+    public class Tail6
+    {
+        public double time { get; set; }
+        public string curve { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Translate key with int offsets; fractions cannot be held.
+    /// </summary>
+    public class Translate27
+    {
+        public double time { get; set; }
+        public int x { get; set; }
+        public int y { get; set; }
+        public string curve { get; set; }
+    }
+}
