@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityEngine.Audio;
 
 /// <summary>
 /// Holds the scene's audio sources. A left and a right source per sound kind let both sides of a

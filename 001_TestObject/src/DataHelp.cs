@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Holds the stored help steps and the sprites and text-box template that HelpEditor reads when

@@ -1,4 +1,3 @@
-using MEC;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 
-using Monster;
 /// <summary>
 /// Lists the monsters below grade 3 in the box so items can be used on them; grid cells are pooled
 /// and reused.

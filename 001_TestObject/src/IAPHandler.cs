@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine.Purchasing;
 using System;
-using Stores.DataModels;
 
 public class IAPHandler : SingletonMonoBehaviour<IAPHandler>
 {

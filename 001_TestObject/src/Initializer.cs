@@ -1,4 +1,3 @@
-using PRIRONOR.Graphical.Popup;
 using UnityEngine;
 using UnityEngine.Events;
 

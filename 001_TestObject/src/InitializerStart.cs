@@ -1,11 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using KH.WorldMapSystem;
 using UnityEngine.SceneManagement;
-using KH.Networking;
-using PRIRONOR.Utility;
 using Sfs2X.Entities.Data;
-using PRIRONOR.Compression.Codec;
 using System.Security.Cryptography;
 using PRIRONOR.ThirdParty;
 using System.IO;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using LitJson;
-using Garsavo.Network.Common;
 using PRIRONOR.ThirdParty;
 using TMPro;
 using UnityEngine;

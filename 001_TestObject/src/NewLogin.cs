@@ -1,4 +1,3 @@
-using Telsavik2x.Android;
 using Sfs2X.Entities.Data;
 using System;
 using System.Collections;

@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using UnityEngine.SocialPlatforms.Impl;
 
 /// <summary>
 /// Singleton news panel. The static members assume exactly one instance, and it must have run Awake

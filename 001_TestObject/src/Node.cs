@@ -1,5 +1,3 @@
-using BansheeGz.BGSpline.Curve;
-using BansheeGz.BGSpline.Components;
 using UnityEngine;
 using Spine.Unity;
 

@@ -1,8 +1,6 @@
-using GameDataVariable;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
 public class PvpChancesManager: MonoBehaviour {

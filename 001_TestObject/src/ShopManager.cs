@@ -1,4 +1,3 @@
-using Smartfox.Lib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

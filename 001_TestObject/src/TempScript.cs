@@ -1,13 +1,7 @@
 using System;
-using BigDigits;
-using Com.Mansion.Battle;
-using Stores;
 using PRIRONOR.ThirdParty;
-using Newtonsoft.Json;
 using Sfs2X.Entities.Data;
 using UnityEngine;
-using UnityEngine.U2D;
-using Utils;
 using Random = UnityEngine.Random;
 
 /// <summary>

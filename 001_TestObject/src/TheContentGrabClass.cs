@@ -3,7 +3,6 @@ using System;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 /// <summary>
 /// Marked serializable so both fields are kept when an instance is serialized.
 /// </summary>

@@ -1,7 +1,5 @@
-using PRIRONOR.Analytic;
 using PRIRONOR.ThirdParty;
 using UnityEngine;
-using UnityEngine.Analytics;
 
 public class ThirdPartyCallback : MonoBehaviour
 {

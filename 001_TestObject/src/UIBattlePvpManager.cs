@@ -1,4 +1,3 @@
-using com.cumulus.resourcemanager;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

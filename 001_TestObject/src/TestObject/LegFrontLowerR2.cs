@@ -1,0 +1,14 @@
+namespace TestObject
+{
+    /// <summary>
+    /// Region attachment "leg_front_lower_r" of the leg_front_lower_r slot in the default skin.
+    /// </summary>
+    public class LegFrontLowerR2
+    {
+        public double x { get; set; }
+        public double y { get; set; }
+        public double rotation { get; set; }
+        public int width { get; set; }
+        public int height { get; set; }
+    }
+}
