@@ -50,7 +50,7 @@ namespace UnityEngine
                 {
                     foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        if (field.IsNotSerialized || field.IsInitOnly || field.Name.Contains("<"))
+                        if (field.IsDefined(typeof(NonSerializedAttribute), false) || field.IsInitOnly || field.Name.Contains("<"))
                         {
                             continue;
                         }

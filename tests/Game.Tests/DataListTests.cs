@@ -32,13 +32,14 @@ public class DataListTests
     [Fact]
     public void AddedRowIsFoundByIdAndCounted()
     {
-        MonsterBox box = new MonsterBox();
-        BoxModel monster = JsonUtility.FromJson<BoxModel>("{\"i\":7}");
+        ElementList elements = new ElementList();
+        ElementType wind = JsonUtility.FromJson<ElementType>("{\"i\":7,\"n\":\"WIND\"}");
 
-        box.Add(monster);
+        elements.Add(wind);
 
-        Assert.Same(monster, box.Get("7"));
-        Assert.Equal(1, box.GetCount());
+        Assert.Same(wind, elements.Get("7"));
+        Assert.Equal("WIND", elements.GetName(7));
+        Assert.Equal(1, elements.GetCount());
     }
 
     [Fact]
