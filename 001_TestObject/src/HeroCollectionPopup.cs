@@ -109,7 +109,7 @@ public class HeroCollectionPopup : MonoBehaviour {
         }
     }
 
-    public void Show(BoxModel _boxModel, InventoryItemModel _itemModel, string id, int indexMonster, bool isManager) {
+    public void Show(BoxModel _boxModel, InventoryItemModel _itemModel, string id, int indexMonster, bool isManager = false) {
         boxModel = _boxModel;
         itemModel = _itemModel;
         itemId = id;

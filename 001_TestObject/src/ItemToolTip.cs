@@ -100,7 +100,7 @@ public class ItemTooltip : MonoBehaviour {
     }
 
     private Vector2 GetTooltipPosition(Vector2 itemPos) {
-        AudioManager.instance.PlayUISFX(AudioManager.SFXClip.SFX_KEY_POPUP);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         // Setting the world position first lets Unity work out the matching anchoredPosition,
         // which is then lifted by half the height so the tooltip sits above the item.
         transform.position = itemPos;

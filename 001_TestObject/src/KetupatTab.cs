@@ -224,7 +224,7 @@ public class KetupatTab : MonoBehaviour
     private void Exchange()
     {
         int current = GetCurrentQty();
-        AudioManager.instance.PlayUISFX(AudioManager.SFXClip.SFX_KEY_POPUP);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         if(current < ketupatNeed)
         {
             UiManager.instance.OneOptionPopup(
@@ -240,7 +240,7 @@ public class KetupatTab : MonoBehaviour
 
     private void CancelConfirmation() {
         UiManager.instance.HidePopup();
-        AudioManager.instance.PlayUISFX(AudioManager.SFXClip.SFX_BUTTON_BACK);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
     }
 
     public void ClearSequences() {

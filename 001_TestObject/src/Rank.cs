@@ -6,8 +6,8 @@ public class Rank {
     /// RANK[RANK_S - 1] is "S".
     /// </summary>
     public static string[] RANK = new string[] { "C", "B", "A", "S" };
-    public static int RANK_C = 1;
-    public static int RANK_B = 2;
-    public static int RANK_A = 3;
-    public static int RANK_S = 4;
+    public const int RANK_C = 1;
+    public const int RANK_B = 2;
+    public const int RANK_A = 3;
+    public const int RANK_S = 4;
 }

@@ -172,7 +172,7 @@ public class SocialManager : MonoBehaviour
                 if (currentCategory == SocialTabCategory.INGAME)
                     RefreshSocUI();
             break;
-            case FriendAction.ASK_REQUEST:
+            case FriendAction.ADD:
                 if(currentCategory == SocialTabCategory.REQUEST)
                     RefreshSocUI();
             break;

@@ -120,7 +120,7 @@ public class TPLoader : MonoBehaviour
     {
         // temp is used right after this, so the run must complete and the callback fire before the
         // next line.
-        yield return SingletonL.Run(SingletonL.Instance.sb._LoadBlurImage(nameTake), (output) =>
+        yield return SingletonL.Run(SingletonL.Instance.sb._LoadBlurImage(nameTake), (Sprite output) =>
         {
             temp = output;
         });
@@ -129,7 +129,7 @@ public class TPLoader : MonoBehaviour
         Sprite tempsrpite = Sprite.Create(temp.texture, new Rect(0, 0, temp.texture.width, temp.texture.height), Vector2.down, 100);
         tempsrpite.name = temp.name;
         bool sk = false;
-        yield return SingletonL.Run(SingletonL.Instance.sb._CreateBlurImage(tempsrpite), (output) =>
+        yield return SingletonL.Run(SingletonL.Instance.sb._CreateBlurImage(tempsrpite), (bool output) =>
         {
             sk = output;
         });
@@ -140,7 +140,7 @@ public class TPLoader : MonoBehaviour
     {
         Sprite toAplly = null;
 
-        yield return SingletonL.Run(SingletonL.Instance.sb._LoadBlurImage(nameS), (output) =>
+        yield return SingletonL.Run(SingletonL.Instance.sb._LoadBlurImage(nameS), (Sprite output) =>
         {
             toAplly = output;
         });

@@ -865,7 +865,7 @@ public class UiManager : MonoBehaviour {
     popupUniversal.SetPopupLimited (msg, leftLabel, leftFunc, rightLabel, rightFunc, spr);
   }
 
-  public  void OneOptionPopup (string msg, string midLabel, UnityAction midFunc) {
+  public  void OneOptionPopup (string msg, string midLabel, UnityAction midFunc = null) {
     if (midFunc == null) {
       midFunc = DefaultUnityAction;
     }
@@ -1299,7 +1299,7 @@ public class UiManager : MonoBehaviour {
     dropDownNotification.SetActive (true);
   }
 
-  public void ShowReport(string msg, int colorMode){
+  public void ShowReport(string msg, int colorMode = 0){
     switch(colorMode){
       case 0:
         reportImage.color = Color.white;

@@ -379,7 +379,7 @@ public class UserSession
     public void UpdateAchievement(int index)
     {
         // Adds the index if it is missing.
-        achievements[index] = (int)AchievementStat.Cleared;
+        achievements[index] = (int)AchievementStat.Claimed;
     }
     #endregion
 

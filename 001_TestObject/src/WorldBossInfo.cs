@@ -365,7 +365,7 @@ public class WorldBossInfo : MonoBehaviour
 
     public void ToFormation()
     {
-        AudioManager.instance.PlayUISFX((int)SFX_UIType.UI_MENU_CLICK);
+        AudioManager.instance.PlayUISFX((int)UISFX.SELECT);
         // The formation screen is told to come back here and gets a copy of the current box ids.
         UiManager.instance.ShowUI("HeroMenuTournament");
         HeroMenuTournament.TargetUi = "WorldBossInfo";
@@ -423,7 +423,7 @@ public class WorldBossInfo : MonoBehaviour
     /// </summary>
     public void Battle()
     {
-        AudioManager.instance.PlayUISFX((int)SFX_UIType.UI_MENU_CLICK_2);
+        AudioManager.instance.PlayUISFX((int)UISFX.GO_BATTLE);
 
         if (!isCounting)
         {
@@ -609,7 +609,7 @@ public class WorldBossInfo : MonoBehaviour
     void ToShop()
     {
         UiManager.instance.OpenShopDirectly("CharacterManager");
-        ShopManager.ShopType = (int)ShopType.Diamond;
+        ShopManager.ShopType = ShopIndex.DIAMOND;
     }
 
     /// <summary>

@@ -215,7 +215,7 @@ public class ketupatExchangeMenu : MonoBehaviour
             return ;
         }
         UiManager.instance.ShowUI("Event");
-        AudioManager.instance.PlayUISFX(AudioManager.SFXClip.SFX_BUTTON_BACK);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
     }
     bool timeInit = false;
     IEnumerator TimeOutHandler() {

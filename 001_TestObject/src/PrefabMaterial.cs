@@ -1,0 +1,101 @@
+using System.Collections;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Monster portrait slot: portrait, element background, grade badge and a check mark. The name
+/// label is filled by the screens that show one, not here.
+/// </summary>
+public class PrefabMaterial : MonoBehaviour
+{
+    public Image monsterImage;
+    public Image bgElementImage;
+    public TextMeshProUGUI textName;
+
+    [SerializeField] private Image gradeImage;
+    [SerializeField] private GameObject checklist;
+
+    private MonsterModel model;
+
+    /// <summary>
+    /// The monster last shown, for the monster tooltip.
+    /// </summary>
+    public MonsterModel Model { get { return model; } }
+
+    /// <summary>
+    /// Colour and material are left alone, so a slot greyed by its screen stays grey.
+    /// </summary>
+    public void SetStatusMonster(MonsterModel _model)
+    {
+        model = _model;
+        monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
+        bgElementImage.sprite = SpriteManager.TakeElement(FirstElement());
+        gradeImage.sprite = SpriteManager.TakeGrade(model.MonsterGrade);
+    }
+
+    /// <summary>
+    /// A monster of a PvP team carries only its id; the portrait comes from the monster table.
+    /// </summary>
+    public void SetStatusMonster(FightingMonsterModel monster)
+    {
+        SetStatusMonster(GameData.Instance.Monsters.Get(monster.MonsterId));
+    }
+
+    /// <summary>
+    /// Same as SetStatusMonster, spread over frames so a list of slots fills in gradually.
+    /// </summary>
+    public IEnumerator SetStatusAsCoroutine(MonsterModel _model)
+    {
+        model = _model;
+        yield return new WaitForEndOfFrame();
+        monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
+        yield return new WaitForEndOfFrame();
+        bgElementImage.sprite = SpriteManager.TakeElement(FirstElement());
+        gradeImage.sprite = SpriteManager.TakeGrade(model.MonsterGrade);
+    }
+
+    /// <summary>
+    /// Battle slots show only the portrait, and start a battle at full colour.
+    /// </summary>
+    public void SetStatusMonsterForBattle(MonsterModel _model)
+    {
+        model = _model;
+        monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
+        SetWhiteColor();
+    }
+
+    public void EnableChecklist()
+    {
+        checklist.SetActive(true);
+    }
+
+    public void DisableChecklist()
+    {
+        checklist.SetActive(false);
+    }
+
+    /// <summary>
+    /// Grey shader and tint go together; SetWhiteColor clears both.
+    /// </summary>
+    public void SetGreyColor()
+    {
+        monsterImage.material = MainMenu.GreyShader;
+        monsterImage.color = Color.gray;
+    }
+
+    public void SetWhiteColor()
+    {
+        monsterImage.color = Color.white;
+        monsterImage.material = null;
+    }
+
+    /// <summary>
+    /// ElementIcon holds one or two element names separated by a space; the background shows the
+    /// first.
+    /// </summary>
+    private string FirstElement()
+    {
+        return model.ElementIcon.Split(' ')[0];
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Tournament-wide flags; IsFinish is set once the final has been played.
+/// </summary>
+public static class PvpTournamentManager
+{
+    public static bool IsFinish;
+}
