@@ -248,7 +248,10 @@ public class UserSession
 
         // Box ids are numbered again after removals, so BoxId values before this point can change.
         ReloadSessionData();
-        UiManager.instance.SetCurrency();
+        if (UiManager.instance != null)
+        {
+            UiManager.instance.SetCurrency();
+        }
     }
 
     public int BuyPVPTicket
