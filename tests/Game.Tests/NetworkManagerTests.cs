@@ -78,4 +78,28 @@ public class NetworkManagerTests : TestHost
         Assert.False(replied);
         Assert.False(NetworkManager.Instance.IsLoggedIn);
     }
+
+    [Fact]
+    public void ImportantRequestIsSentAgainAfterReconnecting()
+    {
+        Reply("f", "{\"R\":" + Quote("{\"q\":5}") + "}");
+        object result = null;
+        int networkErrors = 0;
+        NetworkRequest request = new NetworkRequest("f");
+        request.OnSuccess += r => result = r;
+        request.OnNetworkError += (code, msg) => networkErrors++;
+        NetworkManager.instance.AssignImportantRequest(request);
+
+        GameServer.DropConnection();
+        NetworkManager.Instance.SendRequest(request);
+        HostLoop.RunFrames(2);
+
+        Assert.Equal(1, networkErrors);
+        Assert.Null(result);
+
+        NetworkManager.Initialize();
+        HostLoop.RunFrames(3);
+
+        Assert.Equal(5, Assert.IsType<StaminaModel>(result).Stamina);
+    }
 }
