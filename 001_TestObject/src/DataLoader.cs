@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// Reads the game's data tables from text resources under JSON_FOLDER ("JSON - " plus the language
 /// code). Two file forms exist: a JSON object holding the rows under "List" (read by
 /// LoadFromResources, the same form the server sends), and a bare JSON array of rows (read by
-/// LoadFromResourcesJSON). Every loaded list gets its id dictionary built.
+/// LoadFromResourcesJSON, whose lists get their id dictionary built at once since ElementList reads
+/// map directly). The other lists build theirs at their first lookup by id, after any step that renumbers
+/// their ids (SetIndexesAsID).
 /// </summary>
 public static class DataLoader
 {
@@ -35,9 +36,7 @@ public static class DataLoader
     /// </summary>
     public static T LoadFromResources<T>(string name)
     {
-        T result = JsonUtility.FromJson<T>(LoadText(name));
-        GenerateDictionary(result);
-        return result;
+        return JsonUtility.FromJson<T>(LoadText(name));
     }
 
     /// <summary>
@@ -90,22 +89,5 @@ public static class DataLoader
     {
         TextAsset text = Resources.Load<TextAsset>(JSON_FOLDER + "/" + name);
         return text.text;
-    }
-
-    /// <summary>
-    /// LoadFromResources takes any type, so a list is recognised by its GenerateDictionary method
-    /// (every WithDictionary has one).
-    /// </summary>
-    private static void GenerateDictionary(object list)
-    {
-        if (list == null)
-        {
-            return;
-        }
-        MethodInfo generate = list.GetType().GetMethod("GenerateDictionary", Type.EmptyTypes);
-        if (generate != null)
-        {
-            generate.Invoke(list, null);
-        }
     }
 }
