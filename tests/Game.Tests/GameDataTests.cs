@@ -16,7 +16,7 @@ public class GameDataTests : TestHost
         Assert.Single(monster.Evolutions);
         Assert.Equal(3, monster.EvolutionTree.Length);
         Assert.Equal("Fire Evo Stone", data.Items.Get("IT0001").ItemName);
-        Assert.Equal(2, data.Shops.Get(0).Wares.GetTotalItem());
+        Assert.Equal(8, data.Shops.Get(0).Wares.GetTotalItem());
         Assert.Equal("Quit the game?", data.UIContent.Get("pop_QUIT").Content);
         Assert.NotEqual("INVALID", data.Elements.GetName(1));
         Assert.NotNull(data.Stages.Get(0).Rewards);
