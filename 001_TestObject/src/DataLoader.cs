@@ -19,6 +19,8 @@ public static class DataLoader
     private const string SHOPS = "Shops";
     private const string SKILLS = "Skills";
     private const string UI_CONTENT = "UIContent";
+    // The last shop list the server sent ("K", kept by NetworkRequest).
+    private const string SAVED_STORE = "Saved Store";
 
     /// <summary>
     /// Rows of the Monsters file sit under "l", because the JSONinitializer tool reads the same
@@ -70,8 +72,16 @@ public static class DataLoader
         return monsters;
     }
 
+    /// <summary>
+    /// The shop list the server sent last, or the shipped table until there is one.
+    /// </summary>
     public static ShopModelList LoadShops()
     {
+        string saved = PlayerPrefs.GetString(SAVED_STORE);
+        if (saved.Length > 0)
+        {
+            return JsonUtility.FromJson<ShopModelList>(saved);
+        }
         return LoadFromResources<ShopModelList>(SHOPS);
     }
 

@@ -5,11 +5,14 @@ using Sfs2X.Core;
 using Sfs2X.Entities.Data;
 using Sfs2X.Requests;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Talks to the game server over SmartFox: sends each request's code and params, and hands every reply
 /// to the request waiting for its code and to the listeners of that code. Replies are handled on the
-/// game's frame, in Update.
+/// game's frame, in Update, which also advances GameData.GameTime; once logged in, GameData.AutoSyncTime
+/// keeps it in step with the server. A connection lost while the game UI is up shows UiManager's
+/// connection error popup, whose button connects and logs in again.
 /// </summary>
 public class NetworkManager : MonoBehaviour
 {
@@ -32,6 +35,7 @@ public class NetworkManager : MonoBehaviour
 
     private SmartFox sfs;
     private bool isLoggedIn;
+    private Coroutine syncTime;
 
     // Requests sent (or waiting for the login to be sent) until their reply, in sending order.
     private List<INetworkRequest> requests = new List<INetworkRequest>();
@@ -77,6 +81,7 @@ public class NetworkManager : MonoBehaviour
         {
             sfs.ProcessEvents();
         }
+        GameData._Update();
     }
 
     private void OnConnection(BaseEvent evt)
@@ -84,6 +89,13 @@ public class NetworkManager : MonoBehaviour
         if ((bool)evt.Params["success"])
         {
             UserSession session = SessionManager.CurrentSession;
+            if (string.IsNullOrEmpty(session.UniqueId))
+            {
+                // No session yet (NewLogin's auto-login): the saved account logs in, and the session keeps it.
+                session = SessionManager.CreateNewUserSession();
+                session.UniqueId = PlayerPrefs.GetString(Constant.SAVED_UNIQUE_ID_KEY);
+                session.Token = PlayerPrefs.GetString(Constant.SAVED_TOKEN_KEY);
+            }
             sfs.Send(new LoginRequest(session.UniqueId, session.Token, Zone));
         }
         else
@@ -98,6 +110,14 @@ public class NetworkManager : MonoBehaviour
         foreach (INetworkRequest request in requests.ToArray())
         {
             Send(request);
+        }
+        if (UiManager.reconAct)
+        {
+            UiManager.instance.HideConnectionErrorPopup();
+        }
+        if (syncTime == null)
+        {
+            syncTime = StartCoroutine(GameData.Instance.AutoSyncTime());
         }
         if (NewLogin.instance != null && NewLogin.instance.gameObject.activeInHierarchy)
         {
@@ -114,6 +134,13 @@ public class NetworkManager : MonoBehaviour
     {
         isLoggedIn = false;
         FailAll(ErrorCode.NoConnection, (string)evt.Params["reason"]);
+        if (UiManager.instance != null)
+        {
+            UiManager.instance.ShowConnectionErrorPopup();
+            Button retry = UiManager.instance.GetComponent<GameObjectLoader>().Get("PopUpConnectionError").GetComponentInChildren<Button>();
+            retry.onClick.RemoveAllListeners();
+            retry.onClick.AddListener(Connect);
+        }
     }
 
     /// <summary>

@@ -8,6 +8,8 @@
 //   static void Push(string code, string json)      as the server's own messages ("a", "O", "Q", "kick")
 //                                                   arrive: EXTENSION_RESPONSE with cmd = code. Throws
 //                                                   InvalidOperationException when no client is connected.
+//   static string UserName, Password { get; }       user name and password of the latest successful
+//                                                   login.
 //   static void DropConnection()                    drops the connected client: CONNECTION_LOST with
 //                                                   reason "unknown". Does nothing when none is connected.
 // Behaviour:
@@ -41,6 +43,10 @@ namespace Server
         private static SmartFox current;
 
         public static string RepliesFolder { get; set; }
+
+        public static string UserName { get; private set; }
+
+        public static string Password { get; private set; }
 
         public static void Push(string code, SFSObject data)
         {
@@ -114,6 +120,8 @@ namespace Server
             }
             else
             {
+                UserName = userName;
+                Password = password;
                 client.Deliver(SFSEvent.LOGIN, null, null);
             }
         }

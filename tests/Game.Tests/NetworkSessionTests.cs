@@ -1,0 +1,142 @@
+using System.Collections.Generic;
+using System.Reflection;
+using Server;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class NetworkSessionTests : TestHost
+{
+    // 10 March 2024, 12:00 UTC, in milliseconds since the epoch.
+    private const long Noon = 1710072000000;
+
+    private GameObject popup;
+
+    public NetworkSessionTests()
+    {
+        SessionManager.CreateNewUserSession();
+    }
+
+    // The part of the scene that these jobs reach: the canvas with its loader, UiManager, the connection
+    // error popup with its button, and the main menu (hidden).
+    private void BuildUi()
+    {
+        GameObject canvas = new GameObject("Canvas");
+        popup = new GameObject("PopUpConnectionError");
+        new GameObject("Retry").AddComponent<Button>().transform.SetParent(popup.transform);
+        popup.SetActive(false);
+        GameObject mainMenu = new GameObject("Main Menu UI");
+        mainMenu.SetActive(false);
+        GameObjectLoader loader = canvas.AddComponent<GameObjectLoader>();
+        Set(loader, "doLoad", new[] { popup });
+        Set(loader, "nameObj", new List<string> { popup.name });
+        UiManager ui = canvas.AddComponent<UiManager>();
+        Set(ui, "PopUpConn", popup);
+        ui.mainMenu = mainMenu;
+    }
+
+    private static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+    }
+
+    private static void LogIn()
+    {
+        NetworkManager.Initialize();
+        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
+    }
+
+    [Fact]
+    public void AutoLoginUsesTheSavedAccount()
+    {
+        PlayerPrefs.SetInt(Constant.GUEST_STATUS_KEY, (int)GuestStatus.Guest);
+        PlayerPrefs.SetString(Constant.SAVED_UNIQUE_ID_KEY, "guest-9");
+        PlayerPrefs.SetString(Constant.SAVED_TOKEN_KEY, "token-9");
+        BuildUi();
+        new GameObject("TitleScreen").AddComponent<TitleScreen>();
+        GameObject panel = new GameObject("NewPanelLogin");
+        panel.SetActive(false);
+        Set(panel.AddComponent<NewLogin>(), "panel", new GameObject("Panel"));
+
+        panel.SetActive(true);
+        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance != null && NetworkManager.Instance.IsLoggedIn, 10));
+
+        Assert.Equal("guest-9", GameServer.UserName);
+        Assert.Equal("token-9", GameServer.Password);
+        Assert.Equal("guest-9", SessionManager.CurrentSession.UniqueId);
+        Assert.Equal("token-9", SessionManager.CurrentSession.Token);
+    }
+
+    [Fact]
+    public void LostConnectionShowsThePopupWhoseButtonLogsInAgain()
+    {
+        Reply("f", "{\"R\":" + Quote("{\"q\":5}") + "}");
+        BuildUi();
+        LogIn();
+        object result = null;
+        NetworkRequest request = new NetworkRequest("f");
+        request.OnSuccess += r => result = r;
+        NetworkManager.Instance.AssignImportantRequest(request);
+
+        GameServer.DropConnection();
+        NetworkManager.Instance.SendRequest(request);
+        HostLoop.RunFrames(2);
+
+        Assert.True(popup.activeSelf);
+        Assert.True(UiManager.reconAct);
+        Assert.Null(result);
+
+        popup.GetComponentInChildren<Button>().onClick.Invoke();
+        HostLoop.RunFrames(3);
+
+        Assert.True(NetworkManager.Instance.IsLoggedIn);
+        Assert.Equal(5, Assert.IsType<StaminaModel>(result).Stamina);
+        Assert.False(popup.activeSelf);
+        Assert.False(UiManager.reconAct);
+    }
+
+    [Fact]
+    public void GameTimeRunsWithFramesAndASyncOnTheNextDayMovesOn()
+    {
+        Reply("6", "{\"6\":" + Noon + "}");
+        BuildUi();
+        LogIn();
+        HostLoop.RunFrames(2);
+        long synced = GameData.GameTime;
+
+        HostLoop.RunFrames(60);
+
+        Assert.InRange(synced, Noon, Noon + 100);
+        Assert.Equal(synced + 60 * 16, GameData.GameTime);
+
+        Reply("6", "{\"6\":" + (Noon + 24L * 3600 * 1000) + "}");
+        PvpTournamentRegister.TournamentStat = TourneyStat.RegistrationStart;
+        HostLoop.RunFrames(15 * 60);
+
+        Assert.Equal(TourneyStat.None, PvpTournamentRegister.TournamentStat);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void TheShopListTheServerSentIsLoadedAtTheNextStart()
+    {
+        string shops = "{\"List\":[{\"i\":7,\"w\":" + Quote("{\"l\":[{\"FromId\":\"IT0035\",\"FromQty\":9,\"ToId\":\"IT0002\",\"ToQty\":1}]}") + "}]}";
+        Reply("K", "{\"R\":" + Quote(shops) + "}");
+        LogIn();
+        NetworkManager.Instance.SendRequest(new NetworkRequest("K"));
+        HostLoop.RunFrames(2);
+        FieldInfo data = typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
+        data.SetValue(null, null);
+
+        try
+        {
+            ShopModel shop = Assert.Single(GameData.Instance.Shops.List);
+            Assert.Equal(7, shop.ShopId);
+            Assert.Equal("IT0002", shop.Wares.List[0].ToId);
+        }
+        finally
+        {
+            data.SetValue(null, null);
+        }
+    }
+}
