@@ -10,6 +10,8 @@
 //                                                   InvalidOperationException when no client is connected.
 //   static void DropConnection()                    drops the connected client: CONNECTION_LOST with
 //                                                   reason "unknown". Does nothing when none is connected.
+//   static List<KeyValuePair<string, ISFSObject>> Received   every extension request answered, oldest
+//                                                   first: its code and parameters.
 // Behaviour:
 //   Connect succeeds only for "127.0.0.1", "localhost" or "::1"; the last client that connected is the
 //   current connection that Push and DropConnection reach.
@@ -41,6 +43,8 @@ namespace Server
         private static SmartFox current;
 
         public static string RepliesFolder { get; set; }
+
+        public static readonly List<KeyValuePair<string, ISFSObject>> Received = new List<KeyValuePair<string, ISFSObject>>();
 
         public static void Push(string code, SFSObject data)
         {
@@ -120,6 +124,10 @@ namespace Server
 
         internal static void Answer(SmartFox client, string code, ISFSObject parameters)
         {
+            lock (gate)
+            {
+                Received.Add(new KeyValuePair<string, ISFSObject>(code, parameters));
+            }
             Reply(client, code, StoredReply(code));
         }
 

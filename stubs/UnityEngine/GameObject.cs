@@ -2,7 +2,8 @@
 // components (always a Transform first; AddComponent<RectTransform> swaps it for a RectTransform),
 // active state and tag. On an active object AddComponent runs Awake, then OnEnable; SetActive runs
 // Awake (first time), OnEnable and OnDisable over the hierarchy and stops coroutines of objects
-// it deactivates.
+// it deactivates. SendMessage calls a script method by name with one argument, as a native plugin's
+// message reaches a script.
 using System;
 using System.Collections.Generic;
 
@@ -147,6 +148,18 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return (T)(object)transformComponent.FindInChildren(typeof(T));
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (Component c in components.ToArray())
+            {
+                MonoBehaviour script = c as MonoBehaviour;
+                if (script != null && !script.isDestroyed)
+                {
+                    HostLoop.SendMessage(script, methodName, value);
+                }
+            }
         }
 
         public static GameObject FindGameObjectWithTag(string tag)

@@ -265,6 +265,29 @@ namespace UnityEngine
             }
         }
 
+        // The same with one argument: the first method of that name taking one parameter.
+        internal static void SendMessage(MonoBehaviour target, string name, object value)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo method in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (method.Name == name && method.GetParameters().Length == 1)
+                    {
+                        try
+                        {
+                            method.Invoke(target, new object[] { value });
+                        }
+                        catch (Exception e)
+                        {
+                            Report(e);
+                        }
+                        return;
+                    }
+                }
+            }
+        }
+
         internal static void QueueDestroy(Object target, float delay)
         {
             destroys.Add(new PendingDestroy { target = target, at = Time.time + delay });

@@ -6,9 +6,9 @@ namespace PRIRONOR.ThirdParty
 {
     /// <summary>
     /// The maker's SDK facade: one plain object, created on first use, that forwards analytics
-    /// events, plays ads and opens the support email. It is not a MonoBehaviour because callers
-    /// reach Instance from plain classes (Analytic) and from the first Start of the loader, with no
-    /// scene object to host it.
+    /// events, runs the install check, plays ads and opens the support email. It is not a
+    /// MonoBehaviour because callers reach Instance from plain classes (Analytic) and from the first
+    /// Start of the loader, with no scene object to host it.
     /// </summary>
     public class ThirdParty : IThirdPary
     {
@@ -33,11 +33,19 @@ namespace PRIRONOR.ThirdParty
 
         /// <summary>
         /// Called once by InitializerStart. The ad and analytics services need no keys or start-up
-        /// here, and the install check that would report to ThirdPartyCallback.OnModChecked has no
-        /// package to check, so there is nothing to start.
+        /// here. The install check runs: the SDK works out the running install's signature and it
+        /// goes to the ThirdPartyCallback object's OnModChecked by message, as the native SDK sends
+        /// it; the object is made when the scene holds none.
         /// </summary>
         public void Init()
         {
+            ThirdPartyCallback callback = UnityEngine.Object.FindObjectOfType<ThirdPartyCallback>();
+            if (callback == null)
+            {
+                callback = new GameObject("ThirdPartyCallback").AddComponent<ThirdPartyCallback>();
+                UnityEngine.Object.DontDestroyOnLoad(callback.gameObject);
+            }
+            callback.gameObject.SendMessage("OnModChecked", InstallCheckService.GetSignature());
         }
 
         /// <summary>
