@@ -55,7 +55,7 @@ public class BracketTournamentManager : MonoBehaviour
             GetModel();
         } else {
             StartCoroutine(CheckStatus());
-            SetParticipants();
+            StartCoroutine(SetParticipants());
         }
     }
 

@@ -294,9 +294,7 @@ public class HeroMenuTournament : MonoBehaviour
                         isHome = false;
                     }
 
-                    // Copies boxIds.Count entries into the cached array, so that array must hold
-                    // at least that many.
-                    Array.Copy(UtilStatic.ToArray(boxIds), UiManager.BoxIdMonsterTournament, boxIds.Count);
+                    UiManager.BoxIdMonsterTournament = UtilStatic.ToArray(boxIds);
                     SuccesSetParty();
                 };
                 loadRequest.OnFailure += (string msg) => {

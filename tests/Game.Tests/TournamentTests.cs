@@ -1,0 +1,141 @@
+using System.Collections.Generic;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class TournamentTests : TestHost
+{
+    private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
+        + "\"i\":{\"List\":[{\"i\":\"IT0035\",\"q\":900},{\"i\":\"IT0036\",\"q\":30}]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
+
+    private const string Entry = "{\"t\":1,\"l\":\"Spring Cup\",\"i\":\"Best of eight\",\"p\":10,\"b\":0,\"y\":\"\"}";
+
+    private const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    private readonly Dictionary<string, GameObject> screens;
+
+    private static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, Fields).SetValue(target, value);
+    }
+
+    private static void SetAll<T>(object target, T value)
+    {
+        foreach (FieldInfo field in target.GetType().GetFields(Fields))
+        {
+            if (field.FieldType == typeof(T))
+            {
+                field.SetValue(target, value);
+            }
+        }
+    }
+
+    /// <summary>
+    /// What the scene gives the screens: the UI manager with its loading, report and currency
+    /// objects, the audio, the monster container and a logged-in session.
+    /// </summary>
+    public TournamentTests()
+    {
+        NetworkManager.Initialize();
+        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
+        PvpTournamentRegister.ResetTournament();
+
+        UiManager ui = new GameObject("UiManager").AddComponent<UiManager>();
+        Set(ui, "Loading", new GameObject("LoadingNetwork"));
+        SetAll(ui, new GameObject("Texts").AddComponent<TextMeshProUGUI>());
+        SetAll(ui, new GameObject("Report").AddComponent<Image>());
+        screens = (Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", Fields).GetValue(ui);
+
+        AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
+        SetAll(audio, audio.gameObject.AddComponent<AudioSource>());
+        Set(audio, "uiSfxs", new AudioClip[10]);
+        Set(audio, "backgroundMusic", new AudioClip[10]);
+
+        Set(new GameObject("MonsterSpawner").AddComponent<MonsterSpawner>(), "container", new GameObject("Monsters"));
+    }
+
+    private PvpTournamentRegister OpenScreen(out TextMeshProUGUI title, out GameObject registerButton)
+    {
+        GameObject go = new GameObject("PvpTournament");
+        go.SetActive(false);
+        PvpTournamentRegister screen = go.AddComponent<PvpTournamentRegister>();
+        title = new GameObject("Title").AddComponent<TextMeshProUGUI>();
+        registerButton = new GameObject("Register");
+        Set(screen, "titleText", title);
+        Set(screen, "infoText", new GameObject("Info").AddComponent<TextMeshProUGUI>());
+        Set(screen, "priceText", new GameObject("Price").AddComponent<TextMeshProUGUI>());
+        Set(screen, "registerButton", registerButton);
+        Set(screen, "registeredInfo", new GameObject("Registered"));
+        screens.Add("PvpTournament", go);
+
+        Reply("T", "{\"R\":" + Quote(Entry) + "}");
+        UiManager.instance.ShowUI("PvpTournament");
+        HostLoop.RunFrames(3);
+        return screen;
+    }
+
+    [Fact]
+    public void OpeningTheScreenKeepsTheEntryAndItsStage()
+    {
+        TextMeshProUGUI title;
+        GameObject registerButton;
+        OpenScreen(out title, out registerButton);
+
+        Assert.Equal(TourneyStat.RegistrationStart, PvpTournamentRegister.TournamentStat);
+        Assert.Equal("Spring Cup", PvpTournamentRegister.MyTourneyModel.Title);
+        Assert.False(PvpTournamentManager.IsFinish);
+        Assert.Equal("Spring Cup", title.text);
+        Assert.True(registerButton.activeSelf);
+        Assert.False(UiManager.instance.LoadingNet.activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void RegisteringSendsTheRegisterActionAndTakesThePrice()
+    {
+        TextMeshProUGUI title;
+        GameObject registerButton;
+        PvpTournamentRegister screen = OpenScreen(out title, out registerButton);
+        Reply("T", "{\"a\":1,\"R\":" + Quote("{\"m\":[],\"i\":[{\"i\":\"IT0036\",\"q\":-10}],\"o\":[]}") + "}");
+        List<NetworkInterface.INetworkRequest> waiting = (List<NetworkInterface.INetworkRequest>)typeof(NetworkManager).GetField("requests", Fields).GetValue(NetworkManager.instance);
+
+        screen.Register();
+
+        Assert.Contains("\"a\":1", waiting.Find(r => r.GetRequestCode() == "T").GetParam().GetText("P"));
+        HostLoop.RunFrames(3);
+        Assert.Equal(20, SessionManager.CurrentSession.GetGem());
+        Assert.True(PvpTournamentRegister.MyTourneyModel.IsRegistered);
+        Assert.False(registerButton.activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void SavingTheFirstTournamentTeamStoresItsIds()
+    {
+        GameObject go = new GameObject("HeroMenuTournament");
+        go.SetActive(false);
+        go.AddComponent<LeantweenEditor>();
+        go.AddComponent<TextMeshProUGUI>();
+        ButtonText2 confirm = go.AddComponent<ButtonText2>();
+        HeroMenuTournament menu = go.AddComponent<HeroMenuTournament>();
+        Set(menu, "confirmButton", confirm);
+        screens.Add("HeroMenuTournament", go);
+        screens.Add("PvpTournament", new GameObject("PvpTournament"));
+        Reply("T", "{\"a\":2}");
+
+        UiManager.instance.ShowUI("HeroMenuTournament");
+        HeroMenuTournament.TargetUi = "PvpTournament";
+        HeroMenuTournament.IsPvpTournament = true;
+        HeroMenuTournament.TargetBoxIds = new List<int>() { 2, 0, 1 };
+        confirm.onClick.Invoke();
+        HostLoop.RunFrames(3);
+
+        Assert.Equal(new[] { 2, 0, 1 }, UiManager.BoxIdMonsterTournament);
+        Assert.False(go.activeSelf);
+        Assert.True(screens["PvpTournament"].activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+}
