@@ -1,5 +1,6 @@
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The tournament screen ("PvpTournament"). Each opening fetches the player's tournament entry and
@@ -16,8 +17,15 @@ public class PvpTournamentRegister : MonoBehaviour
     [SerializeField] private TextMeshProUGUI infoText;
     [SerializeField] private TextMeshProUGUI priceText;
     // Once registered, the register button gives way to the registered notice.
-    [SerializeField] private GameObject registerButton;
+    [SerializeField] private Button registerButton;
+    [SerializeField] private Button teamButton;
     [SerializeField] private GameObject registeredInfo;
+
+    private void Awake()
+    {
+        registerButton.onClick.AddListener(Register);
+        teamButton.onClick.AddListener(ToFormation);
+    }
 
     private void OnEnable()
     {
@@ -57,7 +65,7 @@ public class PvpTournamentRegister : MonoBehaviour
         titleText.text = MyTourneyModel.Title;
         infoText.text = MyTourneyModel.Info;
         priceText.text = MyTourneyModel.Price.ToString();
-        registerButton.SetActive(!MyTourneyModel.IsRegistered);
+        registerButton.gameObject.SetActive(!MyTourneyModel.IsRegistered);
         registeredInfo.SetActive(MyTourneyModel.IsRegistered);
     }
 

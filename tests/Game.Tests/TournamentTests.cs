@@ -57,17 +57,18 @@ public class TournamentTests : TestHost
         Set(new GameObject("MonsterSpawner").AddComponent<MonsterSpawner>(), "container", new GameObject("Monsters"));
     }
 
-    private PvpTournamentRegister OpenScreen(out TextMeshProUGUI title, out GameObject registerButton)
+    private PvpTournamentRegister OpenScreen(out TextMeshProUGUI title, out Button registerButton)
     {
         GameObject go = new GameObject("PvpTournament");
         go.SetActive(false);
         PvpTournamentRegister screen = go.AddComponent<PvpTournamentRegister>();
         title = new GameObject("Title").AddComponent<TextMeshProUGUI>();
-        registerButton = new GameObject("Register");
+        registerButton = new GameObject("Register").AddComponent<Button>();
         Set(screen, "titleText", title);
         Set(screen, "infoText", new GameObject("Info").AddComponent<TextMeshProUGUI>());
         Set(screen, "priceText", new GameObject("Price").AddComponent<TextMeshProUGUI>());
         Set(screen, "registerButton", registerButton);
+        Set(screen, "teamButton", new GameObject("Team").AddComponent<Button>());
         Set(screen, "registeredInfo", new GameObject("Registered"));
         screens.Add("PvpTournament", go);
 
@@ -81,14 +82,14 @@ public class TournamentTests : TestHost
     public void OpeningTheScreenKeepsTheEntryAndItsStage()
     {
         TextMeshProUGUI title;
-        GameObject registerButton;
+        Button registerButton;
         OpenScreen(out title, out registerButton);
 
         Assert.Equal(TourneyStat.RegistrationStart, PvpTournamentRegister.TournamentStat);
         Assert.Equal("Spring Cup", PvpTournamentRegister.MyTourneyModel.Title);
         Assert.False(PvpTournamentManager.IsFinish);
         Assert.Equal("Spring Cup", title.text);
-        Assert.True(registerButton.activeSelf);
+        Assert.True(registerButton.gameObject.activeSelf);
         Assert.False(UiManager.instance.LoadingNet.activeSelf);
         Assert.Empty(HostLoop.Errors);
     }
@@ -97,18 +98,18 @@ public class TournamentTests : TestHost
     public void RegisteringSendsTheRegisterActionAndTakesThePrice()
     {
         TextMeshProUGUI title;
-        GameObject registerButton;
-        PvpTournamentRegister screen = OpenScreen(out title, out registerButton);
+        Button registerButton;
+        OpenScreen(out title, out registerButton);
         Reply("T", "{\"a\":1,\"R\":" + Quote("{\"m\":[],\"i\":[{\"i\":\"IT0036\",\"q\":-10}],\"o\":[]}") + "}");
         List<NetworkInterface.INetworkRequest> waiting = (List<NetworkInterface.INetworkRequest>)typeof(NetworkManager).GetField("requests", Fields).GetValue(NetworkManager.instance);
 
-        screen.Register();
+        registerButton.onClick.Invoke();
 
         Assert.Contains("\"a\":1", waiting.Find(r => r.GetRequestCode() == "T").GetParam().GetText("P"));
         HostLoop.RunFrames(3);
         Assert.Equal(20, SessionManager.CurrentSession.GetGem());
         Assert.True(PvpTournamentRegister.MyTourneyModel.IsRegistered);
-        Assert.False(registerButton.activeSelf);
+        Assert.False(registerButton.gameObject.activeSelf);
         Assert.Empty(HostLoop.Errors);
     }
 
