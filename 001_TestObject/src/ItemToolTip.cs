@@ -92,9 +92,7 @@ public class ItemTooltip : MonoBehaviour {
 
         InventoryItemModel item = SessionManager.CurrentSession.GetInventory().Get(model.ItemId);
         int quantity = item != null ? item.Quantity : 0;
-        // Unlike the ItemModel overload, this builds the text by joining with a space instead of
-        // formatting ownedString.
-        amountText.text = ownedString + " " + quantity.ToString();
+        amountText.text = Util.GetFormattedString(ownedString, quantity);
 
         rect.anchoredPosition = GetTooltipPosition(position);
     }
