@@ -1,15 +1,9 @@
-using System.Reflection;
 using TMPro;
 using UnityEngine;
 using Xunit;
 
 public class EulaTests : TestHost
 {
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
-    }
-
     [Fact]
     public void LoadingWaitsUntilTheEulaIsAccepted()
     {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -29,29 +28,21 @@ public class GameDataLanguageTests : TestHost
     public void LanguageLoadsWithEveryKeyAndItemTheCodeNames(string language)
     {
         PlayerPrefs.SetString("gpl", language);
-        FieldInfo instance = typeof(GameData).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
-        instance.SetValue(null, null);
-        try
-        {
-            GameData data = GameData.Instance;
+        ForgetGameData();
+        GameData data = GameData.Instance;
 
-            Assert.Equal("JSON - " + language, DataLoader.JSON_FOLDER);
-            string[] keys = Names(@"""((?:txt|pop|btn)_\w+)""", "*.cs");
-            string[] items = Names(@"""(IT\d{4}|PVPTic|PACK\d+|OFFER\d+|MONTH\d+)""", "*.cs");
-            Assert.NotEmpty(keys);
-            Assert.DoesNotContain(keys, key => data.UIContent.Get(key) == null);
-            Assert.DoesNotContain(items, id => data.Items.Get(id) == null);
-            foreach (MonsterModel monster in data.Monsters.List)
-            {
-                TextAsset text = Resources.Load<TextAsset>(DataLoader.JSON_FOLDER + "/Animation/" + monster.MonsterId);
-                AnimationModel animation = JsonUtility.FromJson<AnimationModel>(text.text);
-                Assert.Equal(Enumerable.Range(1, 6), animation.vfx.Where(v => v.buffType != BuffType.None).Select(v => (int)v.buffType).OrderBy(v => v));
-                Assert.Equal(Enumerable.Range(1, 6), animation.vfx.Where(v => v.statusType != StatusEffect.None).Select(v => (int)v.statusType).OrderBy(v => v));
-            }
-        }
-        finally
+        Assert.Equal("JSON - " + language, DataLoader.JSON_FOLDER);
+        string[] keys = Names(@"""((?:txt|pop|btn)_\w+)""", "*.cs");
+        string[] items = Names(@"""(IT\d{4}|PVPTic|PACK\d+|OFFER\d+|MONTH\d+)""", "*.cs");
+        Assert.NotEmpty(keys);
+        Assert.DoesNotContain(keys, key => data.UIContent.Get(key) == null);
+        Assert.DoesNotContain(items, id => data.Items.Get(id) == null);
+        foreach (MonsterModel monster in data.Monsters.List)
         {
-            instance.SetValue(null, null);
+            TextAsset text = Resources.Load<TextAsset>(DataLoader.JSON_FOLDER + "/Animation/" + monster.MonsterId);
+            AnimationModel animation = JsonUtility.FromJson<AnimationModel>(text.text);
+            Assert.Equal(Enumerable.Range(1, 6), animation.vfx.Where(v => v.buffType != BuffType.None).Select(v => (int)v.buffType).OrderBy(v => v));
+            Assert.Equal(Enumerable.Range(1, 6), animation.vfx.Where(v => v.statusType != StatusEffect.None).Select(v => (int)v.statusType).OrderBy(v => v));
         }
     }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Server;
 using UnityEngine;
 using UnityEngine.UI;
@@ -33,11 +32,6 @@ public class NetworkSessionTests : TestHost
         UiManager ui = canvas.AddComponent<UiManager>();
         Set(ui, "PopUpConn", popup);
         ui.mainMenu = mainMenu;
-    }
-
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
     }
 
     private static void LogIn()
@@ -125,18 +119,10 @@ public class NetworkSessionTests : TestHost
         LogIn();
         NetworkManager.Instance.SendRequest(new NetworkRequest("K"));
         HostLoop.RunFrames(2);
-        FieldInfo data = typeof(GameData).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static);
-        data.SetValue(null, null);
+        ForgetGameData();
 
-        try
-        {
-            ShopModel shop = Assert.Single(GameData.Instance.Shops.List);
-            Assert.Equal(7, shop.ShopId);
-            Assert.Equal("IT0002", shop.Wares.List[0].ToId);
-        }
-        finally
-        {
-            data.SetValue(null, null);
-        }
+        ShopModel shop = Assert.Single(GameData.Instance.Shops.List);
+        Assert.Equal(7, shop.ShopId);
+        Assert.Equal("IT0002", shop.Wares.List[0].ToId);
     }
 }

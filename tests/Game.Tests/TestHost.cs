@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Server;
 using UnityEngine;
 using Xunit;
@@ -8,7 +9,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Gives each test a fresh engine, an empty PlayerPrefs folder and its own game-server replies folder.
+/// Gives each test a fresh engine, an empty PlayerPrefs folder and its own game-server replies folder;
+/// the game data loaded during a test is forgotten after it.
 /// </summary>
 public abstract class TestHost : IDisposable
 {
@@ -34,8 +36,25 @@ public abstract class TestHost : IDisposable
         return Newtonsoft.Json.JsonConvert.ToString(json);
     }
 
+    /// <summary>
+    /// Sets a field as the scene would (inspector fields are private).
+    /// </summary>
+    protected static void Set(object target, string field, object value)
+    {
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    /// <summary>
+    /// The next GameData.Instance loads the tables again.
+    /// </summary>
+    protected static void ForgetGameData()
+    {
+        typeof(GameData).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+
     public void Dispose()
     {
+        ForgetGameData();
         if (NetworkManager.instance != null)
         {
             NetworkManager.instance.CleanConnection();

@@ -16,11 +16,6 @@ public class TournamentTests : TestHost
 
     private readonly Dictionary<string, GameObject> screens;
 
-    private static void Set(object target, string field, object value)
-    {
-        target.GetType().GetField(field, Fields).SetValue(target, value);
-    }
-
     private static void SetAll<T>(object target, T value)
     {
         foreach (FieldInfo field in target.GetType().GetFields(Fields))
