@@ -7,8 +7,7 @@ public class NetworkManagerTests : TestHost
 {
     public NetworkManagerTests()
     {
-        NetworkManager.Initialize();
-        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
+        LogIn();
     }
 
     [Fact]

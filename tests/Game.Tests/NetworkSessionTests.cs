@@ -34,12 +34,6 @@ public class NetworkSessionTests : TestHost
         ui.mainMenu = mainMenu;
     }
 
-    private static void LogIn()
-    {
-        NetworkManager.Initialize();
-        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
-    }
-
     [Fact]
     public void AutoLoginUsesTheSavedAccount()
     {

@@ -74,8 +74,7 @@ public class SettingTutorialInstallTests : TestHost
     [Fact]
     public void LastTaskDoneStoresFinishAndEndsTheTutorial()
     {
-        NetworkManager.Initialize();
-        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
+        LogIn();
         SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
         UiManager ui = new GameObject("UiManager").AddComponent<UiManager>();
         GameObject overlay = new GameObject("Tutorial");

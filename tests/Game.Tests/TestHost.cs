@@ -37,6 +37,15 @@ public abstract class TestHost : IDisposable
     }
 
     /// <summary>
+    /// Starts the network and waits until it has logged in.
+    /// </summary>
+    protected static void LogIn()
+    {
+        NetworkManager.Initialize();
+        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
+    }
+
+    /// <summary>
     /// Sets a field as the scene would (inspector fields are private).
     /// </summary>
     protected static void Set(object target, string field, object value)

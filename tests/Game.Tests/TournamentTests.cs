@@ -33,8 +33,7 @@ public class TournamentTests : TestHost
     /// </summary>
     public TournamentTests()
     {
-        NetworkManager.Initialize();
-        Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance.IsLoggedIn, 10));
+        LogIn();
         SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
         PvpTournamentRegister.ResetTournament();
 
