@@ -24,11 +24,19 @@ public class PrefabMaterial : MonoBehaviour
     public MonsterModel Model { get { return model; } }
 
     /// <summary>
-    /// Colour and material are left alone, so a slot greyed by its screen stays grey.
+    /// Colour and material are left alone, so a slot greyed by its screen stays grey. An empty team
+    /// slot (no model) shows empty.
     /// </summary>
     public void SetStatusMonster(MonsterModel _model)
     {
         model = _model;
+        if (model == null)
+        {
+            monsterImage.sprite = null;
+            bgElementImage.sprite = null;
+            gradeImage.sprite = null;
+            return;
+        }
         monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
         bgElementImage.sprite = SpriteManager.TakeElement(FirstElement());
         gradeImage.sprite = SpriteManager.TakeGrade(model.MonsterGrade);
@@ -47,6 +55,11 @@ public class PrefabMaterial : MonoBehaviour
     /// </summary>
     public IEnumerator SetStatusAsCoroutine(MonsterModel _model)
     {
+        if (_model == null)
+        {
+            SetStatusMonster(_model);
+            yield break;
+        }
         model = _model;
         yield return new WaitForEndOfFrame();
         monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
@@ -56,12 +69,13 @@ public class PrefabMaterial : MonoBehaviour
     }
 
     /// <summary>
-    /// Battle slots show only the portrait, and start a battle at full colour.
+    /// Battle slots show only the portrait, and start a battle at full colour; an empty slot shows
+    /// none.
     /// </summary>
     public void SetStatusMonsterForBattle(MonsterModel _model)
     {
         model = _model;
-        monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
+        monsterImage.sprite = model == null ? null : SpriteManager.GetSprite(model.IconName);
         SetWhiteColor();
     }
 

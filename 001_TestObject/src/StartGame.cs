@@ -921,6 +921,14 @@ public class StartGame : MonoBehaviour
     {
         get { return skillEnemy; }
     }
+    internal int[] elementP
+    {
+        get { return elementalP; }
+    }
+    internal int[] elementE
+    {
+        get { return elementalE; }
+    }
     internal string[][] buffP
     {
         get { return buffPlayer; }

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Plays a battle out from the log that StartGame received from the server. Each log row is one
 /// turn: the player's front monster acts, then the enemy's front monster acts, and the row's
-/// health values are shown. A front monster whose health reaches 0 dies and the next monster of
+/// health values, buffs and statuses are shown. A front monster whose health reaches 0 dies and the next monster of
 /// its team takes the front tile. The battle ends when the log runs out or a team has no monster
 /// left, and the result the server sent is reported through StartGame.
 /// </summary>
@@ -240,6 +240,8 @@ public class TurnManager : MonoBehaviour
             }
             SetHealth(true);
             SetHealth(false);
+            yield return StartCoroutine(ShowBuffs(Turn.PLAYER_TURN));
+            yield return StartCoroutine(ShowBuffs(Turn.ENEMY_TURN));
 
             if (master.healthP[cnt] <= 0)
             {
@@ -268,14 +270,22 @@ public class TurnManager : MonoBehaviour
         AnimationController anim = AnimationController.instance;
         bool isPlayer = turn == Turn.PLAYER_TURN;
         int damage = isPlayer ? master.damageP[cnt] : master.damageE[cnt];
+        int move = isPlayer ? master.mvp[cnt] : master.mve[cnt];
+        int skill = isPlayer ? master.skillP[cnt] : master.skillE[cnt];
+        // Replays of the history keep no elemental skills.
+        int[] elemental = isPlayer ? master.elementP : master.elementE;
 
-        float limit = Perform(turn, isPlayer ? master.mvp[cnt] : master.mve[cnt], isPlayer ? master.skillP[cnt] : master.skillE[cnt], damage);
+        float limit = Perform(turn, move, skill, damage, elemental != null && cnt < elemental.Length ? elemental[cnt] : 0);
         if (limit <= 0f)
         {
             yield break;
         }
         yield return StartCoroutine(WaitForEnd(isPlayer ? anim.player : anim.enemy, false, limit));
         anim.UndimBackground();
+        if (isPlayer && move == 2)
+        {
+            master.SetOffSkill(skill - 1);
+        }
 
         if (damage > 0)
         {
@@ -290,9 +300,10 @@ public class TurnManager : MonoBehaviour
     /// Starts the animation for a logged action and returns the longest it may take (the lengths
     /// StartGame.battleHandler counts), or 0 when the action shows nothing. Actions: 0 attack (shown
     /// only when it dealt damage), 1 counter, 2 skill (1 to 3 active, 4 buff), 3 block, 5 passive,
-    /// 8 desperado.
+    /// 8 desperado. An active skill with an elemental value plays that Skill's effect (rank 0, as
+    /// AnimationController's index overload does); 0 is the field's default and shows none.
     /// </summary>
-    private float Perform(Turn turn, int move, int skill, int damage)
+    private float Perform(Turn turn, int move, int skill, int damage, int elemental)
     {
         AnimationController anim = AnimationController.instance;
         switch (move)
@@ -305,6 +316,9 @@ public class TurnManager : MonoBehaviour
                 anim.DoAttack(turn);
                 return 1.7f;
             case 1:
+                BattleMaster.GetMaster().ShowPopStats((int)turn, 9);
+                anim.DoAttack(turn);
+                return 1.7f;
             case 8:
                 anim.DoAttack(turn);
                 return 1.7f;
@@ -314,6 +328,11 @@ public class TurnManager : MonoBehaviour
                 {
                     anim.DoBuff(turn);
                     return 1.69537f;
+                }
+                if (elemental > 0 && elemental < (int)Skill.TOTAL_SKILL)
+                {
+                    anim.DoElementalSkill(turn, (Skill)elemental, 0);
+                    return 2.665412f;
                 }
                 anim.DoSkill(turn);
                 return 2.665412f;
@@ -328,7 +347,8 @@ public class TurnManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the skill banner. The log counts skills from 1, the skill lists from 0.
+    /// Shows the skill banner, and lights the player's skill until its action ends. The log counts
+    /// skills from 1, the skill lists from 0.
     /// </summary>
     private void ShowSkill(Turn turn, int skill)
     {
@@ -339,6 +359,10 @@ public class TurnManager : MonoBehaviour
             if (turn == Turn.ENEMY_TURN)
             {
                 master.GetSkillUsedByEnemy(skill - 1);
+            }
+            else
+            {
+                master.SetSkillProcess(skill - 1);
             }
             master.ShowDamageStatic(skill - 1, (int)turn, mode);
         }
@@ -394,6 +418,15 @@ public class TurnManager : MonoBehaviour
 
         anim.SetDead(side);
         yield return StartCoroutine(WaitForEnd(isPlayer ? anim.player : anim.enemy, true, isPlayer ? 3f : 2f));
+        // The fallen monster's bar keeps no grey damage trail.
+        if (isPlayer)
+        {
+            master.SetNullGreyP();
+        }
+        else
+        {
+            master.SetNullGreyE();
+        }
 
         int next = index + 1;
         while (next < team.Length && team[next] == null)
@@ -438,6 +471,133 @@ public class TurnManager : MonoBehaviour
         else
         {
             master.ResetEnemybar();
+        }
+    }
+
+    /// <summary>
+    /// Shows the buffs and statuses that the side's front monster gained in this row, by the names
+    /// of BuffType and StatusEffect (the log lists what the monster holds); a stun, freeze or sleep
+    /// also pops its hit image. A status it no longer holds ends. A buff plays out before the next
+    /// row.
+    /// </summary>
+    private IEnumerator ShowBuffs(Turn side)
+    {
+        StartGame master = BattleMaster.GetMaster();
+        AnimationController anim = AnimationController.instance;
+        bool isPlayer = side == Turn.PLAYER_TURN;
+        string[][] rows = isPlayer ? master.buffP : master.buffE;
+        string[] previous = cnt > 0 ? rows[cnt - 1] : new string[0];
+        bool buffed = false;
+
+        foreach (string name in previous)
+        {
+            if (Enum.IsDefined(typeof(StatusEffect), name) && Array.IndexOf(rows[cnt], name) < 0)
+            {
+                if (isPlayer)
+                {
+                    anim.SetHealthyPlayer();
+                }
+                else
+                {
+                    anim.SetHealthyEnemy();
+                }
+            }
+        }
+        foreach (string name in rows[cnt])
+        {
+            if (Array.IndexOf(previous, name) >= 0)
+            {
+                continue;
+            }
+            buffed |= Enum.IsDefined(typeof(BuffType), name);
+            switch (name)
+            {
+                case nameof(BuffType.AtkUp):
+                    anim.AddAtkUp(side);
+                    break;
+                case nameof(BuffType.DefUp):
+                    anim.AddDefUp(side);
+                    break;
+                case nameof(BuffType.Shield):
+                    anim.AddShield(side);
+                    break;
+                case nameof(BuffType.Immune):
+                    anim.AddImmunity(side);
+                    break;
+                case nameof(BuffType.Reflect):
+                    anim.AddReflect(side);
+                    break;
+                case nameof(BuffType.Heal):
+                    anim.AddHeal(side);
+                    break;
+                case nameof(StatusEffect.Stun):
+                    if (isPlayer)
+                    {
+                        anim.SetStunPlayer();
+                    }
+                    else
+                    {
+                        anim.SetStunEnemy();
+                    }
+                    master.ShowPopStats((int)side, 0);
+                    break;
+                case nameof(StatusEffect.Freeze):
+                    if (isPlayer)
+                    {
+                        anim.SetFreezePlayer();
+                    }
+                    else
+                    {
+                        anim.SetFreezeEnemy();
+                    }
+                    master.ShowPopStats((int)side, 1);
+                    break;
+                case nameof(StatusEffect.Sleep):
+                    if (isPlayer)
+                    {
+                        anim.SetSleepPlayer();
+                    }
+                    else
+                    {
+                        anim.SetSleepEnemy();
+                    }
+                    master.ShowPopStats((int)side, 2);
+                    break;
+                case nameof(StatusEffect.AtkDown):
+                    if (isPlayer)
+                    {
+                        anim.SetAtkDownPlayer();
+                    }
+                    else
+                    {
+                        anim.SetAtkDownEnemy();
+                    }
+                    break;
+                case nameof(StatusEffect.DefDown):
+                    if (isPlayer)
+                    {
+                        anim.SetDefDownPlayer();
+                    }
+                    else
+                    {
+                        anim.SetDefDownEnemy();
+                    }
+                    break;
+                case nameof(StatusEffect.Silence):
+                    if (isPlayer)
+                    {
+                        anim.SetSilencePlayer();
+                    }
+                    else
+                    {
+                        anim.SetSilenceEnemy();
+                    }
+                    break;
+            }
+        }
+        if (buffed)
+        {
+            yield return StartCoroutine(WaitForEnd(isPlayer ? anim.player : anim.enemy, false, 1.69537f));
         }
     }
 

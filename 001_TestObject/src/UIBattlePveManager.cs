@@ -134,6 +134,7 @@ public class UIBattlePveManager : MonoBehaviour
     /// <param name="index">Will Be permitted as STATUS_BATTLE.</param>
     private IEnumerator Setup(int index, int starCount)
     {
+        isWin = index == 0;
         textStatus.color = colorFontWinLose[index];
         textStatus.fontSize = sizeFontWinLose[index];
         textStatus.transform.localPosition = posTextWinLose[index];
