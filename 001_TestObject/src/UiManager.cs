@@ -1452,7 +1452,7 @@ public class UiManager : MonoBehaviour {
       ShowDailyLoginWeekly();
       DailyLoginWeeklyManager.instance.SetDailyLogin(SessionManager.CurrentSession.GetUserModel().LoginStreak);
       if(DailyQuest.instance != null){
-        DailyQuest.instance.SetDailyQuest();
+        StartCoroutine(DailyQuest.instance.SetDailyQuest());
       } else { // if is not init until the day changes 
         StartCoroutine(WaitForDailyQuest());
       }
@@ -1503,7 +1503,7 @@ public class UiManager : MonoBehaviour {
       yield return new WaitForFixedUpdate ();
     }
 
-    DailyQuest.instance.SetDailyQuest();
+    StartCoroutine(DailyQuest.instance.SetDailyQuest());
   }
 
   public  void AssignTitleScreen (GameObject titleScreen) {

@@ -1,0 +1,55 @@
+using System.Collections.Generic;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class WiringSlipsTests : TestHost
+{
+    private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
+        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
+
+    private static T Part<T>(string name) where T : Component
+    {
+        return new GameObject(name).AddComponent<T>();
+    }
+
+    [Fact]
+    public void ANewDayRefreshesTheDailyQuests()
+    {
+        LogIn();
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
+        UiManager ui = Part<UiManager>("UiManager");
+        ui.mainMenu = new GameObject("Main Menu UI");
+        Set(ui, "Loading", new GameObject("LoadingNetwork"));
+        ui.mailNotification = ui.dropDownNotification = new GameObject("Notification");
+        Set(new GameObject("MonsterSpawner").AddComponent<MonsterSpawner>(), "container", new GameObject("Monsters"));
+        GameObject weekly = new GameObject("Daily Login Weekly");
+        weekly.SetActive(false);
+        DailyLoginTab[] tabs = new DailyLoginTab[7];
+        for (int i = 0; i < 7; i++)
+        {
+            tabs[i] = Part<DailyLoginTab>("Day");
+            Set(tabs[i], "dayText", tabs[i].gameObject.AddComponent<TextMeshProUGUI>());
+            Set(tabs[i], "stackText", Part<TextMeshProUGUI>("Stack"));
+            Set(tabs[i], "itemIcon", Part<Image>("Icon"));
+            Set(tabs[i], "checkMark", new GameObject("Check"));
+        }
+        Set(weekly.AddComponent<DailyLoginWeeklyManager>(), "dailyLoginWeeklyTabArray", tabs);
+        Dictionary<string, GameObject> screens = (Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui);
+        screens.Add("Daily Login Weekly", weekly);
+        Set(Part<DailyLoginMonthlyManager>("Daily Login Monthly"), "dailyLoginMonthlyTabArray", new DailyLoginTab[0]);
+        // The quest screen as the UI loading leaves it: tabs built, then hidden.
+        DailyQuest quest = Part<DailyQuest>("Daily Quest");
+        Set(quest, "mohiIcon", new GameObject("Mohi"));
+        Set(quest, "init", true);
+        quest.gameObject.SetActive(false);
+
+        ui.MoveOnToTheNextDay();
+        HostLoop.RunFrames(5);
+
+        Assert.True(quest.wasSet);
+        Assert.Empty(HostLoop.Errors);
+    }
+}
