@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Result screen of a summon: one portrait per rolled monster, revealed one after another, on the
-/// banner of the summon type. Back returns to the summon screen.
+/// Result screen of a summon: one portrait per rolled monster, then one icon per item won, revealed
+/// one after another, on the banner of the summon type. Back returns to the summon screen.
 /// </summary>
 public class GachaResult : MonoBehaviour
 {
@@ -34,31 +34,31 @@ public class GachaResult : MonoBehaviour
     public void SetGemMonsterPremium(TransactionModel model, int rolls)
     {
         background.sprite = SpriteManager.GetSprite("banner_summon_royal");
-        ShowMonsters(model.Monster, rolls);
+        ShowMonsters(model, rolls);
     }
 
     public void SetGemMonsterStandart(TransactionModel model, int rolls)
     {
         background.sprite = SpriteManager.GetSprite("banner_summon_common");
-        ShowMonsters(model.Monster, rolls);
+        ShowMonsters(model, rolls);
     }
 
-    private void ShowMonsters(List<BoxModel> monsters, int rolls)
+    private void ShowMonsters(TransactionModel model, int rolls)
     {
         if (routine != null)
         {
             StopCoroutine(routine);
         }
-        routine = StartCoroutine(Reveal(monsters, rolls));
+        routine = StartCoroutine(Reveal(model.Monster, model.Inventory.FindAll(item => item.Quantity > 0), rolls));
     }
 
     /// <summary>
-    /// Shows as many slots as rolls, but never more than the monsters received; the other slots are
-    /// hidden.
+    /// Shows as many slots as rolls, but never more than the monsters and items received (an item
+    /// won has a positive quantity, the roll's cost a negative one); the other slots are hidden.
     /// </summary>
-    private IEnumerator Reveal(List<BoxModel> monsters, int rolls)
+    private IEnumerator Reveal(List<BoxModel> monsters, List<InventoryItemModel> items, int rolls)
     {
-        int count = rolls < monsters.Count ? rolls : monsters.Count;
+        int count = rolls < monsters.Count + items.Count ? rolls : monsters.Count + items.Count;
 
         foreach (PrefabMaterial slot in slots)
         {
@@ -68,7 +68,14 @@ public class GachaResult : MonoBehaviour
         for (int i = 0; i < count && i < slots.Length; i++)
         {
             slots[i].gameObject.SetActive(true);
-            slots[i].SetStatusMonster(monsters[i].Model);
+            if (i < monsters.Count)
+            {
+                slots[i].SetStatusMonster(monsters[i].Model);
+            }
+            else
+            {
+                slots[i].SetStatusItem(items[i - monsters.Count].GetItemModel());
+            }
             yield return new WaitForSeconds(0.1f);
         }
     }

@@ -32,6 +32,18 @@ public class PrefabMaterial : MonoBehaviour
         monsterImage.sprite = SpriteManager.GetSprite(model.IconName);
         bgElementImage.sprite = SpriteManager.TakeElement(FirstElement());
         gradeImage.sprite = SpriteManager.TakeGrade(model.MonsterGrade);
+        bgElementImage.enabled = gradeImage.enabled = true;
+    }
+
+    /// <summary>
+    /// An item has no element or grade: the portrait shows its icon and the other two are hidden
+    /// until a monster is shown again.
+    /// </summary>
+    public void SetStatusItem(ItemModel item)
+    {
+        model = null;
+        monsterImage.sprite = SpriteManager.GetSprite(item.ResourceName);
+        bgElementImage.enabled = gradeImage.enabled = false;
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using TMPro;
 using UnityEngine;
@@ -50,6 +51,34 @@ public class WiringSlipsTests : TestHost
         HostLoop.RunFrames(5);
 
         Assert.True(quest.wasSet);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void AnElevenRollWithAnItemShowsTheItem()
+    {
+        Part<UiManager>("UiManager");
+        GachaResult result = Part<GachaResult>("GachaResult");
+        PrefabMaterial[] slots = new PrefabMaterial[11];
+        for (int i = 0; i < slots.Length; i++)
+        {
+            slots[i] = Part<PrefabMaterial>("Slot");
+            slots[i].monsterImage = slots[i].gameObject.AddComponent<Image>();
+            slots[i].bgElementImage = Part<Image>("Element");
+            Set(slots[i], "gradeImage", Part<Image>("Grade"));
+        }
+        Set(result, "background", Part<Image>("Background"));
+        Set(result, "slots", slots);
+        string monsters = string.Join(",", Enumerable.Range(0, 10).Select(i => "{\"i\":" + i + ",\"m\":\"M00001\"}"));
+        TransactionModel reply = JsonUtility.FromJson<TransactionModel>("{\"m\":[" + monsters + "],\"i\":[{\"i\":\"IT0036\",\"q\":-100},{\"i\":\"IT0002\",\"q\":1}],\"o\":[]}");
+
+        result.SetGemMonsterPremium(reply, 11);
+        HostLoop.RunFrames(90);
+
+        Assert.Equal("M00001", slots[9].Model.MonsterId);
+        Assert.True(slots[10].gameObject.activeSelf);
+        Assert.Null(slots[10].Model);
+        Assert.False(slots[10].bgElementImage.enabled);
         Assert.Empty(HostLoop.Errors);
     }
 }
