@@ -181,6 +181,7 @@ public class AnimationTestHelper2 : MonoBehaviour
         // Waits for the player setup before the buttons come back, so the UI stays locked for the
         // whole load.
         yield return StartCoroutine(AnimationController.instance.InitializePlayerOnly(loader,"M00001",true));
+        AppendCSV(monsterList[index], AnimationController.instance.player);
         if(AnimationController.instance.player.hasDifferentPhases) {
             // The last entry in buttons is taken to be the phase control and is shown only for
             // monsters with phases.

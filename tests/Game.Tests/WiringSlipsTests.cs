@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -80,5 +82,55 @@ public class WiringSlipsTests : TestHost
         Assert.Null(slots[10].Model);
         Assert.False(slots[10].bgElementImage.enabled);
         Assert.Empty(HostLoop.Errors);
+    }
+
+    // A loaded Spine prefab: skeleton, loader and the particle child the effects move.
+    private static GameObject Spine(string name)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        go.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        go.AddComponent<SpineLoader>();
+        new GameObject("Particle").transform.SetParent(go.transform);
+        go.SetActive(true);
+        return go;
+    }
+
+    [Fact]
+    public void SavingTheSoundTableAfterALoadWritesItsRow()
+    {
+        Part<AnimationController>("AnimationController").goParent = new GameObject("Effects");
+        VisualEffectContainer effects = Part<VisualEffectContainer>("VisualEffectContainer");
+        GameObject scene = new GameObject("AnimationTest");
+        scene.SetActive(false);
+        AnimationTestHelper2 helper = scene.AddComponent<AnimationTestHelper2>();
+        // Start loads the monster prefab, which this code does not ship: the test gives the loaded one.
+        helper.enabled = false;
+        scene.SetActive(true);
+        helper.monsterList = new[] { "M00001" };
+        helper.buttons = new[] { Part<Button>("Phase") };
+        helper.loading = Part<TextMeshProUGUI>("Loading");
+        Set(helper, "loader", Spine("M00001").GetComponent<SpineLoader>());
+        HostLoop.RunFrame();
+        // The effects an earlier battle left in the container, for a fire monster with every buff and status.
+        string[] kept = { "Immune", "Splash", "HurtFire0", "HurtFire1", "HurtFire2", "HurtFire3" };
+        string[] shared = { "Buff_AtkUp", "Buff_DefUp", "Buff_Shield", "Buff_Immune", "Buff_Reflect", "Buff_Heal",
+            "Debuff_Stun", "Debuff_Freeze", "Debuff_Sleep", "Debuff_AtkDown", "Debuff_DefDown", "Debuff_Silence" };
+        foreach (string name in kept.Concat(Enumerable.Range(0, 7).Select(i => "Skill" + (Skill)i))
+            .Concat(shared.Select(n => n + "player")).Concat(shared.Select(n => n + "enemy")))
+        {
+            effects.AddNewGameObject(Spine(name), "Prefabs/VFX/" + name);
+        }
+        string csv = Path.Combine(Application.dataPath, "CSV");
+        Directory.CreateDirectory(csv);
+
+        helper.FinishLoad();
+        Assert.True(HostLoop.RunUntil(() => !helper.loading.enabled, 600));
+        helper.SaveCSV();
+
+        string[] rows = File.ReadAllLines(Path.Combine(csv, "ListSound.txt"));
+        Directory.Delete(csv, true);
+        Assert.Empty(HostLoop.Errors);
+        Assert.StartsWith("M00001,", rows[1]);
     }
 }
