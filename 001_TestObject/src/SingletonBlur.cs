@@ -35,9 +35,9 @@ public class SingletonL : MonoBehaviour
         }
     }
 
-    private void Start()
+    private void Awake()
     {
-        // sb is set only here, so reading Instance.sb before Start has run gives null.
+        // Set as the object is made, so Instance.sb is ready before any Start reads it.
         sb = new SpriteBlur(this.gameObject);
     }
 
@@ -76,8 +76,8 @@ public class SpriteBlur
     }
 
     /// <summary>
-    /// Builds a half-size copy of the sprite's rect, then box-blurs it in place. The final yield is
-    /// true.
+    /// Builds a half-size copy of the sprite's rect, then box-blurs it in place and writes it as a
+    /// JPG named after the sprite under the persistent data path. The final yield is true.
     /// </summary>
     public IEnumerator _CreateBlurImage(Sprite _originalSprite)
     {
@@ -159,18 +159,19 @@ public class SpriteBlur
 
         yield return new WaitForSeconds(Time.deltaTime);
         byte[] jpgBytes = tex2d.EncodeToJPG();
+        System.IO.File.WriteAllBytes(Application.persistentDataPath + "/" + _originalSprite.name + ".jpg", jpgBytes);
 
         yield return true;
     }
 
     /// <summary>
-    /// The last yield is a centred sprite at 100 pixels per unit, or null when no texture was
-    /// returned.
+    /// Loads the image _CreateBlurImage wrote for that sprite name. The last yield is a centred
+    /// sprite at 100 pixels per unit, or null when no texture was returned.
     /// </summary>
     public IEnumerator _LoadBlurImage(string imgName)
     {
         string nm = imgName;
-        string fileName = string.Empty;
+        string fileName = "file://" + Application.persistentDataPath + "/" + nm + ".jpg";
         WWW wwwTex = new WWW(fileName);
         yield return wwwTex;
 

@@ -1,7 +1,8 @@
 // Stand-in for Unity's UnityEngine.Application, Screen, SleepTimeout, SystemInfo and BatteryStatus
 // (the host engine is not rebuilt): plain values of a running player on a phone-sized portrait
-// screen. persistentDataPath is HostLoop.PersistentDataPath; OpenURL records the URL in
-// HostLoop.OpenedUrls; Quit does nothing (the host decides when to stop).
+// screen. persistentDataPath is HostLoop.PersistentDataPath, made when missing (a player's always
+// exists); OpenURL records the URL in HostLoop.OpenedUrls; Quit does nothing (the host decides
+// when to stop).
 using System;
 using System.IO;
 using System.Reflection;
@@ -51,7 +52,11 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get { return HostLoop.PersistentDataPath; }
+            get
+            {
+                Directory.CreateDirectory(HostLoop.PersistentDataPath);
+                return HostLoop.PersistentDataPath;
+            }
         }
 
         public static bool runInBackground { get; set; }

@@ -133,4 +133,28 @@ public class WiringSlipsTests : TestHost
         Assert.Empty(HostLoop.Errors);
         Assert.StartsWith("M00001,", rows[1]);
     }
+
+    [Fact]
+    public void ABlurredSpriteIsLoadedBackByItsName()
+    {
+        Part<TitleScreen>("TitleScreen");
+        Texture2D texture = new Texture2D(8, 8);
+        texture.SetPixel(0, 0, Color.red);
+        Sprite sprite = Sprite.Create(texture, new Rect(0, 0, 8, 8), new Vector2(0.5f, 0.5f), 100f);
+        sprite.name = "background";
+        TestBlur test = Part<TestBlur>("TestBlur");
+        test.sprite = sprite;
+        test.image = Part<Image>("Image");
+        HostLoop.RunFrame();
+
+        test.CreateBlur();
+        Assert.True(HostLoop.RunUntil(() => File.Exists(Path.Combine(Application.persistentDataPath, "background.jpg")), 600));
+        test.LoadImage();
+        HostLoop.RunFrames(3);
+
+        // Half the size, and the red corner averaged with the 15 clear pixels of its 4x4 block.
+        Assert.Equal(4, test.image.sprite.texture.width);
+        Assert.InRange(test.image.sprite.texture.GetPixel(0, 0).r, 0.05f, 0.07f);
+        Assert.Empty(HostLoop.Errors);
+    }
 }
