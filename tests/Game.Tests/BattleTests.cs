@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using Server;
-using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,11 +14,6 @@ using Xunit;
 public class BattleTests : TestHost
 {
     private const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-    private static T Get<T>(object target, string field)
-    {
-        return (T)target.GetType().GetField(field, Fields).GetValue(target);
-    }
 
     private static void SetStatic(Type type, string field, object value)
     {
@@ -100,19 +94,6 @@ public class BattleTests : TestHost
         return Wire(go.AddComponent<T>());
     }
 
-    /// <summary>
-    /// A monster or effect object: a SpineLoader over a skeleton child.
-    /// </summary>
-    private static GameObject Spine(string name)
-    {
-        GameObject go = new GameObject(name);
-        GameObject skeleton = Holder("Skeleton", typeof(MeshRenderer), typeof(SkeletonAnimation));
-        skeleton.transform.SetParent(go.transform);
-        skeleton.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        go.AddComponent<SpineLoader>();
-        return go;
-    }
-
     private static GameObject Fighter(string name)
     {
         GameObject go = Spine(name);
@@ -159,29 +140,7 @@ public class BattleTests : TestHost
         Set(master, "_turnManager", new GameObject("TurnManager").AddComponent<TurnManager>());
         HostLoop.RunFrame();
 
-        foreach (string name in Enum.GetNames(typeof(Skill)))
-        {
-            effects.AddNewGameObject(Spine(name), "Prefabs/VFX/Skill" + name);
-        }
-        foreach (string name in Enum.GetNames(typeof(HurtEffect)))
-        {
-            effects.AddNewGameObject(Spine(name), "Prefabs/VFX/" + name);
-        }
-        for (int i = 1; i <= 6; i++)
-        {
-            foreach (string side in new[] { "player", "enemy" })
-            {
-                effects.AddNewGameObject(Spine("Buff"), "Prefabs/VFX/Buff_" + (BuffType)i + side);
-                effects.AddNewGameObject(Spine("Debuff"), "Prefabs/VFX/Debuff_" + (StatusEffect)i + side);
-            }
-        }
-        foreach (string element in new[] { "Wind", "Fire", "Water", "Earth", "Metal", "Plant" })
-        {
-            for (int i = 0; i < 4; i++)
-            {
-                effects.AddNewGameObject(Spine("Hurt"), "Prefabs/VFX/Hurt" + element + i);
-            }
-        }
+        PoolEffects(effects);
 
         Set(master, "campaign", true);
         Set(master, "characterPlayer", new[] { Fighter("M00001"), Fighter("M00002") });

@@ -14,19 +14,6 @@ public class SettingTutorialInstallTests : TestHost
     private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\",\"p\":\"0X-1X-1\",\"a\":30},"
         + "\"m\":{\"List\":[{\"i\":0,\"m\":\"M00001\"}]},\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
 
-    private static T Get<T>(object target, string field)
-    {
-        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-    }
-
-    // A UI part on its own object, as the prefab holds it.
-    private static T Part<T>(string name) where T : Component
-    {
-        GameObject part = new GameObject(name);
-        part.AddComponent<RectTransform>();
-        return part.AddComponent<T>();
-    }
-
     private static DialogueElements Steps(params TutorialEvent[] tasks)
     {
         DialogueElements steps = new DialogueElements(tasks.Length);

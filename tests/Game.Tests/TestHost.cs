@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using Server;
+using Spine.Unity;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,69 @@ public abstract class TestHost : IDisposable
     protected static void Set(object target, string field, object value)
     {
         target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+    }
+
+    /// <summary>
+    /// Reads a field the scene set (inspector fields are private).
+    /// </summary>
+    protected static T Get<T>(object target, string field)
+    {
+        return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+    }
+
+    /// <summary>
+    /// A UI part on its own object, as the prefab holds it.
+    /// </summary>
+    protected static T Part<T>(string name) where T : Component
+    {
+        GameObject part = new GameObject(name);
+        part.AddComponent<RectTransform>();
+        return part.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// A loaded Spine prefab (a monster or an effect): a SpineLoader over a skeleton child.
+    /// </summary>
+    protected static GameObject Spine(string name)
+    {
+        GameObject go = new GameObject(name);
+        GameObject skeleton = new GameObject("Skeleton");
+        skeleton.transform.SetParent(go.transform);
+        skeleton.AddComponent<MeshRenderer>();
+        skeleton.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        go.AddComponent<SpineLoader>();
+        return go;
+    }
+
+    /// <summary>
+    /// The effects an earlier battle left in the container (prefabs are not part of the code): the
+    /// skills, the hurt effects, each element's hurt set and every buff and status for both sides.
+    /// </summary>
+    protected static void PoolEffects(VisualEffectContainer effects)
+    {
+        foreach (string name in Enum.GetNames(typeof(Skill)))
+        {
+            effects.AddNewGameObject(Spine(name), "Prefabs/VFX/Skill" + name);
+        }
+        foreach (string name in Enum.GetNames(typeof(HurtEffect)))
+        {
+            effects.AddNewGameObject(Spine(name), "Prefabs/VFX/" + name);
+        }
+        for (int i = 1; i <= 6; i++)
+        {
+            foreach (string side in new[] { "player", "enemy" })
+            {
+                effects.AddNewGameObject(Spine("Buff"), "Prefabs/VFX/Buff_" + (BuffType)i + side);
+                effects.AddNewGameObject(Spine("Debuff"), "Prefabs/VFX/Debuff_" + (StatusEffect)i + side);
+            }
+        }
+        foreach (string element in new[] { "Wind", "Fire", "Water", "Earth", "Metal", "Plant" })
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                effects.AddNewGameObject(Spine("Hurt"), "Prefabs/VFX/Hurt" + element + i);
+            }
+        }
     }
 
     /// <summary>

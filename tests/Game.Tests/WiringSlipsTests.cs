@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,11 +11,6 @@ public class WiringSlipsTests : TestHost
 {
     private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
         + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
-
-    private static T Part<T>(string name) where T : Component
-    {
-        return new GameObject(name).AddComponent<T>();
-    }
 
     [Fact]
     public void ANewDayRefreshesTheDailyQuests()
@@ -84,18 +78,6 @@ public class WiringSlipsTests : TestHost
         Assert.Empty(HostLoop.Errors);
     }
 
-    // A loaded Spine prefab: skeleton, loader and the particle child the effects move.
-    private static GameObject Spine(string name)
-    {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        go.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        go.AddComponent<SpineLoader>();
-        new GameObject("Particle").transform.SetParent(go.transform);
-        go.SetActive(true);
-        return go;
-    }
-
     [Fact]
     public void SavingTheSoundTableAfterALoadWritesItsRow()
     {
@@ -112,15 +94,7 @@ public class WiringSlipsTests : TestHost
         helper.loading = Part<TextMeshProUGUI>("Loading");
         Set(helper, "loader", Spine("M00001").GetComponent<SpineLoader>());
         HostLoop.RunFrame();
-        // The effects an earlier battle left in the container, for a fire monster with every buff and status.
-        string[] kept = { "Immune", "Splash", "HurtFire0", "HurtFire1", "HurtFire2", "HurtFire3" };
-        string[] shared = { "Buff_AtkUp", "Buff_DefUp", "Buff_Shield", "Buff_Immune", "Buff_Reflect", "Buff_Heal",
-            "Debuff_Stun", "Debuff_Freeze", "Debuff_Sleep", "Debuff_AtkDown", "Debuff_DefDown", "Debuff_Silence" };
-        foreach (string name in kept.Concat(Enumerable.Range(0, 7).Select(i => "Skill" + (Skill)i))
-            .Concat(shared.Select(n => n + "player")).Concat(shared.Select(n => n + "enemy")))
-        {
-            effects.AddNewGameObject(Spine(name), "Prefabs/VFX/" + name);
-        }
+        PoolEffects(effects);
         string csv = Path.Combine(Application.dataPath, "CSV");
         Directory.CreateDirectory(csv);
 
