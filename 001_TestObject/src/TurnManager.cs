@@ -5,9 +5,9 @@ using UnityEngine;
 /// <summary>
 /// Plays a battle out from the log that StartGame received from the server. Each log row is one
 /// turn: the player's front monster acts, then the enemy's front monster acts, and the row's
-/// health values, buffs and statuses are shown. A front monster whose health reaches 0 dies and the next monster of
-/// its team takes the front tile. The battle ends when the log runs out or a team has no monster
-/// left, and the result the server sent is reported through StartGame.
+/// health values, buffs and statuses are shown. A front monster whose health reaches 0 dies and
+/// the next monster of its team takes the front tile. The battle ends when the log runs out or a
+/// team has no monster left, and the result the server sent is reported through StartGame.
 /// </summary>
 public class TurnManager : MonoBehaviour
 {
@@ -272,7 +272,7 @@ public class TurnManager : MonoBehaviour
         int damage = isPlayer ? master.damageP[cnt] : master.damageE[cnt];
         int move = isPlayer ? master.mvp[cnt] : master.mve[cnt];
         int skill = isPlayer ? master.skillP[cnt] : master.skillE[cnt];
-        // Replays of the history keep no elemental skills.
+        // History replays do not fill the elemental rows.
         int[] elemental = isPlayer ? master.elementP : master.elementE;
 
         float limit = Perform(turn, move, skill, damage, elemental != null && cnt < elemental.Length ? elemental[cnt] : 0);
