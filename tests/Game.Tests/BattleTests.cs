@@ -162,19 +162,19 @@ public class BattleTests : TestHost
         AnimationController anim = AnimationController.instance;
 
         // Row 0: the player's fire skill against an attack; the player gains AtkUp, the enemy a
-        // stun. Row 1: the player's attack fells the only enemy.
-        Set(master, "movePlayer", new[] { 2, 0 });
-        Set(master, "moveEnemy", new[] { 0, 0 });
-        Set(master, "skillPlayer", new[] { 1, 0 });
-        Set(master, "skillEnemy", new[] { 0, 0 });
-        Set(master, "elementalP", new[] { (int)Skill.Fire, 0 });
-        Set(master, "elementalE", new[] { 0, 0 });
-        Set(master, "dmgp", new[] { 40, 50 });
-        Set(master, "dmge", new[] { 20, 0 });
-        Set(master, "hlthp", new[] { 80, 80 });
-        Set(master, "hlthe", new[] { 50, 0 });
-        Set(master, "buffPlayer", new[] { new[] { "AtkUp" }, new[] { "AtkUp" } });
-        Set(master, "buffEnemy", new[] { new[] { "Stun" }, new string[0] });
+        // stun. Row 1: the stun ends. Row 2: the player's attack fells the only enemy.
+        Set(master, "movePlayer", new[] { 2, 0, 0 });
+        Set(master, "moveEnemy", new[] { 0, 0, 0 });
+        Set(master, "skillPlayer", new[] { 1, 0, 0 });
+        Set(master, "skillEnemy", new[] { 0, 0, 0 });
+        Set(master, "elementalP", new[] { (int)Skill.Fire, 0, 0 });
+        Set(master, "elementalE", new[] { 0, 0, 0 });
+        Set(master, "dmgp", new[] { 40, 20, 30 });
+        Set(master, "dmge", new[] { 20, 0, 0 });
+        Set(master, "hlthp", new[] { 80, 80, 80 });
+        Set(master, "hlthe", new[] { 50, 30, 0 });
+        Set(master, "buffPlayer", new[] { new[] { "AtkUp" }, new[] { "AtkUp" }, new[] { "AtkUp" } });
+        Set(master, "buffEnemy", new[] { new[] { "Stun" }, new string[0], new string[0] });
         Set(master, "playerWin", true);
         master.Stars = 3;
 
@@ -183,6 +183,10 @@ public class BattleTests : TestHost
         Assert.Equal(Skill.Fire, Get<Skill>(anim.player, "skillType"));
         Assert.Equal(BuffType.AtkUp, Get<BuffType>(anim.player, "buffType"));
         Assert.Equal(StatusEffect.Stun, Get<StatusEffect>(anim.enemy, "statusType"));
+        Assert.True(anim.IsEnemyDying);
+        Assert.True(HostLoop.RunUntil(() => TurnManager.instance.cnt == 2, 2000), string.Join("\n", HostLoop.Errors));
+        Assert.Equal(StatusEffect.None, Get<StatusEffect>(anim.enemy, "statusType"));
+        Assert.False(anim.IsEnemyDying);
 
         Assert.True(HostLoop.RunUntil(() => GameServer.Received.Exists(request => request.Key == "1"), 2000), string.Join("\n", HostLoop.Errors));
         Assert.Empty(HostLoop.Errors);
