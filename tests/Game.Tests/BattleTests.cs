@@ -79,14 +79,15 @@ public class BattleTests : TestHost
     /// </summary>
     private static T Scene<T>(string name, Action<T> prefab = null) where T : Component
     {
-        GameObject go = new GameObject(name);
-        go.SetActive(false);
-        T component = Wire(go.AddComponent<T>());
+        T component = Asleep<T>(name);
         prefab?.Invoke(component);
-        go.SetActive(true);
+        component.gameObject.SetActive(true);
         return component;
     }
 
+    /// <summary>
+    /// A wired scene object that stays inactive, so it never wakes.
+    /// </summary>
     private static T Asleep<T>(string name) where T : Component
     {
         GameObject go = new GameObject(name);
