@@ -4,32 +4,11 @@ using UnityEngine;
 /// Rate-the-app popup (UiManager's "Popup Rate"). Rating is remembered in PlayerPrefs "ratepop",
 /// which UiManager reads to stop asking.
 /// </summary>
-public class PopupRate : MonoBehaviour
+public class PopupRate : BackClosedPopup<PopupRate>
 {
-    private static PopupRate instance;
-    public static bool isActive;
-
-    private void Awake()
-    {
-        instance = this;
-    }
-
-    private void OnEnable()
-    {
-        isActive = true;
-    }
-
-    private void OnDisable()
-    {
-        isActive = false;
-    }
-
     public static void Deactive()
     {
-        if (instance != null)
-        {
-            instance.gameObject.SetActive(false);
-        }
+        Hide();
     }
 
     /// <summary>
