@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public abstract class BackClosedPopup<T> : MonoBehaviour where T : BackClosedPopup<T>
 {
-    private static T instance;
+    protected static T instance;
     public static bool isActive;
 
     private void Awake()

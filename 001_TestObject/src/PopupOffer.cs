@@ -7,7 +7,7 @@ using TMPro;
 /// Popup offering two IAP packs side by side. A slot that is not enabled shows its pack but cannot
 /// be bought. Buying closes the popup, then runs the slot's action.
 /// </summary>
-public class PopupOffer : MonoBehaviour
+public class PopupOffer : BackClosedPopup<PopupOffer>
 {
     [System.Serializable]
     public class OfferSlot
@@ -19,26 +19,8 @@ public class PopupOffer : MonoBehaviour
         public Button buyButton;
     }
 
-    private static PopupOffer instance;
-    public static bool isActive;
-
     [SerializeField]
     private OfferSlot[] slots = new OfferSlot[2];
-
-    private void Awake()
-    {
-        instance = this;
-    }
-
-    private void OnEnable()
-    {
-        isActive = true;
-    }
-
-    private void OnDisable()
-    {
-        isActive = false;
-    }
 
     /// <summary>
     /// id1/id2 are the offer ids (OFFER1..6); resource names pick the pack art. Nothing is shown
@@ -60,10 +42,7 @@ public class PopupOffer : MonoBehaviour
 
     public static void CloseStatic()
     {
-        if (instance != null)
-        {
-            instance.gameObject.SetActive(false);
-        }
+        Hide();
     }
 
     private void SetSlot(OfferSlot slot, string resource, string title, string description, string price, UnityAction onBuy, bool enable)
