@@ -110,12 +110,13 @@ public class HistoryTournamentManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Forces a reload. This only takes effect if the object is active, because OnEnable is called
-    /// directly here.
+    /// Forces a reload: at once if the object is active, else at its next OnEnable.
     /// </summary>
     public static void Reset()
     {
         instance.initialized = false;
-        instance.OnEnable();
+        if (instance.gameObject.activeInHierarchy) {
+            instance.OnEnable();
+        }
     }
 }

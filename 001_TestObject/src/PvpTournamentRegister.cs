@@ -117,10 +117,17 @@ public class PvpTournamentRegister : MonoBehaviour
     }
 
     /// <summary>
-    /// Forgets the entry and stage (on a new day) so they are fetched again.
+    /// Forgets the entry and stage (on a new day) so they are fetched again, as are the bracket and
+    /// history tabs that have been loaded (a tab never opened has no instance yet).
     /// </summary>
     public static void ResetTournament()
     {
+        if (BracketTournamentManager.instance != null) {
+            BracketTournamentManager.Reset();
+        }
+        if (HistoryTournamentManager.instance != null) {
+            HistoryTournamentManager.Reset();
+        }
         MyTourneyModel = null;
         TournamentStat = TourneyStat.None;
     }

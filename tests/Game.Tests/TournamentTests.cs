@@ -133,4 +133,57 @@ public class TournamentTests : TestHost
         Assert.True(screens["PvpTournament"].activeSelf);
         Assert.Empty(HostLoop.Errors);
     }
+    private static PvpParticipant Participant()
+    {
+        PvpParticipant participant = Part<PvpParticipant>("Participant");
+        Set(participant, "avatarIcon", Part<Image>("Avatar"));
+        Set(participant, "titleIcon", Part<Image>("Title"));
+        Set(participant, "skull", new GameObject("Skull"));
+        Set(participant, "nameText", Part<TextMeshProUGUI>("Name"));
+        return participant;
+    }
+
+    private void ReplyBracket(string player)
+    {
+        string bracket = "{\"b8\":[{\"i\":\"U1\",\"n\":\"" + player + "\",\"e\":\"1\",\"w\":0}],\"b4\":[],\"b2\":[],\"f\":-1}";
+        Reply("T", "{\"a\":5,\"T\":" + Quote(bracket) + "}");
+    }
+
+    [Fact]
+    public void ANewDayFetchesTheBracketAgain()
+    {
+        GameObject go = new GameObject("Bracket");
+        go.SetActive(false);
+        BracketTournamentManager bracket = go.AddComponent<BracketTournamentManager>();
+        PvpParticipant first = Participant();
+        PvpParticipantTab[] tabs = new PvpParticipantTab[3];
+        for (int i = 0; i < tabs.Length; i++)
+        {
+            tabs[i] = Part<PvpParticipantTab>("Round");
+            Set(tabs[i], "round", i);
+            Set(tabs[i], "participants", new[] { i == 0 ? first : Participant() });
+        }
+        Set(bracket, "participanTabs", tabs);
+        Set(bracket, "championParticipant", Participant());
+        Set(bracket, "championLogo", new GameObject("Logo"));
+        PvpTournamentRegister.TournamentStat = TourneyStat.QuarterFinal;
+        ReplyBracket("Ann");
+        go.SetActive(true);
+        HostLoop.RunFrames(10);
+        Assert.Equal("Ann", Get<TextMeshProUGUI>(first, "nameText").text);
+        go.SetActive(false);
+
+        // Away from the main menu: the day's screens wait for it, the tournament is reset at once.
+        UiManager.instance.mainMenu = new GameObject("Main Menu UI");
+        UiManager.instance.mainMenu.SetActive(false);
+        Reply("T", "{\"R\":" + Quote(Entry) + "}");
+        UiManager.instance.MoveOnToTheNextDay();
+        HostLoop.RunFrames(3);
+        ReplyBracket("Bob");
+        go.SetActive(true);
+        HostLoop.RunFrames(10);
+
+        Assert.Equal("Bob", Get<TextMeshProUGUI>(first, "nameText").text);
+        Assert.Empty(HostLoop.Errors);
+    }
 }
