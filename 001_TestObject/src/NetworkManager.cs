@@ -5,14 +5,13 @@ using Sfs2X.Core;
 using Sfs2X.Entities.Data;
 using Sfs2X.Requests;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Talks to the game server over SmartFox: sends each request's code and params, and hands every reply
 /// to the request waiting for its code and to the listeners of that code. Replies are handled on the
 /// game's frame, in Update, which also advances GameData.GameTime; once logged in, GameData.AutoSyncTime
 /// keeps it in step with the server. A connection lost while the game UI is up shows UiManager's
-/// connection error popup, whose button connects and logs in again.
+/// connection error popup, whose button (Initialize) connects and logs in again.
 /// </summary>
 public class NetworkManager : MonoBehaviour
 {
@@ -119,7 +118,9 @@ public class NetworkManager : MonoBehaviour
         {
             syncTime = StartCoroutine(GameData.Instance.AutoSyncTime());
         }
-        if (NewLogin.instance != null && NewLogin.instance.gameObject.activeInHierarchy)
+        // The login panel fetches the user's data into a session that holds none yet (the first login of a
+        // start, or after a logout); a login after a lost connection goes on with the running game.
+        if (!SessionManager.CurrentSession.IsLoggedIn && NewLogin.instance != null && NewLogin.instance.gameObject.activeInHierarchy)
         {
             NewLogin.instance.FetchingData();
         }
@@ -137,9 +138,6 @@ public class NetworkManager : MonoBehaviour
         if (UiManager.instance != null)
         {
             UiManager.instance.ShowConnectionErrorPopup();
-            Button retry = UiManager.instance.GetComponent<GameObjectLoader>().Get("PopUpConnectionError").GetComponentInChildren<Button>();
-            retry.onClick.RemoveAllListeners();
-            retry.onClick.AddListener(Connect);
         }
     }
 

@@ -48,6 +48,9 @@ public class NewLogin : MonoBehaviour
     {
         instance = this;
         popUpCreateUsername = null;
+        // Once for the panel: the first sign-in, and a binding on any start, saved account or not.
+        PlatformScript.Instance._LoginSuccess += Success;
+        PlatformScript.Instance._LoginFailed += Failed;
         InitLogin();
 
         popUpCreateUsername = UiManager.instance.objectUsername;
@@ -134,9 +137,6 @@ public class NewLogin : MonoBehaviour
         yield return new WaitForEndOfFrame();
 
         StartCoroutine(ProcessIllApk());
-
-        PlatformScript.Instance._LoginSuccess += Success;
-        PlatformScript.Instance._LoginFailed += Failed;
 
         LoadEmail();
 

@@ -924,6 +924,10 @@ public class UiManager : MonoBehaviour {
   public  void ShowConnectionErrorPopup () {
     PopUpConn.SetActive (true);
     reconAct = true;
+    // Wherever the popup is shown, its retry connects and logs in.
+    Button retry = PopUpConn.GetComponentInChildren<Button>();
+    retry.onClick.RemoveAllListeners();
+    retry.onClick.AddListener(NetworkManager.Initialize);
   }
 
   public  void HideConnectionErrorPopup () {

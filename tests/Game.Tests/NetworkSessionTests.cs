@@ -14,6 +14,8 @@ public class NetworkSessionTests : TestHost
     public NetworkSessionTests()
     {
         SessionManager.CreateNewUserSession();
+        // A new start: the game UI has not been opened.
+        UiManager.wasOpened = false;
     }
 
     // The part of the scene that these jobs reach: the canvas with its loader, UiManager, the connection
@@ -31,6 +33,8 @@ public class NetworkSessionTests : TestHost
         Set(loader, "nameObj", new List<string> { popup.name });
         UiManager ui = canvas.AddComponent<UiManager>();
         Set(ui, "PopUpConn", popup);
+        SetAll(ui, new GameObject("Texts").AddComponent<TMPro.TextMeshProUGUI>());
+        SetAll(ui, new GameObject("Bars").AddComponent<Image>());
         ui.mainMenu = mainMenu;
     }
 
@@ -118,5 +122,110 @@ public class NetworkSessionTests : TestHost
         ShopModel shop = Assert.Single(GameData.Instance.Shops.List);
         Assert.Equal(7, shop.ShopId);
         Assert.Equal("IT0002", shop.Wares.List[0].ToId);
+    }
+    private const string Session = "{\"UNIQUE_ID\":\"guest-9\",\"u\":{\"i\":\"U9\",\"n\":\"Tester\",\"s\":\"0;0;0\"},\"m\":{\"List\":[]},"
+        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
+
+    private void SaveGuest()
+    {
+        PlayerPrefs.SetInt(Constant.GUEST_STATUS_KEY, (int)GuestStatus.Guest);
+        PlayerPrefs.SetString(Constant.SAVED_UNIQUE_ID_KEY, "guest-9");
+        PlayerPrefs.SetString(Constant.SAVED_TOKEN_KEY, "token-9");
+    }
+
+    // The title screen and the login panel, which the start leaves active.
+    private NewLogin OpenLoginPanel()
+    {
+        new GameObject("TitleScreen").AddComponent<TitleScreen>();
+        UiManager.instance.titleScreen = TitleScreen.instance;
+        UiManager.instance.objectUsername = new GameObject("CreateUsername");
+        GameObject panel = new GameObject("NewPanelLogin");
+        panel.SetActive(false);
+        NewLogin login = panel.AddComponent<NewLogin>();
+        Set(login, "panel", new GameObject("Panel"));
+        panel.SetActive(true);
+        return login;
+    }
+
+    [Fact]
+    public void ARetryAfterALostConnectionGoesOnWithTheRunningGame()
+    {
+        Reply("l", "{\"R\":" + Quote(Session) + "}");
+        SaveGuest();
+        BuildUi();
+        OpenLoginPanel();
+        Assert.True(HostLoop.RunUntil(() => SessionManager.CurrentSession.IsLoggedIn, 20));
+        HostLoop.RunFrames(5);
+        // The fetch went on to build the game UI, whose objects the scene would give.
+        HostLoop.Errors.Clear();
+
+        GameServer.DropConnection();
+        HostLoop.RunFrames(2);
+        popup.GetComponentInChildren<Button>().onClick.Invoke();
+        HostLoop.RunFrames(5);
+
+        Assert.True(NetworkManager.Instance.IsLoggedIn);
+        Assert.Single(GameServer.Received, r => r.Key == "l");
+        Assert.Single(Get<List<NetworkInterface.INetworkRequest>>(NetworkManager.instance, "listeners"), r => r.GetRequestCode() == "v");
+        Assert.Empty(HostLoop.Errors);
+    }
+    [Fact]
+    public void TheRetryOfAFailedFirstConnectionLogsIn()
+    {
+        Reply("l", "{\"R\":" + Quote(Session) + "}");
+        SaveGuest();
+        BuildUi();
+        NetworkManager.Host = "game-server.invalid";
+        OpenLoginPanel();
+
+        Assert.True(HostLoop.RunUntil(() => popup.activeSelf, 40 * 60));
+        Assert.False(SessionManager.CurrentSession.IsLoggedIn);
+
+        NetworkManager.Host = "localhost";
+        popup.GetComponentInChildren<Button>().onClick.Invoke();
+        HostLoop.RunFrames(5);
+
+        Assert.True(NetworkManager.Instance.IsLoggedIn);
+        Assert.Equal("Tester", SessionManager.CurrentSession.GetUserModel().UserName);
+        Assert.False(popup.activeSelf);
+    }
+
+    [Fact]
+    public void ASavedGuestBindsTheAccountFromTheSettings()
+    {
+        Reply("l", "{\"R\":" + Quote(Session) + "}");
+        Reply("ad", "{\"R\":\"{}\"}");
+        SaveGuest();
+        BuildUi();
+        OpenLoginPanel();
+        Assert.True(HostLoop.RunUntil(() => SessionManager.CurrentSession.IsLoggedIn, 20));
+        HostLoop.RunFrames(5);
+        // As the welcome leaves it once the game UI, which the scene would give, is made.
+        HostLoop.Errors.Clear();
+        TitleScreen.instance.gameObject.SetActive(false);
+        AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
+        SetAll(audio, audio.gameObject.AddComponent<AudioSource>());
+        Set(audio, "uiSfxs", new AudioClip[10]);
+        GameObject popupUniversal = new GameObject("PopUpUniversal");
+        GiveParts(popupUniversal.AddComponent<PopupUniversal>());
+        Set(UiManager.instance, "PopUpUniversal", popupUniversal);
+        Set(UiManager.instance, "popupUniversal", popupUniversal.GetComponent<PopupUniversal>());
+        GameObject settings = new GameObject("PrefabSetting");
+        settings.SetActive(false);
+        Setting setting = settings.AddComponent<Setting>();
+        GiveParts(setting);
+        Get<Dictionary<string, GameObject>>(UiManager.instance, "dictionary").Add("PrefabSetting", settings);
+        settings.SetActive(true);
+
+        Get<Button>(setting, "bindingButton").onClick.Invoke();
+        Assert.True(TitleScreen.instance.gameObject.activeSelf);
+        PlatformScript.Instance.doLogin("player@example.com", "secret", "https://platform.example/user/mobile/login_token.php");
+        HostLoop.RunFrames(3);
+
+        Assert.Contains(GameServer.Received, r => r.Key == "ad");
+        Assert.False(TitleScreen.instance.gameObject.activeSelf);
+        Assert.Equal(2, PlayerPrefs.GetInt(Constant.GUEST_STATUS_KEY));
+        Assert.False(settings.activeSelf);
+        Assert.Empty(HostLoop.Errors);
     }
 }

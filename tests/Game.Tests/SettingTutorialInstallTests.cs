@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using PRIRONOR.ThirdParty;
 using Server;
 using Sfs2X.Entities.Data;
@@ -36,17 +35,7 @@ public class SettingTutorialInstallTests : TestHost
         GameObject popup = new GameObject("PrefabSetting");
         popup.SetActive(false);
         Setting setting = popup.AddComponent<Setting>();
-        foreach (FieldInfo field in typeof(Setting).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-        {
-            if (field.FieldType == typeof(Button))
-            {
-                field.SetValue(setting, Part<Button>(field.Name));
-            }
-            else if (field.FieldType == typeof(TextMeshProUGUI))
-            {
-                field.SetValue(setting, Part<TextMeshProUGUI>(field.Name));
-            }
-        }
+        GiveParts(setting);
         popup.SetActive(true);
 
         Get<Button>(setting, "bgmPlusButton").onClick.Invoke();

@@ -3,7 +3,9 @@ using System.IO;
 using System.Reflection;
 using Server;
 using Spine.Unity;
+using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in, the game's singletons and the game-server stand-in are process-wide.
@@ -17,6 +19,8 @@ public abstract class TestHost : IDisposable
 {
     protected readonly string Replies;
 
+    private static readonly string Host = NetworkManager.Host;
+
     protected TestHost()
     {
         HostLoop.Reset();
@@ -25,6 +29,7 @@ public abstract class TestHost : IDisposable
         Replies = Path.Combine(root, "replies");
         Directory.CreateDirectory(Replies);
         GameServer.RepliesFolder = Replies;
+        GameServer.Received.Clear();
     }
 
     protected void Reply(string code, string json)
@@ -55,6 +60,20 @@ public abstract class TestHost : IDisposable
     }
 
     /// <summary>
+    /// Sets every field of type T to value, one part standing in for each.
+    /// </summary>
+    protected static void SetAll<T>(object target, T value)
+    {
+        foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            if (field.FieldType == typeof(T))
+            {
+                field.SetValue(target, value);
+            }
+        }
+    }
+
+    /// <summary>
     /// Reads a field the scene set (inspector fields are private).
     /// </summary>
     protected static T Get<T>(object target, string field)
@@ -70,6 +89,24 @@ public abstract class TestHost : IDisposable
         GameObject part = new GameObject(name);
         part.AddComponent<RectTransform>();
         return part.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// Gives each button and text field of target its own part, as the prefab holds them.
+    /// </summary>
+    protected static void GiveParts(object target)
+    {
+        foreach (FieldInfo field in target.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+        {
+            if (field.FieldType == typeof(Button))
+            {
+                field.SetValue(target, Part<Button>(field.Name));
+            }
+            else if (field.FieldType == typeof(TextMeshProUGUI))
+            {
+                field.SetValue(target, Part<TextMeshProUGUI>(field.Name));
+            }
+        }
     }
 
     /// <summary>
@@ -127,6 +164,7 @@ public abstract class TestHost : IDisposable
 
     public void Dispose()
     {
+        NetworkManager.Host = Host;
         ForgetGameData();
         if (NetworkManager.instance != null)
         {

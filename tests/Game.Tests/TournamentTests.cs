@@ -16,17 +16,6 @@ public class TournamentTests : TestHost
 
     private readonly Dictionary<string, GameObject> screens;
 
-    private static void SetAll<T>(object target, T value)
-    {
-        foreach (FieldInfo field in target.GetType().GetFields(Fields))
-        {
-            if (field.FieldType == typeof(T))
-            {
-                field.SetValue(target, value);
-            }
-        }
-    }
-
     /// <summary>
     /// What the scene gives the screens: the UI manager with its loading, report and currency
     /// objects, the audio, the monster container and a logged-in session.
