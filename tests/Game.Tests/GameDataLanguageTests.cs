@@ -6,7 +6,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Each language LanguageMenu offers loads, and holds every UI text key and item id the code names.
+/// Each language LanguageMenu offers loads, and holds every UI text key and item id the code names, and
+/// the skill formula entries the battle reads.
 /// The keys, ids and languages are read from the source, so a new screen or language is checked too.
 /// </summary>
 public class GameDataLanguageTests : TestHost
@@ -37,6 +38,8 @@ public class GameDataLanguageTests : TestHost
         Assert.NotEmpty(keys);
         Assert.DoesNotContain(keys, key => data.UIContent.Get(key) == null);
         Assert.DoesNotContain(items, id => data.Items.Get(id) == null);
+        // StartGame reads formula entries 1 to 4, and 8 to 10 when there are more than 9.
+        Assert.DoesNotContain(data.Skills.List, skill => skill.Formula.Length < 5 || (skill.Formula.Length > 9 && skill.Formula.Length < 11));
         foreach (MonsterModel monster in data.Monsters.List)
         {
             TextAsset text = Resources.Load<TextAsset>(DataLoader.JSON_FOLDER + "/Animation/" + monster.MonsterId);
