@@ -311,6 +311,11 @@ public class AnimationData
         get { return lifeState == LifeState.Dying; }
     }
 
+    public bool HasStatus
+    {
+        get { return statusType != StatusEffect.None; }
+    }
+
     public bool IsDead
     {
         get { return lifeState == LifeState.Dead;  }

@@ -38,6 +38,10 @@ public class TurnManager : MonoBehaviour
     /// </summary>
     public float[] startHealthP = new float[0];
     public float[] startHealthE = new float[0];
+    /// <summary>
+    /// Row from which each side's front monster (player, enemy) holds the front tile.
+    /// </summary>
+    private readonly int[] frontRow = new int[2];
 
     /// <summary>
     /// Time.timeScale while fast-forwarding.
@@ -124,7 +128,7 @@ public class TurnManager : MonoBehaviour
         isStartEnd = false;
         isOver = false;
         stars = 0;
-        cnt = 0;
+        cnt = frontRow[0] = frontRow[1] = 0;
         indexActive = master.active = 0;
         eIndexActive = master.eActive = 0;
         master.InitMechanic();
@@ -440,6 +444,7 @@ public class TurnManager : MonoBehaviour
         }
 
         team[index].SetActive(false);
+        frontRow[(int)side] = cnt + 1;
         team[next].transform.position = (isPlayer ? transPlayer[0] : transEnemy[0]).transform.position;
         SpineLoader loader = team[next].GetComponent<SpineLoader>();
         if (isPlayer)
@@ -475,10 +480,11 @@ public class TurnManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the buffs and statuses that the side's front monster gained in this row, by the names
-    /// of BuffType and StatusEffect (the log lists what the monster holds); a stun, freeze or sleep
-    /// also pops its hit image. A status it no longer holds ends. A buff plays out before the next
-    /// row.
+    /// Shows the buffs that the side's front monster gained in this row and the statuses it holds,
+    /// by the names of BuffType and StatusEffect (the log lists what the monster holds). A status it
+    /// no longer holds ends. A buff plays out first, since a buff clears the status it plays over;
+    /// then each status is shown when it is new or when the monster shows none. A monster that took
+    /// the front tile after the previous row is compared with nothing.
     /// </summary>
     private IEnumerator ShowBuffs(Turn side)
     {
@@ -486,7 +492,7 @@ public class TurnManager : MonoBehaviour
         AnimationController anim = AnimationController.instance;
         bool isPlayer = side == Turn.PLAYER_TURN;
         string[][] rows = isPlayer ? master.buffP : master.buffE;
-        string[] previous = cnt > 0 ? rows[cnt - 1] : new string[0];
+        string[] previous = cnt > frontRow[(int)side] ? rows[cnt - 1] : new string[0];
         bool buffed = false;
 
         foreach (string name in previous)
@@ -505,99 +511,118 @@ public class TurnManager : MonoBehaviour
         }
         foreach (string name in rows[cnt])
         {
-            if (Array.IndexOf(previous, name) >= 0)
+            if (Enum.IsDefined(typeof(BuffType), name) && Array.IndexOf(previous, name) < 0)
             {
-                continue;
-            }
-            buffed |= Enum.IsDefined(typeof(BuffType), name);
-            switch (name)
-            {
-                case nameof(BuffType.AtkUp):
-                    anim.AddAtkUp(side);
-                    break;
-                case nameof(BuffType.DefUp):
-                    anim.AddDefUp(side);
-                    break;
-                case nameof(BuffType.Shield):
-                    anim.AddShield(side);
-                    break;
-                case nameof(BuffType.Immune):
-                    anim.AddImmunity(side);
-                    break;
-                case nameof(BuffType.Reflect):
-                    anim.AddReflect(side);
-                    break;
-                case nameof(BuffType.Heal):
-                    anim.AddHeal(side);
-                    break;
-                case nameof(StatusEffect.Stun):
-                    if (isPlayer)
-                    {
-                        anim.SetStunPlayer();
-                    }
-                    else
-                    {
-                        anim.SetStunEnemy();
-                    }
-                    master.ShowPopStats((int)side, 0);
-                    break;
-                case nameof(StatusEffect.Freeze):
-                    if (isPlayer)
-                    {
-                        anim.SetFreezePlayer();
-                    }
-                    else
-                    {
-                        anim.SetFreezeEnemy();
-                    }
-                    master.ShowPopStats((int)side, 1);
-                    break;
-                case nameof(StatusEffect.Sleep):
-                    if (isPlayer)
-                    {
-                        anim.SetSleepPlayer();
-                    }
-                    else
-                    {
-                        anim.SetSleepEnemy();
-                    }
-                    master.ShowPopStats((int)side, 2);
-                    break;
-                case nameof(StatusEffect.AtkDown):
-                    if (isPlayer)
-                    {
-                        anim.SetAtkDownPlayer();
-                    }
-                    else
-                    {
-                        anim.SetAtkDownEnemy();
-                    }
-                    break;
-                case nameof(StatusEffect.DefDown):
-                    if (isPlayer)
-                    {
-                        anim.SetDefDownPlayer();
-                    }
-                    else
-                    {
-                        anim.SetDefDownEnemy();
-                    }
-                    break;
-                case nameof(StatusEffect.Silence):
-                    if (isPlayer)
-                    {
-                        anim.SetSilencePlayer();
-                    }
-                    else
-                    {
-                        anim.SetSilenceEnemy();
-                    }
-                    break;
+                buffed = true;
+                Show(side, name);
             }
         }
         if (buffed)
         {
             yield return StartCoroutine(WaitForEnd(isPlayer ? anim.player : anim.enemy, false, 1.69537f));
+        }
+        bool cleared = !(isPlayer ? anim.player : anim.enemy).HasStatus;
+        foreach (string name in rows[cnt])
+        {
+            if (Enum.IsDefined(typeof(StatusEffect), name) && (cleared || Array.IndexOf(previous, name) < 0))
+            {
+                Show(side, name);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Plays a buff or a status by its name on the side's front monster; a stun, freeze or sleep
+    /// also pops its hit image.
+    /// </summary>
+    private void Show(Turn side, string name)
+    {
+        StartGame master = BattleMaster.GetMaster();
+        AnimationController anim = AnimationController.instance;
+        bool isPlayer = side == Turn.PLAYER_TURN;
+        switch (name)
+        {
+            case nameof(BuffType.AtkUp):
+                anim.AddAtkUp(side);
+                break;
+            case nameof(BuffType.DefUp):
+                anim.AddDefUp(side);
+                break;
+            case nameof(BuffType.Shield):
+                anim.AddShield(side);
+                break;
+            case nameof(BuffType.Immune):
+                anim.AddImmunity(side);
+                break;
+            case nameof(BuffType.Reflect):
+                anim.AddReflect(side);
+                break;
+            case nameof(BuffType.Heal):
+                anim.AddHeal(side);
+                break;
+            case nameof(StatusEffect.Stun):
+                if (isPlayer)
+                {
+                    anim.SetStunPlayer();
+                }
+                else
+                {
+                    anim.SetStunEnemy();
+                }
+                master.ShowPopStats((int)side, 0);
+                break;
+            case nameof(StatusEffect.Freeze):
+                if (isPlayer)
+                {
+                    anim.SetFreezePlayer();
+                }
+                else
+                {
+                    anim.SetFreezeEnemy();
+                }
+                master.ShowPopStats((int)side, 1);
+                break;
+            case nameof(StatusEffect.Sleep):
+                if (isPlayer)
+                {
+                    anim.SetSleepPlayer();
+                }
+                else
+                {
+                    anim.SetSleepEnemy();
+                }
+                master.ShowPopStats((int)side, 2);
+                break;
+            case nameof(StatusEffect.AtkDown):
+                if (isPlayer)
+                {
+                    anim.SetAtkDownPlayer();
+                }
+                else
+                {
+                    anim.SetAtkDownEnemy();
+                }
+                break;
+            case nameof(StatusEffect.DefDown):
+                if (isPlayer)
+                {
+                    anim.SetDefDownPlayer();
+                }
+                else
+                {
+                    anim.SetDefDownEnemy();
+                }
+                break;
+            case nameof(StatusEffect.Silence):
+                if (isPlayer)
+                {
+                    anim.SetSilencePlayer();
+                }
+                else
+                {
+                    anim.SetSilenceEnemy();
+                }
+                break;
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using Server;
 using TMPro;
@@ -126,6 +127,8 @@ public class BattleTests : TestHost
         {
             Set(hit.GetComponent<LeantweenHelper>(), "animationName", new List<AnimationName>());
         }
+        Set(hud, "monstersTop", Slots());
+        MainMenu.instance = Asleep<MainMenu>("MainMenu");
         SetStatic(typeof(UIBattle), "txtSkillPlayer", new GameObject("SkillInfo").AddComponent<TextMeshProUGUI>());
         SetStatic(typeof(UIBattle), "txtSkillEnemy", new GameObject("SkillInfoEnemy").AddComponent<TextMeshProUGUI>());
 
@@ -194,6 +197,60 @@ public class BattleTests : TestHost
         Assert.Equal("Die", Get<object>(anim.enemy, "action").ToString());
         Assert.Equal(0f, Get<Image>(master.battUI, "bargreyE").fillAmount);
         Assert.Equal(3, TurnManager.stars);
+    }
+
+    /// <summary>
+    /// Plays a log won by the player, who attacks for 10 each row and takes none; the enemy's front
+    /// monster ends each row at the given health holding the given buffs and statuses.
+    /// </summary>
+    private static void AttackLog(StartGame master, int[] enemyHealth, params string[][] enemyBuffs)
+    {
+        int rows = enemyBuffs.Length;
+        foreach (string field in new[] { "movePlayer", "moveEnemy", "skillPlayer", "skillEnemy", "elementalP", "elementalE", "dmge" })
+        {
+            Set(master, field, new int[rows]);
+        }
+        Set(master, "dmgp", Enumerable.Repeat(10, rows).ToArray());
+        Set(master, "hlthp", Enumerable.Repeat(80, rows).ToArray());
+        Set(master, "hlthe", enemyHealth);
+        Set(master, "buffPlayer", Enumerable.Repeat(new string[0], rows).ToArray());
+        Set(master, "buffEnemy", enemyBuffs);
+        Set(master, "playerWin", true);
+        master.StartCoroutine(TurnManager.instance.Starting(false));
+    }
+
+    [Fact]
+    public void StatusHeldStaysShownWhenABuffPlays()
+    {
+        LogIn();
+        StartGame master = BattleScene();
+
+        AttackLog(master, new[] { 80, 70 }, new[] { "Freeze" }, new[] { "Freeze", "DefUp" });
+
+        Assert.True(HostLoop.RunUntil(() => TurnManager.instance.cnt == 2, 2000), string.Join("\n", HostLoop.Errors));
+        Assert.Equal(StatusEffect.Freeze, Get<StatusEffect>(AnimationController.instance.enemy, "statusType"));
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void NextFrontMonsterShowsWhatItsFirstRowLists()
+    {
+        LogIn();
+        StartGame master = BattleScene();
+        Set(master, "enemy", new[] { Fighter("M00003"), Fighter("M00001") });
+        Set(master, "enemyID", new[] { "M00003", "M00001" });
+        master.tempHealthEnemy = new[] { 90, 90 };
+
+        // The stunned front enemy with AtkUp falls; the next one holds the same in its first row.
+        AttackLog(master, new[] { 0, 80 }, new[] { "Stun", "AtkUp" }, new[] { "Stun", "AtkUp" });
+
+        AnimationController anim = AnimationController.instance;
+        AnimationData fallen = anim.enemy;
+        Assert.True(HostLoop.RunUntil(() => TurnManager.instance.cnt == 1 && Get<BuffType>(anim.enemy, "buffType") == BuffType.AtkUp, 2000), string.Join("\n", HostLoop.Errors));
+        Assert.NotSame(fallen, anim.enemy);
+        Assert.True(HostLoop.RunUntil(() => TurnManager.instance.cnt == 2, 2000), string.Join("\n", HostLoop.Errors));
+        Assert.Equal(StatusEffect.Stun, Get<StatusEffect>(anim.enemy, "statusType"));
+        Assert.Empty(HostLoop.Errors);
     }
 
     private static PrefabMaterial[] Slots()

@@ -10,8 +10,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Gives each test a fresh engine, an empty PlayerPrefs folder and its own game-server replies folder;
-/// the game data loaded during a test is forgotten after it.
+/// Gives each test a fresh engine, an empty PlayerPrefs folder, its own game-server replies folder and
+/// no requests received yet; the game data loaded during a test is forgotten after it.
 /// </summary>
 public abstract class TestHost : IDisposable
 {
@@ -25,6 +25,7 @@ public abstract class TestHost : IDisposable
         Replies = Path.Combine(root, "replies");
         Directory.CreateDirectory(Replies);
         GameServer.RepliesFolder = Replies;
+        GameServer.Received.Clear();
     }
 
     protected void Reply(string code, string json)
