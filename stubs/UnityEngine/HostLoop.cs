@@ -17,6 +17,8 @@
 // records:
 //   HostLoop.PersistentDataPath       Application.persistentDataPath; PlayerPrefs file lives here
 //   HostLoop.ResourcesFolder          where Resources.Load reads
+//   HostLoop.Prefabs                  objects Resources.Load answers by path before the folder, as
+//                                     a project's prefabs (cleared by Reset)
 //   HostLoop.WebFolder                WWW answers a URL from the file named after its last path
 //                                     segment here, or with an error when there is none
 //   HostLoop.OpenedUrls               URLs given to Application.OpenURL (cleared by Reset)
@@ -57,6 +59,7 @@ namespace UnityEngine
         public static readonly List<string> OpenedUrls = new List<string>();
 
         public static readonly List<int> SceneLoads = new List<int>();
+        public static readonly Dictionary<string, Object> Prefabs = new Dictionary<string, Object>();
 
         internal static event Action FrameHook;
         internal static event Action ResetHook;
@@ -158,6 +161,7 @@ namespace UnityEngine
             Time.deltaTime = FrameSeconds;
             OpenedUrls.Clear();
             SceneLoads.Clear();
+            Prefabs.Clear();
             if (ResetHook != null)
             {
                 ResetHook();

@@ -2,8 +2,9 @@
 // engine is not rebuilt): Resources reads files under HostLoop.ResourcesFolder (the output's
 // Resources/ folder). A path names a file with or without its extension on disk; such a file
 // loads as a TextAsset. Other asset kinds (prefabs, sprites, clips) are not files here, so they
-// load as null, as Unity answers for a missing asset. Asset bundles cannot be read: LoadFromFile
-// answers null, as Unity does for a file it cannot open.
+// load as null, as Unity answers for a missing asset, unless the host gave an object for the path
+// in HostLoop.Prefabs. Asset bundles cannot be read: LoadFromFile answers null, as Unity does for
+// a file it cannot open.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,6 +71,11 @@ namespace UnityEngine
 
         private static Object Load(string path, Type type)
         {
+            Object prefab;
+            if (HostLoop.Prefabs.TryGetValue(path, out prefab))
+            {
+                return type.IsInstanceOfType(prefab) ? prefab : null;
+            }
             if (!type.IsAssignableFrom(typeof(TextAsset)))
             {
                 return null;

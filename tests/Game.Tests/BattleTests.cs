@@ -104,11 +104,10 @@ public class BattleTests : TestHost
     }
 
     /// <summary>
-    /// What the battle scene holds once StartGame has spawned the teams: the battle HUD (asleep,
-    /// since its Start needs the whole prefab), chat, help, the effect pools, a player team of two
-    /// and one enemy.
+    /// What the battle scene holds before a battle: the battle HUD (asleep, since its Start needs
+    /// the whole prefab), chat, help, the main menu and the effect pools.
     /// </summary>
-    private static StartGame BattleScene()
+    private static StartGame Arena()
     {
         Scene<AudioManager>("AudioManager");
         Scene<HelpManager>("Help");
@@ -120,7 +119,9 @@ public class BattleTests : TestHost
 
         UIBattle hud = Asleep<UIBattle>("BattleUI");
         UIBattle.instance = hud;
-        Get<TextMeshProUGUI>(hud, "turnPlayer").transform.SetParent(hud.transform);
+        GameObject turnFrame = Holder("TurnFrame");
+        turnFrame.transform.SetParent(hud.transform);
+        Get<TextMeshProUGUI>(hud, "turnPlayer").transform.SetParent(turnFrame.transform);
         Get<ArrayList>(hud, "goText").Add(Holder("DamageText", typeof(TextMeshProUGUI), typeof(Animation)));
         Set(hud, "hitImage", new[] { Holder("HitPlayer", typeof(Image), typeof(LeantweenHelper)), Holder("HitEnemy", typeof(Image), typeof(LeantweenHelper)) });
         foreach (GameObject hit in Get<GameObject[]>(hud, "hitImage"))
@@ -145,7 +146,16 @@ public class BattleTests : TestHost
         HostLoop.RunFrame();
 
         PoolEffects(effects);
+        return master;
+    }
 
+    /// <summary>
+    /// The battle scene once StartGame has spawned the teams of a campaign battle: a player team
+    /// of two and one enemy.
+    /// </summary>
+    private static StartGame BattleScene()
+    {
+        StartGame master = Arena();
         Set(master, "campaign", true);
         Set(master, "characterPlayer", new[] { Fighter("M00001"), Fighter("M00002") });
         Set(master, "enemy", new[] { Fighter("M00003") });
@@ -251,6 +261,165 @@ public class BattleTests : TestHost
         Assert.True(HostLoop.RunUntil(() => TurnManager.instance.cnt == 2, 2000), string.Join("\n", HostLoop.Errors));
         Assert.Equal(StatusEffect.Stun, Get<StatusEffect>(anim.enemy, "statusType"));
         Assert.Empty(HostLoop.Errors);
+    }
+
+    /// <summary>
+    /// A user named Ann whose front monster knows both skills.
+    /// </summary>
+    private static void Session()
+    {
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(
+            "{\"u\":{\"i\":\"U7\",\"n\":\"Ann\",\"p\":\"0X1X-1\"},\"m\":{\"List\":[{\"i\":1,\"m\":\"M00001\",\"s\":[{\"i\":\"SK0001\",\"l\":1},{\"i\":\"SK0002\",\"l\":1}]},"
+            + "{\"i\":2,\"m\":\"M00002\"}]},\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}"));
+    }
+
+    private static LeantweenHelper Tween(string name)
+    {
+        LeantweenHelper tween = Part<LeantweenHelper>(name);
+        Set(tween, "animationName", new List<AnimationName>());
+        return tween;
+    }
+
+    /// <summary>
+    /// The rest of the HUD prefab, which the HUD reads when it wakes and when the battle ends: the
+    /// help button, the team and enemy slots, tweens, buttons, texts and the damage text prefab.
+    /// </summary>
+    private static void WholeHud(UIBattle hud)
+    {
+        Holder("Help", typeof(Button), typeof(HelpButton)).transform.SetParent(hud.transform);
+        BroadcastMessageManager.instance = Asleep<BroadcastMessageManager>("Broadcast");
+        Set(BroadcastMessageManager.instance, "anim", Tween("Ticker"));
+        Set(hud, "monstersBattle", Slots());
+        Set(hud, "slotEnemy", Slots().Select(slot => slot.gameObject).ToArray());
+        Set(hud, "monsterAnimations", new[] { Tween("Frame0"), Tween("Frame1"), Tween("Frame2") });
+        Set(hud, "leanEditor", Part<LeantweenEditor>("Editor"));
+        Set(hud, "leanContainer", Part<LeantweenEditor>("Container"));
+        foreach (string tween in new[] { "anim", "anim2", "anim3" })
+        {
+            Set(hud, tween, Tween(tween));
+        }
+        foreach (string button in new[] { "resumeButton", "pauseButton", "exitButton", "retryButton", "kill" })
+        {
+            Get<GameObject>(hud, button).AddComponent<Button>();
+        }
+        foreach (string text in new[] { "percentEnemy", "skillInfo", "skillInfoEn" })
+        {
+            Get<GameObject>(hud, text).AddComponent<TextMeshProUGUI>();
+        }
+        Get<GameObject>(hud, "healthObject").AddComponent<Image>();
+        Get<GameObject>(hud, "rectObj").AddComponent<RectTransform>();
+        Get<ArrayList>(hud, "goText").Clear();
+        Set(hud, "floatText", null);
+        Set(hud, "floatTextCrit", null);
+        hud.battleFonts = hud.battleFontsCrit = new[] { Holder("DamageText", typeof(RectTransform), typeof(TextMeshProUGUI), typeof(Animation)) };
+    }
+
+    [Fact]
+    public void LiveBattleHudWakesWithTheFrontMonstersSkills()
+    {
+        LogIn();
+        Session();
+        StartGame master = BattleScene();
+        WholeHud(master.battUI);
+        // A live battle's team ids are three, null for an empty slot.
+        Set(master, "playerID", new[] { "M00001", "M00002", null });
+
+        master.battUI.gameObject.SetActive(true);
+        HostLoop.RunFrames(3);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.Equal(new[] { "2", "2" }, master._skillTypePlayer);
+        Assert.Equal(new[] { "", "DefDown" }, master._skillSecondary);
+    }
+
+    /// <summary>
+    /// What a replay loads besides the battle scene: the loading screens, the monster catalogue
+    /// that the scene's JSONinitializer hands TempVariable, the prefabs (arena tiles, turn manager,
+    /// each monster) and the PvP result screen, which shows the result text.
+    /// </summary>
+    private static TextMeshProUGUI ReplayScene()
+    {
+        LogIn();
+        Session();
+        StartGame master = Arena();
+        WholeHud(master.battUI);
+        Set(master, "battleUi", master.battUI.gameObject);
+        Set(master, "animControll", AnimationController.instance);
+        Set(master, "tileIndexPlayer", new[] { 0, 1, 2 });
+        Set(master, "tileIndexEnemy", new[] { 0, 1, 2 });
+        UiManager ui = UiManager.instance;
+        Set(ui, "Loading", new GameObject("LoadingNetwork"));
+        Set(ui, "idsMonster", new[] { "M00001", "M00002", "M00003" });
+        foreach (string screen in new[] { "Loading", "PvpTournament" })
+        {
+            Get<Dictionary<string, GameObject>>(ui, "dictionary").Add(screen, new GameObject(screen));
+        }
+        HistoryManager.instance = Asleep<HistoryManager>("History");
+        Scene<TempVariable>("TempVariable");
+        Scene<JSONinitializer>("JSONinitializer");
+        Assert.True(HostLoop.RunUntil(() => TempVariable.instance != null && TempVariable.instance.arrMonster != null, 20));
+
+        GameObject assets = new GameObject("Assets");
+        assets.SetActive(false);
+        Action<string, GameObject> prefab = (path, go) =>
+        {
+            go.transform.SetParent(assets.transform);
+            HostLoop.Prefabs[path] = go;
+        };
+        foreach (MonsterModel monster in GameData.Instance.Monsters.List)
+        {
+            prefab("Prefabs/Monsters/" + monster.ResourceName, Fighter(monster.MonsterId));
+        }
+        prefab("Prefabs/Temporary/Instantiate/Gameplay/Static/TurnManager", Holder("TurnManager", typeof(TurnManager)));
+        prefab("Prefabs/Temporary/Instantiate/Gameplay/Static/TilingObj", Scene<TileInfo>("TilingObj", tiles =>
+        {
+            Set(tiles, "tilesPlayer", new[] { new GameObject("P0"), new GameObject("P1"), new GameObject("P2") });
+            Set(tiles, "tilesEnemy", new[] { new GameObject("E0"), new GameObject("E1"), new GameObject("E2") });
+            Set(tiles, "vfxPosition", new Vector3[2]);
+            Get<GameObject>(tiles, "goObjectImage").AddComponent<SpriteRenderer>();
+        }).gameObject);
+
+        UIBattlePvpManager result = Scene<UIBattlePvpManager>("PvpResult", screen =>
+        {
+            screen.gameObject.AddComponent<LeantweenEditor>();
+            Set(screen, "colorFontWinLose", new Color[2]);
+            Set(screen, "sizeFontWinLose", new float[2]);
+            Set(screen, "posTextWinLose", new Vector3[2]);
+            Get<TextMeshProUGUI>(screen, "textStatus").gameObject.AddComponent<FontType>();
+            Get<GameObject>(screen, "tapToConfirmInTier").AddComponent<Button>();
+            Get<GameObject>(screen, "buttonTapToConfirm").AddComponent<Button>();
+        });
+        return Get<TextMeshProUGUI>(result, "textStatus");
+    }
+
+    /// <summary>
+    /// A logged battle as the server keeps it, from its actor's side: teams of three whose skill
+    /// lists the server quotes, and two rows. In the first the actor's Inferno (fire) gains it
+    /// AtkUp and lowers the target's defense; the actor wins.
+    /// </summary>
+    private static string LoggedBattle(string actor, string target)
+    {
+        string team = "{\"n\":\"{0}\",\"m\":[{\"i\":\"M00001\",\"h\":100,\"k\":\"SK0001\\\",SK0002\\\"\"},{\"i\":\"M00002\",\"h\":100,\"k\":\"SK0001\\\"\"},"
+            + "{\"i\":\"M00003\",\"h\":100,\"k\":\"SK0002\\\"\"}]}";
+        string log = "{\"q\":1,\"l\":[{\"q\":2,\"t\":2,\"u\":2,\"r\":30,\"e\":100,\"f\":10,\"d\":70,\"y\":\"AtkUp\",\"h\":\"DefDown\"},"
+            + "{\"r\":30,\"e\":90,\"f\":10,\"d\":40,\"y\":\"AtkUp\",\"h\":\"DefDown\"}]}";
+        Func<string, string> base64 = json => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(json));
+        return "{\"q\":\"" + base64(log) + "\",\"w\":\"" + base64(team.Replace("{0}", actor)) + "\",\"e\":\"" + base64(team.Replace("{0}", target)) + "\"}";
+    }
+
+    [Fact]
+    public void ReplayOfALoggedBattlePlaysToItsEnd()
+    {
+        TextMeshProUGUI result = ReplayScene();
+        Reply("H", "{\"H\":" + LoggedBattle("Ann", "Bob") + "}");
+
+        Asleep<HistoryInfo>("HistoryRow").GetHistoryReplay();
+
+        Assert.True(HostLoop.RunUntil(() => result.text != "", 2000), string.Join("\n", HostLoop.Errors));
+        Assert.Empty(HostLoop.Errors);
+        Assert.Equal(GameData.Instance.UIContent.Get("txt_YOU_WIN").Content, result.text);
+        Assert.Equal(2, TurnManager.instance.cnt);
+        Assert.Equal(StatusEffect.DefDown, Get<StatusEffect>(AnimationController.instance.enemy, "statusType"));
     }
 
     private static PrefabMaterial[] Slots()
