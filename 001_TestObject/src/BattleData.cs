@@ -190,6 +190,14 @@ public class BattleModel
         int skill = t;
         t = g;
         g = skill;
+
+        int elemental = u;
+        u = j;
+        j = elemental;
+
+        string buffs = y;
+        y = h;
+        h = buffs;
     }
 
     /// <summary>

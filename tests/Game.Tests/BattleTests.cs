@@ -422,6 +422,33 @@ public class BattleTests : TestHost
         Assert.Equal(StatusEffect.DefDown, Get<StatusEffect>(AnimationController.instance.enemy, "statusType"));
     }
 
+    [Fact]
+    public void TournamentReplayFromTheOtherSideShowsEachSidesBuffsOnItsOwnMonsters()
+    {
+        TextMeshProUGUI result = ReplayScene();
+        Reply("T", "{\"a\":" + (int)TourneyAction.HistoryDetail + ",\"T\":" + LoggedBattle("Bob", "Ann") + "}");
+
+        Asleep<HistoryPvpTournamentTab>("TournamentRow").Replay();
+
+        Assert.True(HostLoop.RunUntil(() => result.text != "", 2000), string.Join("\n", HostLoop.Errors));
+        Assert.Empty(HostLoop.Errors);
+        Assert.Equal(GameData.Instance.UIContent.Get("txt_YOU_LOSE").Content, result.text);
+        Assert.Equal(StatusEffect.DefDown, Get<StatusEffect>(AnimationController.instance.player, "statusType"));
+        Assert.Equal(StatusEffect.None, Get<StatusEffect>(AnimationController.instance.enemy, "statusType"));
+    }
+
+    [Fact]
+    public void FlippedRowSwapsItsElementalValues()
+    {
+        HistoryDetailModel replay = JsonUtility.FromJson<HistoryDetailModel>(LoggedBattle("Bob", "Ann"));
+        replay.DeserializeData();
+
+        replay.FlipActorTarget();
+
+        BattleModel row = replay.BattleLogs.List[0];
+        Assert.Equal(new[] { 0, 2 }, new[] { row.ActorElemental, row.TargetElemental });
+    }
+
     private static PrefabMaterial[] Slots()
     {
         return new[] { Scene<PrefabMaterial>("Slot0"), Scene<PrefabMaterial>("Slot1"), Scene<PrefabMaterial>("Slot2") };
