@@ -38,19 +38,45 @@ public class NetworkSessionTests : TestHost
         ui.mainMenu = mainMenu;
     }
 
-    [Fact]
-    public void AutoLoginUsesTheSavedAccount()
+    private const string Session = "{\"UNIQUE_ID\":\"guest-9\",\"u\":{\"i\":\"U9\",\"n\":\"Tester\",\"s\":\"0;0;0\"},\"m\":{\"List\":[]},"
+        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
+
+    /// <summary>
+    /// A start with a saved guest account: the scene's UI, then the title screen and the login panel,
+    /// which the start leaves active; the server answers the login data.
+    /// </summary>
+    private void StartAsSavedGuest()
     {
+        Reply("l", "{\"R\":" + Quote(Session) + "}");
         PlayerPrefs.SetInt(Constant.GUEST_STATUS_KEY, (int)GuestStatus.Guest);
         PlayerPrefs.SetString(Constant.SAVED_UNIQUE_ID_KEY, "guest-9");
         PlayerPrefs.SetString(Constant.SAVED_TOKEN_KEY, "token-9");
         BuildUi();
         new GameObject("TitleScreen").AddComponent<TitleScreen>();
+        UiManager.instance.titleScreen = TitleScreen.instance;
+        UiManager.instance.objectUsername = new GameObject("CreateUsername");
         GameObject panel = new GameObject("NewPanelLogin");
         panel.SetActive(false);
         Set(panel.AddComponent<NewLogin>(), "panel", new GameObject("Panel"));
-
         panel.SetActive(true);
+    }
+
+    /// <summary>
+    /// The saved guest's first login has fetched the login data.
+    /// </summary>
+    private void LogInAsSavedGuest()
+    {
+        StartAsSavedGuest();
+        Assert.True(HostLoop.RunUntil(() => SessionManager.CurrentSession.IsLoggedIn, 20));
+        HostLoop.RunFrames(5);
+        // The fetch went on to build the game UI, whose objects the scene would give.
+        HostLoop.Errors.Clear();
+    }
+
+    [Fact]
+    public void AutoLoginUsesTheSavedAccount()
+    {
+        StartAsSavedGuest();
         Assert.True(HostLoop.RunUntil(() => NetworkManager.Instance != null && NetworkManager.Instance.IsLoggedIn, 10));
 
         Assert.Equal("guest-9", GameServer.UserName);
@@ -123,41 +149,11 @@ public class NetworkSessionTests : TestHost
         Assert.Equal(7, shop.ShopId);
         Assert.Equal("IT0002", shop.Wares.List[0].ToId);
     }
-    private const string Session = "{\"UNIQUE_ID\":\"guest-9\",\"u\":{\"i\":\"U9\",\"n\":\"Tester\",\"s\":\"0;0;0\"},\"m\":{\"List\":[]},"
-        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
-
-    private void SaveGuest()
-    {
-        PlayerPrefs.SetInt(Constant.GUEST_STATUS_KEY, (int)GuestStatus.Guest);
-        PlayerPrefs.SetString(Constant.SAVED_UNIQUE_ID_KEY, "guest-9");
-        PlayerPrefs.SetString(Constant.SAVED_TOKEN_KEY, "token-9");
-    }
-
-    // The title screen and the login panel, which the start leaves active.
-    private NewLogin OpenLoginPanel()
-    {
-        new GameObject("TitleScreen").AddComponent<TitleScreen>();
-        UiManager.instance.titleScreen = TitleScreen.instance;
-        UiManager.instance.objectUsername = new GameObject("CreateUsername");
-        GameObject panel = new GameObject("NewPanelLogin");
-        panel.SetActive(false);
-        NewLogin login = panel.AddComponent<NewLogin>();
-        Set(login, "panel", new GameObject("Panel"));
-        panel.SetActive(true);
-        return login;
-    }
 
     [Fact]
     public void ARetryAfterALostConnectionGoesOnWithTheRunningGame()
     {
-        Reply("l", "{\"R\":" + Quote(Session) + "}");
-        SaveGuest();
-        BuildUi();
-        OpenLoginPanel();
-        Assert.True(HostLoop.RunUntil(() => SessionManager.CurrentSession.IsLoggedIn, 20));
-        HostLoop.RunFrames(5);
-        // The fetch went on to build the game UI, whose objects the scene would give.
-        HostLoop.Errors.Clear();
+        LogInAsSavedGuest();
 
         GameServer.DropConnection();
         HostLoop.RunFrames(2);
@@ -169,14 +165,12 @@ public class NetworkSessionTests : TestHost
         Assert.Single(Get<List<NetworkInterface.INetworkRequest>>(NetworkManager.instance, "listeners"), r => r.GetRequestCode() == "v");
         Assert.Empty(HostLoop.Errors);
     }
+
     [Fact]
     public void TheRetryOfAFailedFirstConnectionLogsIn()
     {
-        Reply("l", "{\"R\":" + Quote(Session) + "}");
-        SaveGuest();
-        BuildUi();
         NetworkManager.Host = "game-server.invalid";
-        OpenLoginPanel();
+        StartAsSavedGuest();
 
         Assert.True(HostLoop.RunUntil(() => popup.activeSelf, 40 * 60));
         Assert.False(SessionManager.CurrentSession.IsLoggedIn);
@@ -193,19 +187,11 @@ public class NetworkSessionTests : TestHost
     [Fact]
     public void ASavedGuestBindsTheAccountFromTheSettings()
     {
-        Reply("l", "{\"R\":" + Quote(Session) + "}");
         Reply("ad", "{\"R\":\"{}\"}");
-        SaveGuest();
-        BuildUi();
-        OpenLoginPanel();
-        Assert.True(HostLoop.RunUntil(() => SessionManager.CurrentSession.IsLoggedIn, 20));
-        HostLoop.RunFrames(5);
-        // As the welcome leaves it once the game UI, which the scene would give, is made.
-        HostLoop.Errors.Clear();
+        LogInAsSavedGuest();
+        // As the welcome leaves it once the game UI is made.
         TitleScreen.instance.gameObject.SetActive(false);
-        AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
-        SetAll(audio, audio.gameObject.AddComponent<AudioSource>());
-        Set(audio, "uiSfxs", new AudioClip[10]);
+        Audio();
         GameObject popupUniversal = new GameObject("PopUpUniversal");
         GiveParts(popupUniversal.AddComponent<PopupUniversal>());
         Set(UiManager.instance, "PopUpUniversal", popupUniversal);

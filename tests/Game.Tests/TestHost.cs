@@ -110,6 +110,17 @@ public abstract class TestHost : IDisposable
     }
 
     /// <summary>
+    /// The scene's audio manager, its sources and (silent) clips.
+    /// </summary>
+    protected static void Audio()
+    {
+        AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
+        SetAll(audio, audio.gameObject.AddComponent<AudioSource>());
+        Set(audio, "uiSfxs", new AudioClip[10]);
+        Set(audio, "backgroundMusic", new AudioClip[10]);
+    }
+
+    /// <summary>
     /// A loaded Spine prefab (a monster or an effect): a SpineLoader over a skeleton child.
     /// </summary>
     protected static GameObject Spine(string name)

@@ -32,10 +32,7 @@ public class TournamentTests : TestHost
         SetAll(ui, new GameObject("Report").AddComponent<Image>());
         screens = (Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", Fields).GetValue(ui);
 
-        AudioManager audio = new GameObject("AudioManager").AddComponent<AudioManager>();
-        SetAll(audio, audio.gameObject.AddComponent<AudioSource>());
-        Set(audio, "uiSfxs", new AudioClip[10]);
-        Set(audio, "backgroundMusic", new AudioClip[10]);
+        Audio();
 
         Set(new GameObject("MonsterSpawner").AddComponent<MonsterSpawner>(), "container", new GameObject("Monsters"));
     }
