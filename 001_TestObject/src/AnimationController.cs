@@ -111,7 +111,7 @@ public class AnimationController : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
-            instance = this;
+            return;
         }
     }
 
@@ -1003,10 +1003,12 @@ public class AnimationController : MonoBehaviour
     {
         if (type == Turn.PLAYER_TURN)
         {
+            HaltCoroutine(colorCoroutinePlayer);
             colorCoroutinePlayer = StartCoroutine(TransitionBaseColor(player, initial, target));
         }
         else
         {
+            HaltCoroutine(colorCoroutineEnemy);
             colorCoroutineEnemy = StartCoroutine(TransitionBaseColor(enemy, initial, target));
         }
     }
@@ -1015,10 +1017,12 @@ public class AnimationController : MonoBehaviour
     {
         if (type == Turn.PLAYER_TURN)
         {
+            HaltCoroutine(colorCoroutinePlayer);
             colorCoroutinePlayer = StartCoroutine(TransitionBlackColor(player, initial, target));
         }
         else
         {
+            HaltCoroutine(colorCoroutineEnemy);
             colorCoroutineEnemy = StartCoroutine(TransitionBlackColor(enemy, initial, target));
         }
     }
@@ -1064,7 +1068,7 @@ public class AnimationController : MonoBehaviour
         while (true)
         {
             // PingPong(Time.time * 1.2, 1) swings 0 to 1 and back about every 1.67 seconds. The
-            // loop never ends, so StopColorCoroutine must halt it before another tint takes over.
+            // loop never ends; the next tint on the same side or StopColorCoroutine halts it.
             color = Color.Lerp(initial, target, Mathf.PingPong(Time.time * 1.2f, 1));
             actor.ChangeBaseColor(color);
             yield return null;
