@@ -261,7 +261,10 @@ public class AnimationManager : MonoBehaviour
                         OnBuffEnd();
                     }
                     EventLog("OnBuffEnd");
-                    BackToIdle();
+                    if (actionState == ActionState.Idle)
+                    {
+                        BackToIdle();
+                    }
                     break;
                 // Died never calls BackToIdle, so the character stays on its last death pose.
                 case ActionState.Died:
@@ -278,7 +281,10 @@ public class AnimationManager : MonoBehaviour
                         OnHurtEnd();
                     }
                     EventLog("OnHurtEnd");
-                    BackToIdle();
+                    if (actionState == ActionState.Idle)
+                    {
+                        BackToIdle();
+                    }
                     break;
                 case ActionState.HurtCrit:
                     actionState = ActionState.Idle;
@@ -287,7 +293,10 @@ public class AnimationManager : MonoBehaviour
                         OnHurtCritEnd();
                     }
                     EventLog("OnHurtCritEnd");
-                    BackToIdle();
+                    if (actionState == ActionState.Idle)
+                    {
+                        BackToIdle();
+                    }
                     break;
                 // A forward leap chains into the attack or skill picked by the last DoAttack or
                 // DoSkill. With AttackType.None, the leap ends with no follow-up animation and no
@@ -528,7 +537,10 @@ public class AnimationManager : MonoBehaviour
             // actions must only be called after Start has run.
             StopCoroutine(idleCoroutine);
             lifeState = LifeState.Dying;
-            idleCoroutine = StartCoroutine(IdleHurtVariants());
+            if (actionState == ActionState.Idle)
+            {
+                idleCoroutine = StartCoroutine(IdleHurtVariants());
+            }
         }
     }
     /// <summary>
