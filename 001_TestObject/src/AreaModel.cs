@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 [Serializable]
@@ -59,9 +60,9 @@ public class AreaModel : WithId
         get
         {
             // Expects "x,y", e.g. "120.5,-40" gives (120.5, -40). It is parsed on every read using
-            // the current culture; extra parts are ignored and fewer than two throws.
+            // the invariant culture; extra parts are ignored and fewer than two throws.
             var split = this.position.Split(',');
-            return new Vector2(float.Parse(split[0]), float.Parse(split[1]));
+            return new Vector2(float.Parse(split[0], CultureInfo.InvariantCulture), float.Parse(split[1], CultureInfo.InvariantCulture));
         }
     }
 
