@@ -39,13 +39,15 @@ public class AssetBundleManager {
     }
 
     /// <summary>
-    /// Loads the player bundle and the world-map bundle every call, then reads the asset from the
-    /// last slot, which is the world map. Calling it twice without UnloadMapBundle loads the same
-    /// bundles again.
+    /// Loads the player bundle and the world-map bundle if they are not loaded yet, then reads the
+    /// asset from the last slot, which is the world map. Calling it twice without UnloadMapBundle
+    /// reuses the bundles already loaded.
     /// </summary>
     public GameObject LoadMapBundle(string assetName) {
-        mapBundleList[0] = LoadAssetBundle(player);
-        mapBundleList[1] = LoadAssetBundle(worldMap);
+        if(mapBundleList[0] == null)
+            mapBundleList[0] = LoadAssetBundle(player);
+        if(mapBundleList[1] == null)
+            mapBundleList[1] = LoadAssetBundle(worldMap);
         return LoadGameObject(mapBundleList[mapBundleList.Length-1],assetName);
     }
 
