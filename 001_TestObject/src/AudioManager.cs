@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -42,8 +43,7 @@ public class AudioManager : MonoBehaviour
 
     [SerializeField] private Camera worldCam = default;
 
-    private bool isFading;
-    private Coroutine fading;
+    private readonly Dictionary<AudioSource, Coroutine> fadings = new Dictionary<AudioSource, Coroutine>();
 
     /* Configuration (UI) */
     [Header("Configuration (UI)")]
@@ -70,8 +70,7 @@ public class AudioManager : MonoBehaviour
 
     void Awake()
     {
-        // A newer copy destroys itself but still takes the static slot, so instance ends up
-        // pointing at a component that is being destroyed.
+        // A newer copy destroys itself and leaves the static slot to the existing manager.
         if (instance == null)
         {
             instance = this;
@@ -79,7 +78,7 @@ public class AudioManager : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
-            instance = this;
+            return;
         }
 
         position = this.transform;
@@ -116,10 +115,13 @@ public class AudioManager : MonoBehaviour
     {
         if (audioSource.isPlaying)
         {
-            isFading = true;
-            // Only one fade is tracked; starting a second overwrites the handle, so
-            // StopPreviousClip can stop only the latest.
-            fading = StartCoroutine(FadeOut(audioSource));
+            // Each source tracks its own fade, so StopPreviousClip stops only that source's fade.
+            Coroutine previous;
+            if (fadings.TryGetValue(audioSource, out previous))
+            {
+                StopCoroutine(previous);
+            }
+            fadings[audioSource] = StartCoroutine(FadeOut(audioSource));
         }
     }
 
@@ -281,41 +283,41 @@ public class AudioManager : MonoBehaviour
     {
         if (audioSource.isPlaying)
         {
-            if (isFading)
+            Coroutine running;
+            if (fadings.TryGetValue(audioSource, out running))
             {
-                StopCoroutine(fading);
+                StopCoroutine(running);
+                fadings.Remove(audioSource);
             }
 
-            isFading = false;
             audioSource.Stop();
-            // Resets to 1 rather than the effects volume, so ApplyVolumeSFX must run again to
-            // respect the setting.
-            audioSource.volume = 1f;
+            // Resets to the effects volume so the user's setting is kept.
+            audioSource.volume = VolumeSFXFromMaster();
         }
     }
 
     private IEnumerator FadeOut(AudioSource audioSource)
     {
-        while (audioSource.volume > 0f && isFading)
+        while (audioSource.volume > 0f)
         {
             // Linear fade: the volume drops from 1 to 0 over fadeTime seconds, e.g. 0.5 s at 60
             // fps removes about 0.033 each frame. A fadeTime of 0 empties it in one step.
             audioSource.volume -= 1f * Time.deltaTime / fadeTime;
             yield return null;
         }
-        isFading = false;
+        fadings.Remove(audioSource);
 
         audioSource.Stop();
-        audioSource.volume = 1f;
+        audioSource.volume = VolumeSFXFromMaster();
     }
 
     private IEnumerator FadeOutBGM()
     {
-        // Lowers the volume 0.05 each frame; tempBgm keeps the value from before the last step so
+        // Lowers the volume 0.05 each frame; tempBgm keeps the value from before the fade so
         // NormalizeBgm can restore it, e.g. 1.0 takes 20 frames.
+        tempBgm = bgmSource.volume;
         while (bgmSource.volume > 0)
         {
-            tempBgm = bgmSource.volume;
             bgmSource.volume -= 0.05f;
             yield return new WaitForSeconds(0f);
         }

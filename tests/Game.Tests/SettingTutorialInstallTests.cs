@@ -48,6 +48,30 @@ public class SettingTutorialInstallTests : TestHost
     }
 
     [Fact]
+    public void MusicPlusAfterASceneReloadAppliesToTheLiveManager()
+    {
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
+        PlayerPrefs.SetFloat("bgmvol", 0.8f);
+        Audio();
+        AudioManager audio = AudioManager.instance;
+        Set(audio, "mkPlus", 0.3f);
+        Set(audio, "volumeMaster", 0.5f);
+        // The reloaded scene brings its own manager, which gives way to the one already there.
+        Audio();
+        HostLoop.RunFrame();
+        GameObject popup = new GameObject("PrefabSetting");
+        popup.SetActive(false);
+        Setting setting = popup.AddComponent<Setting>();
+        GiveParts(setting);
+        popup.SetActive(true);
+
+        Get<Button>(setting, "bgmPlusButton").onClick.Invoke();
+
+        Assert.Equal(0.5f, audio.bgmSource.volume);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
     public void LastTaskDoneStoresFinishAndEndsTheTutorial()
     {
         LogIn();
