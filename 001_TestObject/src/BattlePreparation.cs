@@ -876,7 +876,6 @@ public class BattlePreparation : IUIObject
                         break;
                     case "IT0009":
                         countPotionL--;
-	                    this.potionS.Quantity = countPotionS;
 						choosen[BattlePreparationItemTab.indexing] = 2;
                         break;
                     default: break;

@@ -476,6 +476,31 @@ public class BattleTests : TestHost
     }
 
     [Fact]
+    public void ItemPopupLeavesTheSmallPotionStockAsItIs()
+    {
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(
+            "{\"u\":{\"i\":\"U7\",\"p\":\"0X1X-1\"},\"m\":{\"List\":[{\"i\":1,\"m\":\"M00001\"},{\"i\":2,\"m\":\"M00002\"}]},"
+            + "\"i\":{\"List\":[{\"i\":\"IT0007\",\"q\":3},{\"i\":\"IT0009\",\"q\":2}]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}"));
+        new GameObject("UiManager").AddComponent<UiManager>();
+        BattlePreparation preparation = Scene<BattlePreparation>("BattlePreparation", screen =>
+        {
+            Set(screen, "monstersSlot", Slots());
+            Set(screen, "anim", screen.gameObject.AddComponent<LeantweenHelper>());
+            Set(screen.GetComponent<LeantweenHelper>(), "animationName", new List<AnimationName>());
+            Set(screen, "battlePrepTabItems", new[] { Asleep<BattlePreparationItemTab>("Small"), Asleep<BattlePreparationItemTab>("Medium"), Asleep<BattlePreparationItemTab>("Large") });
+        });
+        // A small potion in the first slot and a large one in the second; the third slot is tapped.
+        UiManager.instance.itemChoosen[0] = new InventoryItemModel("IT0007", 1);
+        UiManager.instance.itemChoosen[1] = new InventoryItemModel("IT0009", 1);
+
+        preparation.ShowItemEquipPopup(2);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.Equal(3, SessionManager.CurrentSession.GetInventory().Get("IT0007").Quantity);
+        Assert.Equal("2", Get<BattlePreparationItemTab[]>(preparation, "battlePrepTabItems")[0].itemStack.text);
+    }
+
+    [Fact]
     public void WonCampaignBattleLeavesTheWinFlagForTheStageMap()
     {
         Scene<AudioManager>("AudioManager");
