@@ -41,7 +41,7 @@ public class BattlePreparationSlideDown : MonoBehaviour, IBeginDragHandler, IDra
         // to dismiss it.
         isHalf = defaultPosition.y < -405;
 
-        StopCoroutine("LerpPosition");
+        StopAllCoroutines();
     }
 
     public void OnDrag(PointerEventData pointer)
