@@ -147,7 +147,7 @@ public class BroadcastMessageManager : MonoBehaviour
 
         timer++;
 
-        StartCoroutine(SetAnim());
+        setAnimRoutine = StartCoroutine(SetAnim());
     }
 
     IEnumerator SetAnim()
@@ -170,7 +170,11 @@ public class BroadcastMessageManager : MonoBehaviour
         LeanTween.moveLocalX(textMessage.gameObject, targetPos.x, timeSlide).setFrom(startPos).setOnComplete(CheckSlideCount);
 
         distance = Vector3.Distance(targetPos, contStart);
+
+        setAnimRoutine = null;
     }
+
+    Coroutine setAnimRoutine;
 
     bool cont;
 
@@ -222,7 +226,11 @@ public class BroadcastMessageManager : MonoBehaviour
 
     void WhileEnable()
     {
-        StopCoroutine(SetAnim());
+        if (setAnimRoutine != null) {
+            StopCoroutine(setAnimRoutine);
+            setAnimRoutine = StartCoroutine(SetAnim());
+            return;
+        }
 
         anim.enabled = true;
 
