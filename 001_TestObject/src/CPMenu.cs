@@ -38,12 +38,18 @@ public class CPMenu : MonoBehaviour
         platformID = 1;
         packageName = Application.identifier;
 
-        // Only portrait fields are wired up; in landscape prefabUsed, contentObject and scrollBar
-        // stay null.
+        // Only portrait fields are wired up; landscape uses the same portrait fields.
         if(Screen.width < Screen.height) { mode = ScreenMode.Portrait; }
         else { mode = ScreenMode.Landscape; }
 
         if (mode == ScreenMode.Portrait)
+        {
+            prefabUsed = prefabPortrait;
+            contentObject = contentPortrait;
+            btnClose = btnClosePortrait;
+            scrollBar = scrollPortrait;
+        }
+        else
         {
             prefabUsed = prefabPortrait;
             contentObject = contentPortrait;
