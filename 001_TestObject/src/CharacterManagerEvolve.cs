@@ -225,7 +225,7 @@ public class CharacterManagerEvolve : IUIObject
 
                 // Slots are pooled: new ones are made only while the pool is smaller than needed,
                 // and ResetMaterial has already hidden the leftovers.
-                if (materialSpawned.Count < length)
+                if (materialSpawned.Count <= i)
                 {
                     materialSpawned.Add(Instantiate(prefabMaterial, realContainer));
                 }
@@ -296,6 +296,7 @@ public class CharacterManagerEvolve : IUIObject
             return;
         }
 
+        EvolutionTreeAnimation previousBranch = activeBranch;
         activeBranch = branch;
         MonsterModel mod = branch.monsterModel;
 
@@ -303,8 +304,8 @@ public class CharacterManagerEvolve : IUIObject
         buttonEvolve.MyInteractable = (monsterModel.MonsterGrade < 3 && monsterModel.MonsterGrade < mod.MonsterGrade);
 
         prefabSpawned = Instantiate(prefabMonsterInfo, monsterInfoPosition.position, transform.rotation, transform);
-        if (activeBranch != null) 
-            activeBranch.DisableHighlight();
+        if (previousBranch != null) 
+            previousBranch.DisableHighlight();
         activeBranch = branch;
         MonsterInformation.instance.Set(mod);
 
