@@ -151,7 +151,8 @@ public class ChatManager : MonoBehaviour
 		else
 		{
 			container.GetChild(0).transform.SetAsLastSibling();
-			chatTabs[chatTabs.Count-1] = container.GetChild(container.childCount-1).GetComponent<ChatTab>();
+			chatTabs.RemoveAt(0);
+			chatTabs.Add(container.GetChild(container.childCount-1).GetComponent<ChatTab>());
 		}
 
 		chatTabs[chatTabs.Count-1].Set(mod);
