@@ -56,6 +56,7 @@ public class DailyQuestTab : MonoBehaviour
 
         // Only the hours, minutes and seconds fields are shown, each padded to two digits. For
         // example, 5 h 3 m 9 s shows as 05, 03 and 09.
+        if(current > tomorrow) tomorrow = new DateTime(current.Year, current.Month, current.Day, 23, 59, 59);
         TimeSpan tScope = tomorrow - current;
         timeleftText.text = Util.GetFormattedString(key, tScope.Hours.ToString().PadLeft(2, '0'),
                                                                 tScope.Minutes.ToString().PadLeft(2, '0'),

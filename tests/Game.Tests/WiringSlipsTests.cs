@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -47,6 +48,24 @@ public class WiringSlipsTests : TestHost
         HostLoop.RunFrames(5);
 
         Assert.True(quest.wasSet);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void TheQuestCountdownRunsToTheNextMidnightOnceTheDayHasTurned()
+    {
+        // Two seconds before local midnight; the game time then passes it.
+        DateTime beforeMidnight = new DateTime(2024, 3, 10, 23, 59, 58, DateTimeKind.Local);
+        GameData.GameTime = (long)(beforeMidnight.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalMilliseconds;
+        DailyQuestTab tab = Part<DailyQuestTab>("Daily Quest Tab");
+        GiveParts(tab);
+        Set(tab, "itemIcon", Part<Image>("Icon"));
+        tab.Set(GameData.Instance.DailyQuests.List[0]);
+
+        GameData.GameTime += 3000;
+        HostLoop.RunFrames(2 * 60 + 5);
+
+        Assert.Equal("23:59:58", Get<TextMeshProUGUI>(tab, "timeleftText").text);
         Assert.Empty(HostLoop.Errors);
     }
 
