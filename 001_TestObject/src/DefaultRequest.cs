@@ -62,8 +62,8 @@ public class DefaultRequest
 
     public string SkillId
     {
-        get { return m; }
-        set { m = value; }
+        get { return s; }
+        set { s = value; }
     }
 
     [SerializeField]
