@@ -29,6 +29,8 @@ public class EncyclopediaElement : MonoBehaviour
     }
 
     void OnDisable(){
-        UiManager.instance.backClick -= Back;
+        if(UiManager.instance != null){
+            UiManager.instance.backClick -= Back;
+        }
     }
 }
