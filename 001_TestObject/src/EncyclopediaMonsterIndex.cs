@@ -137,7 +137,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 		this.mohiEmpty.SetActive(false);
 		yield return new WaitForSeconds(delay);
 
-		yield return StartCoroutine(EnableAllMonster(lastRankIndex));
+		yield return StartCoroutine(EnableAllMonster(0));
 
 	}
 
@@ -256,6 +256,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 	public IEnumerator EnableAllMonster(int index)
 	{
 		lastRankIndex = index;
+		lastIndex = 0;
 		SetButtonRank(index);
 		// The rank index is also used as an element button index, so both button arrays need at
 		// least as many entries as the rank tabs used.
@@ -478,6 +479,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 		DisableAllMonster();
 		SetButtonRank(index);
 		SetButtonElement(0);
+		lastIndex = 0;
 		StartCoroutine(SpawnMonsterRank(monsterRankA));
 		// Assigned after the coroutine starts. SpawnMonsterRank only runs to its first yield
 		// before this line, and it takes the list as an argument.
@@ -489,6 +491,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 		DisableAllMonster();
 		SetButtonRank(index);
 		SetButtonElement(0);
+		lastIndex = 0;
 		StartCoroutine(SpawnMonsterRank(monsterRankB));
 		activeMonsters = monsterRankB;
 		lastRankIndex = index;
@@ -498,6 +501,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 		DisableAllMonster();
 		SetButtonRank(index);
 		SetButtonElement(0);
+		lastIndex = 0;
 		StartCoroutine(SpawnMonsterRank(monsterRankC));
 		activeMonsters = monsterRankC;
 		lastRankIndex = index;
@@ -507,6 +511,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 		DisableAllMonster();
 		SetButtonRank(index);
 		SetButtonElement(0);
+		lastIndex = 0;
 		activeMonsters = monsterEnemy;
 		StartCoroutine(SpawnMonsterRank(monsterEnemy));
 		lastRankIndex = index;
@@ -588,6 +593,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 		DisableAllButton(true);
 
 		isFromInfo = true;
+		int elementIndex = lastIndex;
 		switch (lastRankIndex)
 		{
 			case 0:
@@ -607,6 +613,7 @@ public class EncyclopediaMonsterIndex : MonoBehaviour
 				break;
 
         }
+		lastIndex = elementIndex;
 		// Hides everything the rank call just showed, so the element pass in PlayLastMenu decides
 		// what is visible.
 		DisableAllMonster();
