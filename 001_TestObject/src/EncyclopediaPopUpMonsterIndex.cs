@@ -126,14 +126,15 @@ public class EncyclopediaPopUpMonsterIndex : MonoBehaviour
         yield return StartCoroutine(SetEvolutionTree());
 
         // Single entry: slot 4. Otherwise 4 minus grade, e.g. grade 3 gives 1. If that is past the
-        // tree's end, it is clamped to the last entry for the colour and then incremented, because
-        // SetNewMonster subtracts 1 in the 3-entry layout.
+        // tree's end, it is clamped to the last entry for the colour and, in the 3-entry layout only,
+        // incremented, because SetNewMonster subtracts 1 there.
         int thisIndex = count == 1 ? 4 : 4 - model.MonsterGrade;
         if(thisIndex >= modelEvolution.Count)
         {
             thisIndex = modelEvolution.Count - 1;
             innerColor.color = GameData.Instance.MonsterColors.Get(modelEvolution[thisIndex].Element.ToString()).InnerColor;
-            thisIndex++;
+            if (isNonHybrid)
+                thisIndex++;
         }
         else
             innerColor.color = GameData.Instance.MonsterColors.Get(modelEvolution[thisIndex].Element.ToString()).InnerColor;
