@@ -10,11 +10,12 @@ public class FriendModelList
 
 	public FriendModelList()
 	{
+		l = new List<FriendModel>();
 	}
 
 	/// <summary>
-	/// Creates the list lazily. The other members use l directly and throw if List has not been
-	/// read first while l is still null.
+	/// Creates the list lazily if it is null. The constructor also creates it; the other members
+	/// use l directly.
 	/// </summary>
 	public List<FriendModel> List
 	{
