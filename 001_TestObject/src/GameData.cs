@@ -284,11 +284,9 @@ public class GameData
                 checkPointYear = dt.Year;
             }
 
-            // Day, month and year are compared separately, so the check fails across a month or
-            // year boundary. Example: checkpoint 1 Feb against a server date of 2 Feb passes,
-            // while a checkpoint of 31 Jan against 1 Feb does not, because the day 31 is greater
-            // than 1.
-            if(checkPointDay <= dtDateTime.Day && checkPointDay != -1 && checkPointMonth <= dtDateTime.Month && checkPointYear <= dtDateTime.Year)
+            // The checkpoint is compared as a whole date, so month and year boundaries are
+            // handled. Example: a checkpoint of 31 Jan against a server date of 1 Feb passes.
+            if(checkPointDay != -1 && new DateTime(checkPointYear, checkPointMonth, checkPointDay) <= dtDateTime.Date)
             {
                 checkPointDay = -1;
                 checkPointMonth = -1;

@@ -136,6 +136,24 @@ public class NetworkSessionTests : TestHost
     }
 
     [Fact]
+    public void ASyncAfterTheMonthTurnedMovesOn()
+    {
+        // 30 January 2024, 12:00 UTC, so the next day is the 31st; the next sync comes on 1 February.
+        const long lateInJanuary = 1706616000000;
+        Reply("6", "{\"6\":" + lateInJanuary + "}");
+        BuildUi();
+        LogIn();
+        HostLoop.RunFrames(2);
+
+        Reply("6", "{\"6\":" + (lateInJanuary + 2 * 24L * 3600 * 1000) + "}");
+        PvpTournamentRegister.TournamentStat = TourneyStat.RegistrationStart;
+        HostLoop.RunFrames(15 * 60);
+
+        Assert.Equal(TourneyStat.None, PvpTournamentRegister.TournamentStat);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
     public void TheShopListTheServerSentIsLoadedAtTheNextStart()
     {
         string shops = "{\"List\":[{\"i\":7,\"w\":" + Quote("{\"l\":[{\"FromId\":\"IT0035\",\"FromQty\":9,\"ToId\":\"IT0002\",\"ToQty\":1}]}") + "}]}";
