@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 [Serializable]
 public class HelpModel : WithId
@@ -246,7 +247,7 @@ public class HelpModel : WithId
 	/// <summary>
 	/// Must run before any Position, Size, Min, Max or Arrow array is read; until then they are
 	/// empty arrays. A null square, box, arrow or close field throws, and float.Parse uses the
-	/// current culture.
+	/// invariant culture.
 	/// </summary>
 	public void Deserialize()
 	{
@@ -270,16 +271,16 @@ public class HelpModel : WithId
 				switch (j)
 				{
 				case 0:
-					posSquare[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					posSquare[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 1:
-					sizeSquare[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					sizeSquare[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 2:
-					minSquare[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					minSquare[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 3:
-					maxSquare[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					maxSquare[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				}
 			}
@@ -302,16 +303,16 @@ public class HelpModel : WithId
 				switch (j)
 				{
 				case 0:
-					posBox[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					posBox[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 1:
-					sizeBox[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					sizeBox[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 2:
-					minBox[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					minBox[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 3:
-					maxBox[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					maxBox[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				}
 			}
@@ -342,22 +343,22 @@ public class HelpModel : WithId
 					idArrow[i] = int.Parse(xy[0])-1;
 					break;
 				case 1:
-					posArrow[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					posArrow[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 2:
-					sizeArrow[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					sizeArrow[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 3:
-					minArrow[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					minArrow[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 4:
-					maxArrow[i] = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+					maxArrow[i] = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 					break;
 				case 5:
-					rotationArrow[i] = float.Parse(xy[0]);
+					rotationArrow[i] = float.Parse(xy[0], CultureInfo.InvariantCulture);
 					break;
 				case 6:
-					scaleArrow[i] = float.Parse(xy[0]);
+					scaleArrow[i] = float.Parse(xy[0], CultureInfo.InvariantCulture);
 					break;
 				}
 			}
@@ -372,16 +373,16 @@ public class HelpModel : WithId
 			switch (j)
 			{
 			case 0:
-				posClose = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+				posClose = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 				break;
 			case 1:
-				sizeClose = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+				sizeClose = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 				break;
 			case 2:
-				minClose = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+				minClose = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 				break;
 			case 3:
-				maxClose = new Vector2(float.Parse(xy[0]), float.Parse(xy[1]));
+				maxClose = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
 				break;
 			}
 		}
