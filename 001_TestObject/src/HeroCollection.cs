@@ -282,6 +282,7 @@ public class HeroCollection : IUIObject
         }
         monsters.Clear();
         indexNotA.Clear();
+        oldLength = 0;
         isInitialized = false;
     }
 
