@@ -462,8 +462,10 @@ public class HeroMenu : IUIObject {
             yield return new WaitForFixedUpdate();
         }
 
-        // This assumes at least one slot exists. With an empty box it throws.
-        highlightedObject.Add(monstersHeroMenu[0].gameObject);
+        // The first slot is highlighted when at least one slot exists.
+        if(monstersHeroMenu.Count > 0) {
+            highlightedObject.Add(monstersHeroMenu[0].gameObject);
+        }
 
         if(gameObject.activeInHierarchy) {
             yield return StartCoroutine(EnableMonster());
