@@ -105,7 +105,7 @@ public class HeroMenuTournament : MonoBehaviour
         // child order must match slotMonsters.
         if (slotMonsters.Count >= count)
         {
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < slotMonsters.Count; i++)
             {
                 slotMonsters[i] = container.GetChild(i).GetComponent<MonsterTournament>();
                 yield return new WaitForEndOfFrame();
@@ -158,6 +158,14 @@ public class HeroMenuTournament : MonoBehaviour
         {
             monstersFormation.Remove(monster);
             monster.DisableChecklist();
+            if (!initialized)
+            {
+                int k = boxIds.IndexOf(monster.Model.BoxId);
+                for (int j = k; j >= 0 && j < monstersFormation2.Length; j++)
+                {
+                    monstersFormation2[j] = j + 1 < monstersFormation2.Length ? monstersFormation2[j + 1] : null;
+                }
+            }
             boxIds.Remove(monster.Model.BoxId);
             // Moves the removed monster to just after the remaining picked ones. For example, with
             // 1 id left it goes to index 1.
@@ -165,7 +173,7 @@ public class HeroMenuTournament : MonoBehaviour
         }
         else
         {
-            if (monstersFormation.Count >= 3)
+            if (monstersFormation.Count >= 3 || (!boxIds.Contains(monster.Model.BoxId) && boxIds.Count >= 3))
             {
                 Error("pop_ERROR_MONSTER_FULL");
                 return;
@@ -189,11 +197,12 @@ public class HeroMenuTournament : MonoBehaviour
             // monstersFormation2.
             int i = boxIds.IndexOf(monster.Model.BoxId);
 
-            // Until all three preset slots are filled, picks go into the fixed array. After that
-            // they are appended to the list.
+            // Until all three preset slots are filled, picks go into the fixed array as well as
+            // the list. After that they are appended to the list.
             if (!initialized)
             {
                 monstersFormation2[i] = monster;
+                monstersFormation.Add(monster);
                 monster.EnableChecklist();
                 monster.transform.SetSiblingIndex(boxIds.Count - 1);
             }
@@ -266,6 +275,12 @@ public class HeroMenuTournament : MonoBehaviour
     private void Confirm()
     {
         AudioManager.instance.PlayUISFX(5);
+
+        if (!CheckId())
+        {
+            Error("pop_ERROR_MONSTER_UNDER_3");
+            return;
+        }
 
         if (isPvpTournament)
         {

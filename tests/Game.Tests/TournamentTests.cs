@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using Server;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -119,6 +120,37 @@ public class TournamentTests : TestHost
         Assert.True(screens["PvpTournament"].activeSelf);
         Assert.Empty(HostLoop.Errors);
     }
+    [Fact]
+    public void BackWithFewerThanThreePicksSendsNoParty()
+    {
+        GameObject go = new GameObject("HeroMenuTournament");
+        go.SetActive(false);
+        go.AddComponent<LeantweenEditor>();
+        ButtonText2 confirm = go.AddComponent<ButtonText2>();
+        HeroMenuTournament menu = go.AddComponent<HeroMenuTournament>();
+        Set(menu, "confirmButton", confirm);
+        Set(menu, "textInfo", go.AddComponent<TextMeshProUGUI>());
+        GameObject info = new GameObject("Info");
+        info.SetActive(false);
+        Set(menu, "bgInfo", info);
+        screens.Add("HeroMenuTournament", go);
+        screens.Add("PvpTournament", new GameObject("PvpTournament"));
+        Reply("T", "{\"a\":2}");
+
+        UiManager.instance.ShowUI("HeroMenuTournament");
+        HeroMenuTournament.TargetUi = "PvpTournament";
+        HeroMenuTournament.IsPvpTournament = true;
+        HeroMenuTournament.TargetBoxIds = new List<int>() { 2 };
+        // The back key raises the screen's back handler.
+        Get<UiManager.ClickBack>(UiManager.instance, "backClick")();
+        HostLoop.RunFrames(3);
+
+        Assert.DoesNotContain(GameServer.Received, r => r.Key == "T");
+        Assert.True(go.activeSelf);
+        Assert.True(info.activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+
     private static PvpParticipant Participant()
     {
         PvpParticipant participant = Part<PvpParticipant>("Participant");
