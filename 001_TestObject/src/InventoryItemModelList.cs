@@ -78,7 +78,7 @@ public class InventoryItemModelList: WithDictionary<InventoryItemModel>
 			}
         } else { //Return specific items only
 			foreach (InventoryItemModel ii in SessionManager.CurrentSession.GetInventory ().List){
-				List<int> itemTypeChoice = new List<int>(){2, 7};
+				List<int> itemTypeChoice = new List<int>(){itemTypeId};
 				int t = ii.GetType();
 				if(itemTypeChoice.Contains(t)) {
                     result.Add (ii);
