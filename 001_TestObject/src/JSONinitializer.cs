@@ -236,7 +236,7 @@ public class JSONinitializer : MonoBehaviour
         }
     }
     /// <summary>
-    /// Unlike LoadGameData, this leaves dataS, ElementId and MonsterName untouched.
+    /// Unlike LoadGameData, this leaves dataS and ElementId untouched.
     /// </summary>
     public void LoadGameDataTemp()
     {
@@ -258,6 +258,7 @@ public class JSONinitializer : MonoBehaviour
             HP[iz] = data.l[iz].h;
             Speed[iz] = data.l[iz].s;
             MonsterId[iz] = data.l[iz].i;
+            MonsterName[iz] = data.l[iz].n;
             Attack[iz] = data.l[iz].a;
             ResourceName[iz] = data.l[iz].r;
             RoleId[iz] = data.l[iz].RoleId;
@@ -281,7 +282,7 @@ public class JSONinitializer : MonoBehaviour
         else
         {
             Directory.CreateDirectory(Path.Combine(Application.dataPath, "Temporary/DATA/Backup"));
-            File.Create(ouput);
+            File.Create(ouput).Dispose();
         }
     }
     /// <summary>
