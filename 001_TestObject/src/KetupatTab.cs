@@ -121,11 +121,10 @@ public class KetupatTab : MonoBehaviour
         for(int i = 0; i<totalCount; i++)
         {
             counter++;
-            // Building stops at the first "OR" entry, so only the rewards before it are shown and
-            // the later slots stay null.
+            // An "OR" entry shows the separator prefab between the alternative rewards.
             if(itemId[i] == "OR")
             {
-                break;
+                holderGo[i] = Instantiate(OrReward, parentRewards.transform);
             }
             else
             {
@@ -133,11 +132,8 @@ public class KetupatTab : MonoBehaviour
                 itemList[i] = holderGo[i].GetComponent<ItemTab>();
                 matList[i] = holderGo[i].GetComponent<PrefabMaterial>();
                 itemList[i].invenModel.ItemId = itemId[i];
-                // Quantities are assigned only when there are fewer than 5 entries, counting the
-                // OR entries.
-                if(totalCount < 5) {
-                    itemList[i].invenModel.Quantity = quantity[i];
-                }
+                // Quantities are assigned from the data for every reward entry.
+                itemList[i].invenModel.Quantity = quantity[i];
                 itemList[i].Set(itemList[i].invenModel);
             }
             // Yields one frame every 10 entries to spread instantiation.
@@ -244,7 +240,7 @@ public class KetupatTab : MonoBehaviour
     }
 
     public void ClearSequences() {
-        // Destroying null slots left by the OR break is allowed.
+        // Destroying null slots is allowed.
         if(holderGo.Length > 0) {
             foreach(GameObject go in holderGo) {
                 Destroy(go);
