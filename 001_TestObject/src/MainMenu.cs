@@ -682,10 +682,9 @@ public class MainMenu : MonoBehaviour
         {
             if (idsMonsters2[i] != null)
             {
-                // The id passed to LoadMonster is read from idsMonster and not from the filtered
-                // idsMonsters2, so after empty slots are skipped the index may point at a
-                // different monster than the one that passed the check.
-                MonsterSpawner.LoadMonster(idsMonster[i], (MonsterAt)i);
+                // The id passed to LoadMonster is read from the filtered idsMonsters2, so empty
+                // slots are skipped and the index matches the monster that passed the check.
+                MonsterSpawner.LoadMonster(idsMonsters2[i], (MonsterAt)i);
                 yield return new WaitForFixedUpdate();
             }
         }
@@ -794,6 +793,7 @@ public class MainMenu : MonoBehaviour
         shwAvt = false;
         // This rolls back to the avatar that was confirmed last.
         activeId = idBefore;
+        idAvatar = AvatarNames.AvatarName(activeId);
         SetAvatarImage();
         panelPlayerProfile.SetActive(true);
         panelAvatar.SetActive(false);
