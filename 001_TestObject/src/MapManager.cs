@@ -122,7 +122,7 @@ public class MapManager : MonoBehaviour
             if(instance != this)
             {
                 Destroy(this.gameObject);
-                instance = this;
+                return;
             }
         }
     }
@@ -308,8 +308,8 @@ public class MapManager : MonoBehaviour
             yield return null;
         }
 
-        // Clamps to TotalArea, which is itself one past the last valid tile index.
-        int idx = index > TotalArea ? TotalArea : index;
+        // Clamps to TotalArea - 1, the last valid tile index.
+        int idx = index >= TotalArea ? TotalArea - 1 : index;
 
         tiles[idx].Collider.enabled = true;
         tiles[idx].SkelAnim.AnimationState.SetAnimation(0, "unlocked", true);
