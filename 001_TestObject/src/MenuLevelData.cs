@@ -119,6 +119,13 @@ public class MenuLevelData : IUIObject
 
         totalDifficulty = difficulties.Length;
 
+        if (pendingSetupIdx >= 0)
+        {
+            int setupIdx = pendingSetupIdx;
+            pendingSetupIdx = -1;
+            StartCoroutine(SetupButtons(setupIdx, pendingSetupDifficult));
+        }
+
         if(UIBattlePveManager.instance != null)
         {
             if(UIBattlePveManager.IsWin && !UiManager.instance.isTutorialOn)
@@ -569,6 +576,8 @@ public class MenuLevelData : IUIObject
         }
     }
 
+    private int pendingSetupIdx = -1, pendingSetupDifficult;
+
     public void SetupDifficulty (int idx, int idxDifficult)
     {
         buttonContainer.animDifficulty.Play(1);
@@ -579,6 +588,13 @@ public class MenuLevelData : IUIObject
             buttonContainer.isOpened = false;
             arrow.eulerAngles = new Vector3(0, 0, 0);
             levelScroll.enabled = true;
+            return;
+        }
+
+        if (!gameObject.activeInHierarchy)
+        {
+            pendingSetupIdx = idx;
+            pendingSetupDifficult = idxDifficult;
             return;
         }
 
