@@ -116,9 +116,9 @@ public class MonsterColorModel : WithId
             bottomText = color4;
         }
 
-        // float.Parse uses the current culture, so a decimal point may fail on locales that use
-        // commas; a bad value throws.
-        opacity = float.Parse(colors[5]);
+        // float.Parse uses the invariant culture, so a decimal point is read the same on every
+        // locale; a bad value throws.
+        opacity = float.Parse(colors[5], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public override string GetId()

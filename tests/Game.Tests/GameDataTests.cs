@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,21 @@ public class GameDataTests : TestHost
         Assert.NotEqual("INVALID", data.Elements.GetName(1));
         Assert.NotNull(data.Stages.Get(0).Rewards);
         Assert.True(data.PvpPoints.GetCount() > 0);
+    }
+
+    [Fact]
+    public void LoadsTheTablesOnADeviceWithACommaDecimalLocale()
+    {
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        try
+        {
+            Assert.Equal(0.8f, GameData.Instance.MonsterColors.Get("1").Opacity);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Theory]
