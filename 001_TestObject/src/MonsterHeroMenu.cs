@@ -61,6 +61,7 @@ public class MonsterHeroMenu : MonoBehaviour
         Clear();
         ParticleEffect(false);
         thisButton.interactable = true;
+        isOnTournament = false;
         if(UtilStatic.Contains(UiManager.BoxIdMonsterTournament,boxModel.BoxId))
         {
             pm.monsterImage.material = HeroMenu.GreyMaterial;
@@ -97,9 +98,8 @@ public class MonsterHeroMenu : MonoBehaviour
             boxModel = SessionManager.CurrentSession.GetMonsterBox().Get(boxModel.BoxId);
         }
 
-        // Dereferences boxModel, so an item enabled without a box model throws here despite the
-        // guard above.
-        if (UiManager.IndexOfMonsterHasUp.Contains(boxModel.BoxId))
+        // Dereferences boxModel, so it is only checked when a box model has been assigned.
+        if (boxModel != null && UiManager.IndexOfMonsterHasUp.Contains(boxModel.BoxId))
         {
             StartCoroutine(RefreshAsCoroutine());
             // Removed after the refresh starts so each levelled-up monster is redrawn only once.
