@@ -46,8 +46,8 @@ public class MonsterInformation : MonoBehaviour
             elements[1].gameObject.SetActive(true);
             elements[1].sprite = SpriteManager.TakeElement(elems[1]);
         }
-        // The full string is passed, so for two elements the lookup receives the unsplit text.
-        elements[0].sprite = SpriteManager.TakeElement(model.ElementIcon);
+        // The first name is passed for the first slot.
+        elements[0].sprite = SpriteManager.TakeElement(elems[0]);
         
     }
 }
