@@ -26,7 +26,6 @@ public class MonsterSpawner : MonoBehaviour
     private bool battleEventIsLoaded = false;
 
     private SkeletonDataAsset dataSkeleton;
-    private AudioClip clipLoad;
 
     private void Awake()
     {
@@ -260,7 +259,7 @@ public class MonsterSpawner : MonoBehaviour
 
     private IEnumerator LoadAudio(int index, string id)
     {
-        clipLoad = null;
+        AudioClip clipLoad = null;
         // Only the first three slots have clip storage; other indexes load no sound.
         if (index >= 0 && index < selectedClips.Length)
         {
