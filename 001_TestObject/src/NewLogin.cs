@@ -464,6 +464,7 @@ public class NewLogin : MonoBehaviour
 
     public void Failed(string msg)
     {
+        TitleScreen.instance.ShowStartButton(msg, false);
         StartCoroutine(HideLoading());
     }
 
