@@ -61,11 +61,14 @@ public class PVPEnemy : MonoBehaviour {
         nameText.text = model.UserName;
         pvpPointText.text = model.PVPPoint.ToString ();
 
-        // Assumes there are no more monsters than slots. Slots past the count are not hidden here,
-        // so a reused row can keep an earlier team.
+        // Assumes there are no more monsters than slots. Slots past the count are hidden here,
+        // so a reused row does not keep an earlier team.
         for (int i = 0, max = model.Monsters.Count; i < max; i++) {
             monstersSlot[i].gameObject.SetActive (true);
             monstersSlot[i].SetStatusMonster(model.Monsters[i]);
+        }
+        for (int i = model.Monsters.Count; i < monstersSlot.Length; i++) {
+            monstersSlot[i].gameObject.SetActive (false);
         }
         canClick = true;
         challengeBut.MyInteractable = true;
