@@ -21,8 +21,8 @@ public class PopupAdReward : MonoBehaviour
     public static int counter = 0;
 
     /// <summary>
-    /// Lazy accessor. Before Start assigns ins, it creates a bare instance with new, which has no
-    /// gameObject or serialized fields.
+    /// Lazy accessor. Before Start assigns ins, it looks up the popup placed in a loaded scene,
+    /// including an inactive one.
     /// </summary>
     public static PopupAdReward instance {
         get { if (ins == null) GetIns(); return PopupAdReward.ins; }
@@ -39,7 +39,14 @@ public class PopupAdReward : MonoBehaviour
     {
         if (ins == null)
         {
-            ins = new PopupAdReward();
+            foreach (PopupAdReward p in Resources.FindObjectsOfTypeAll<PopupAdReward>())
+            {
+                if (p.gameObject.scene.IsValid())
+                {
+                    ins = p;
+                    break;
+                }
+            }
         }
     }
     /// <summary>
@@ -73,7 +80,8 @@ public class PopupAdReward : MonoBehaviour
         if (instance.itemCount == null)
             return;
 
-        if (instance.item == null)
+        // Before Start, itemStatic is unset; AdsManager sets the item again once the popup started.
+        if (itemStatic == null)
         {
             return;
         }

@@ -46,6 +46,23 @@ namespace UnityEngine
             get { return this; }
         }
 
+        // A prefab the host gave in HostLoop.Prefabs is an asset, in no scene.
+        public SceneManagement.Scene scene
+        {
+            get
+            {
+                foreach (Object prefab in HostLoop.Prefabs.Values)
+                {
+                    Component c = prefab as Component;
+                    if (prefab == this || (c != null && c.gameObject == this))
+                    {
+                        return new SceneManagement.Scene(false);
+                    }
+                }
+                return new SceneManagement.Scene(!isDestroyed);
+            }
+        }
+
         public bool activeSelf
         {
             get { return activeSelfValue; }

@@ -184,12 +184,13 @@ namespace UnityEngine
             return objects.ToArray();
         }
 
-        // Active objects (or their components) of the given type, in creation order.
-        internal static IEnumerable<Object> FindActive(Type type)
+        // Active objects (or their components) of the given type, in creation order; with
+        // includeInactive, inactive ones too.
+        internal static IEnumerable<Object> FindActive(Type type, bool includeInactive = false)
         {
             foreach (GameObject go in objects.ToArray())
             {
-                if (go.isDestroyed || !go.activeInHierarchy)
+                if (go.isDestroyed || !(includeInactive || go.activeInHierarchy))
                 {
                     continue;
                 }

@@ -3,8 +3,8 @@
 // Resources/ folder). A path names a file with or without its extension on disk; such a file
 // loads as a TextAsset. Other asset kinds (prefabs, sprites, clips) are not files here, so they
 // load as null, as Unity answers for a missing asset, unless the host gave an object for the path
-// in HostLoop.Prefabs. Asset bundles cannot be read: LoadFromFile answers null, as Unity does for
-// a file it cannot open.
+// in HostLoop.Prefabs. FindObjectsOfTypeAll answers every live object of a type. Asset bundles
+// cannot be read: LoadFromFile answers null, as Unity does for a file it cannot open.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -58,6 +58,17 @@ namespace UnityEngine
                 {
                     found.Add((T)(Object)Read(file));
                 }
+            }
+            return found.ToArray();
+        }
+
+        // Every live object of the type, active or not, the host's prefabs included.
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (Object obj in HostLoop.FindActive(typeof(T), true))
+            {
+                found.Add((T)obj);
             }
             return found.ToArray();
         }

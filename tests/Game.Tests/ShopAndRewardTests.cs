@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class ShopAndRewardTests : TestHost
+{
+    private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
+        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
+
+    private GameObject loading;
+
+    // The logged-in session and the part of the UI these jobs reach: UiManager with its loading overlay.
+    private UiManager BuildUi()
+    {
+        LogIn();
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
+        UiManager ui = Part<UiManager>("UiManager");
+        loading = new GameObject("LoadingNetwork");
+        loading.SetActive(false);
+        Set(ui, "Loading", loading);
+        SetAll(ui, Part<TextMeshProUGUI>("Texts"));
+        return ui;
+    }
+
+    [Fact]
+    public void AnAdRewardWithoutAnItemClosesThePopup()
+    {
+        UiManager ui = BuildUi();
+        GameObject popup = new GameObject("PopupAdReward");
+        popup.SetActive(false);
+        popup.AddComponent<PopupAdReward>();
+        ((Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui)).Add("PopupAdReward", popup);
+        Part<AdsManager>("AdsManager");
+        Reply("Z", "{\"R\":" + Quote("{\"m\":[],\"i\":[],\"o\":[]}") + "}");
+
+        AdsManager.ShowAd(AD_PLACE.MAIN_MENU, Part<Button>("Ad"));
+        HostLoop.RunFrames(5);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.False(popup.activeSelf);
+        Assert.False(loading.activeSelf);
+    }
+}
