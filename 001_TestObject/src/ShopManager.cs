@@ -202,7 +202,7 @@ public class ShopManager : MonoBehaviour
 		{
 			ins = this;
 		}
-		else
+		else if (ins != this)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
@@ -213,7 +213,14 @@ public class ShopManager : MonoBehaviour
 	{
 		if (ins == null)
 		{
-			ins = new ShopManager();
+			foreach (ShopManager shopManager in Resources.FindObjectsOfTypeAll<ShopManager>())
+			{
+				if (shopManager.gameObject.scene.IsValid())
+				{
+					ins = shopManager;
+					break;
+				}
+			}
 		}
 	}
 
@@ -777,6 +784,7 @@ public class ShopManager : MonoBehaviour
 		};
 		networkRequest.OnFailure += delegate
 		{
+			UiManager.instance.HideLoadingNetwork();
 			shoppinglist = null;
 			shopRequestModel = null;
 		};

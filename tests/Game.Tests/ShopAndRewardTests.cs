@@ -43,4 +43,21 @@ public class ShopAndRewardTests : TestHost
         Assert.False(popup.activeSelf);
         Assert.False(loading.activeSelf);
     }
+
+    [Fact]
+    public void ARejectedIapDeliveryHidesTheLoadingOverlay()
+    {
+        BuildUi();
+        GameObject shopScreen = new GameObject("Shop");
+        shopScreen.SetActive(false);
+        ShopManager shop = shopScreen.AddComponent<ShopManager>();
+        Set(shop, "confirmedShopItem", GameData.Instance.Shops.List[3].Wares.List[0]);
+
+        // No reply is set for "s", so the server rejects the delivery.
+        shop.ProcessBoughtIAP();
+        HostLoop.RunFrames(5);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.False(loading.activeSelf);
+    }
 }
