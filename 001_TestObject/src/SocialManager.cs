@@ -479,6 +479,8 @@ public class SocialManager : MonoBehaviour
                 // Only as many monster slots as the match returns are switched on; friendMonsters
                 // must have at least that many entries.
                 int count = matchModel.Monsters.Count;
+                for (int i = count; i < friendMonsters.Length; i++)
+                    friendMonsters[i].gameObject.SetActive(false);
                 for (int i = 0; i < count; i++)
                 {
                     friendMonsters[i].gameObject.SetActive(true);
