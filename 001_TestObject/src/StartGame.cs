@@ -1278,10 +1278,11 @@ public class StartGame : MonoBehaviour
 
 
 
-        // The try/catch adds a Character_Status when the prefab has none, but a null slot left by
-        // a skipped ally throws again inside the catch.
+        // The try/catch adds a Character_Status when the prefab has none; a null slot left by
+        // a skipped ally is passed over.
         for (int i = 0; i < temp; i++)
         {
+            if (characterPlayer[i] == null) continue;
             try
             {
                 Character_Status charStat = characterPlayer[i].GetComponent<Character_Status>();
@@ -1359,6 +1360,7 @@ public class StartGame : MonoBehaviour
         {
             for (int i = 0; i < totalEnemyOnLevel; i++)
             {
+                if (enemy[i] == null) continue;
                 try
                 {
                     Character_Status charStat = enemy[i].GetComponent<Character_Status>();
@@ -1420,8 +1422,7 @@ public class StartGame : MonoBehaviour
 
     /// <summary>
     /// Rebuilds enemyIDforSpawn at enemyID's length and sets totalEnemyOnLevel to match. An empty
-    /// id keeps the default 0, which points at the first entry of arrMonster instead of being
-    /// skipped; an id that is not found gives -1.
+    /// id gives -1, so its slot is skipped; an id that is not found also gives -1.
     /// </summary>
     private void getIndexEnemy()
     {
@@ -1432,6 +1433,10 @@ public class StartGame : MonoBehaviour
             if (enemyID[i] != string.Empty)
             {
                 enemyIDforSpawn[i] = Array.FindIndex(TempVariable.instance.arrMonster, x => x == enemyID[i]);
+            }
+            else
+            {
+                enemyIDforSpawn[i] = -1;
             }
         }
     }
@@ -1550,8 +1555,8 @@ public class StartGame : MonoBehaviour
 
     /// <summary>
     /// The skill setup reads Monsters[0] to [2] directly. A team of fewer than three throws, and
-    /// the catch then clears the match and asks for a new one, but this coroutine still goes on to
-    /// AcceptPvp.
+    /// the catch then clears the match, asks for a new one and hides the loading screen, and this
+    /// coroutine stops before AcceptPvp.
     /// </summary>
     public IEnumerator GetEnemyIdentified(object val, bool param, int idx)
     {
@@ -1566,6 +1571,7 @@ public class StartGame : MonoBehaviour
         }
 
         yield return new WaitForFixedUpdate();
+        bool skillFailed = false;
         try
         {
             PrepareSkillEnemy(match.Monsters.Count, match.Monsters[0].Skills, match.Monsters[1].Skills, match.Monsters[2].Skills);
@@ -1574,7 +1580,10 @@ public class StartGame : MonoBehaviour
         {
             RefreshMatch();
             getMatchMaking();
+            loading.SetActive(false);
+            skillFailed = true;
         }
+        if (skillFailed) yield break;
         yield return new WaitForFixedUpdate();
         int index = idx;
         yield return StartCoroutine(AcceptPvp(param, index));
@@ -2085,9 +2094,8 @@ public class StartGame : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the player team from the replay model, but the icon and name lookups use the monsterID
-    /// left over from AddCharacter. The indices are recomputed from the replay ids only later, by
-    /// getIndexPlayer(playerID). Both teams are assumed to have three monsters.
+    /// Fills the player team from the replay model, and the icon and name lookups use indices
+    /// taken from the replay ids. Both teams are assumed to have three monsters.
     /// </summary>
     private IEnumerator startHistoryMatch(HistoryDetailModel  model,  Action onLoaded = null)
     {
@@ -2108,6 +2116,7 @@ public class StartGame : MonoBehaviour
 
 
             playerID[i] = model.ActorTeam.Monsters[i].MonsterId;
+            monsterID[i] = Array.FindIndex(TempVariable.instance.arrMonster, x => x == playerID[i]);
             tempHealthPlayer[i] = model.ActorTeam.Monsters[i].HP;
             tempHitPlayer[i] = model.ActorTeam.Monsters[i].Attack;
             tempIconNamePl[i] = GameData.Instance.Monsters.List[monsterID[i]].IconName;
@@ -2385,10 +2394,8 @@ public class StartGame : MonoBehaviour
             getIndexEnemy();
 
 
-            // For boss stages, skills are filled only when there is a single enemy. With two or
-            // three enemies the five-slot temp arrays are passed empty, which gives five null
-            // skill ids, and RemoveSkillQuotes then fails on them in Loading, where the try/catch
-            // around StartCoroutine does not catch the fault.
+            // For boss stages, each enemy's skills fill its own temp array before
+            // PrepareSkillEnemy runs.
             if (isBoss)
             {
 
@@ -2419,11 +2426,16 @@ public class StartGame : MonoBehaviour
 
                     case 2:
                         Array.Resize(ref temp3, 0);
+                        temp1 = item.Monsters[0].Skills;
+                        temp2 = item.Monsters[1].Skills;
                         PrepareSkillEnemy(3, temp1, temp2, temp3);
 
                         break;
 
                     case 3:
+                        temp1 = item.Monsters[0].Skills;
+                        temp2 = item.Monsters[1].Skills;
+                        temp3 = item.Monsters[2].Skills;
                         PrepareSkillEnemy(3, temp1, temp2, temp3);
 
                         break;

@@ -449,6 +449,32 @@ public class BattleTests : TestHost
         Assert.Equal(new[] { 0, 2 }, new[] { row.ActorElemental, row.TargetElemental });
     }
 
+    [Fact]
+    public void ChallengeOnATeamOfTwoThatFailsSkillSetupAcceptsNoBattle()
+    {
+        LogIn();
+        Session();
+        Scene<TempVariable>("TempVariable");
+        Scene<JSONinitializer>("JSONinitializer");
+        Assert.True(HostLoop.RunUntil(() => TempVariable.instance != null && TempVariable.instance.arrMonster != null, 20));
+        StartGame master = Wire(new GameObject("Battle").AddComponent<StartGame>());
+        BattleMaster.SetMaster(master);
+        UiManager ui = new GameObject("UiManager").AddComponent<UiManager>();
+        Set(ui, "Loading", new GameObject("LoadingNetwork"));
+        Set(master, "uiManager", ui);
+        // PVPEnemy.Challenge shows the loading screen before it starts the coroutine.
+        GameObject loading = Get<GameObject>(master, "loading");
+        loading.SetActive(true);
+        MatchModel match = JsonUtility.FromJson<MatchModel>("{\"n\":\"Bob\",\"u\":100,\"m\":[{\"i\":\"M00001\",\"h\":100,\"k\":\"SK0001\"},{\"i\":\"M00002\",\"h\":100,\"k\":\"SK0001\"}]}");
+
+        master.StartCoroutine(master.GetEnemyIdentified(match, true, 0));
+        HostLoop.RunFrames(30);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.DoesNotContain(GameServer.Received, request => request.Key == "b");
+        Assert.False(loading.activeSelf);
+    }
+
     private static PrefabMaterial[] Slots()
     {
         return new[] { Scene<PrefabMaterial>("Slot0"), Scene<PrefabMaterial>("Slot1"), Scene<PrefabMaterial>("Slot2") };
