@@ -115,6 +115,7 @@ public class TempScript : MonoBehaviour
         InboxRequestModel inboxReq = new InboxRequestModel();
         inboxReq.AddIndex(0);
         inboxReq.Action = InboxAction.REDEEM;
+        req.PutModel(inboxReq);
         req.OnSuccess += m =>
         {
             SessionManager.CurrentSession.DoTransaction((TransactionModel) m);
