@@ -266,6 +266,7 @@ public class TradeMonster : MonoBehaviour
         request.OnNetworkError += (ErrorCode e, string msg) =>
         {
             UiManager.instance.OneOptionPopup(msg, GameData.Instance.UIContent.Get("txt_OK").Content, null);
+            UiManager.instance.HideLoadingNetwork();
             ClearList();
         };
 

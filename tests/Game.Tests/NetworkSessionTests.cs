@@ -114,6 +114,33 @@ public class NetworkSessionTests : TestHost
     }
 
     [Fact]
+    public void ALostConnectionDuringATradeHidesTheLoading()
+    {
+        BuildUi();
+        LogIn();
+        Audio();
+        GameObject loading = new GameObject("LoadingNetwork");
+        Set(UiManager.instance, "Loading", loading);
+        GameObject popupUniversal = new GameObject("PopUpUniversal");
+        GiveParts(popupUniversal.AddComponent<PopupUniversal>());
+        Set(UiManager.instance, "PopUpUniversal", popupUniversal);
+        Set(UiManager.instance, "popupUniversal", popupUniversal.GetComponent<PopupUniversal>());
+        TradeMonster trade = Part<TradeMonster>("TradeMonster");
+        GiveParts(trade);
+        GameObject tradeButton = new GameObject("Trade");
+        tradeButton.AddComponent<TMPro.TextMeshProUGUI>();
+        Set(trade, "buttonTrade", tradeButton.AddComponent<ButtonText2>());
+
+        GameServer.DropConnection();
+        trade.Trade();
+        HostLoop.RunFrames(2);
+
+        Assert.True(popupUniversal.activeSelf);
+        Assert.False(loading.activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
     public void GameTimeRunsWithFramesAndASyncOnTheNextDayMovesOn()
     {
         Reply("6", "{\"6\":" + Noon + "}");
