@@ -512,9 +512,7 @@ public class UIBattle : IUIObject
         {
             SetVariableHistory();
         }
-        // SetItem is called here unconditionally and again below for campaign, and itemCount keeps
-        // increasing. OnEnable sets itemCount to 0 beforehand.
-        SetItem();
+        // SetItem is called below for campaign only. OnEnable sets itemCount to 0 beforehand.
 
         bargreyE.gameObject.SetActive(true);
         backgreyE = bargreyE.fillAmount;
@@ -1083,6 +1081,7 @@ public class UIBattle : IUIObject
                 }
 
                 isNull = true;
+                count++;
             }
         }     
 
@@ -1142,6 +1141,16 @@ public class UIBattle : IUIObject
         // and the old front moves to slot 2. Boxes exist only for non-history battles, so they
         // rotate only there.
         timerPlayerMonster++;
+        if (monsters[1] == null)
+        {
+            monsters[1] = monsters[2];
+            monsters[2] = null;
+            if (!isHistory && !isHistoryTourney)
+            {
+                boxs[1] = boxs[2];
+                boxs[2] = null;
+            }
+        }
         MonsterModel temp = monsters[0];
         monsters[0] = monsters[1];
         monsters[1] = monsters[2];

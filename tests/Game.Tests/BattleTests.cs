@@ -475,6 +475,23 @@ public class BattleTests : TestHost
         Assert.False(loading.activeSelf);
     }
 
+    [Fact]
+    public void SecondItemUseAfterAnEmptyFirstSlotUsesTheNextItem()
+    {
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(
+            "{\"u\":{\"i\":\"U7\",\"p\":\"0X1X-1\"},\"m\":{\"List\":[{\"i\":1,\"m\":\"M00001\"}]},"
+            + "\"i\":{\"List\":[{\"i\":\"IT0007\",\"q\":3}]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}"));
+        UiManager ui = new GameObject("UiManager").AddComponent<UiManager>();
+        ui.itemChoosen.AddRange(new[] { new InventoryItemModel(), new InventoryItemModel("IT0007", 1), new InventoryItemModel("IT0007", 1) });
+        UIBattle hud = Asleep<UIBattle>("BattleUI");
+
+        hud.DeleteOnUse();
+        hud.DeleteOnUse();
+
+        Assert.Equal(1, SessionManager.CurrentSession.GetInventory().Get("IT0007").Quantity);
+        Assert.Null(ui.itemChoosen[2]);
+    }
+
     private static PrefabMaterial[] Slots()
     {
         return new[] { Scene<PrefabMaterial>("Slot0"), Scene<PrefabMaterial>("Slot1"), Scene<PrefabMaterial>("Slot2") };
