@@ -195,6 +195,9 @@ public class UIBattlePveManager : MonoBehaviour
 
                 fontOutline.SetOutline(FontTypes.Lose);
 
+                nextStage.gameObject.SetActive(false);
+                confirmButtons[1].gameObject.SetActive(false);
+
                 k = tryAgainButtons.Length;
 
                 for (int i = 0; i < k; ++i)

@@ -567,4 +567,33 @@ public class BattleTests : TestHost
         Assert.Empty(HostLoop.Errors);
         Assert.True(UIBattlePveManager.IsWin);
     }
+
+    [Fact]
+    public void LostBattleAfterAWinShowsNoNextStage()
+    {
+        Scene<AudioManager>("AudioManager");
+        StartGame master = Wire(new GameObject("Battle").AddComponent<StartGame>());
+        Set(master, "transactionModel", new TransactionModel());
+        BattleMaster.SetMaster(master);
+        Set(Scene<AdsManager>("Ads"), "adsButton", new List<Button> { new GameObject("Ad0").AddComponent<Button>(), new GameObject("Ad1").AddComponent<Button>() });
+        UIBattlePveManager result = Scene<UIBattlePveManager>("BattleResult", screen =>
+        {
+            Set(screen, "colorFontWinLose", new Color[2]);
+            Set(screen, "sizeFontWinLose", new float[2]);
+            Set(screen, "posTextWinLose", new Vector3[2]);
+            Set(screen, "monsters", Slots());
+            Get<TextMeshProUGUI>(screen, "textStatus").gameObject.AddComponent<FontType>();
+        });
+        UIBattlePveManager.SetupStatus(STATUS_BATTLE.WIN, new[] { GameData.Instance.Monsters.Get("M00001") }, 3);
+        HostLoop.RunFrames(120);
+        result.gameObject.SetActive(false);
+
+        result.gameObject.SetActive(true);
+        UIBattlePveManager.SetupStatus(STATUS_BATTLE.LOSE, new MonsterModel[0], 0);
+        HostLoop.RunFrames(10);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.False(Get<Button>(result, "nextStage").gameObject.activeSelf);
+        Assert.False(Get<Button[]>(result, "confirmButtons")[1].gameObject.activeSelf);
+    }
 }
