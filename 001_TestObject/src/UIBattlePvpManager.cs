@@ -229,11 +229,11 @@ public class UIBattlePvpManager : MonoBehaviour
                 yield return new WaitForSeconds(.08f);
             }
 
-            // Wins check tier minimums in [old, new). For example, going from 95 to 105 with a
+            // Wins check tier minimums in (old, new]. For example, going from 95 to 105 with a
             // minimum at 100 switches the title to that tier's icon. If several boundaries are
             // crossed, the last one found wins.
-            int i = (int)old;
-            while (i < newPoint)
+            int i = (int)old + 1;
+            while (i <= newPoint)
             {
                 if (RatingPoint.PvpMinPoints.Contains(i))
                 {
