@@ -331,10 +331,10 @@ public class UiManager : MonoBehaviour {
         return;
       }
 
-    	// The arrays are recreated, so an empty team slot reads 0 instead of -1. boxModels keeps
-    	// its old entries for empty slots.
-    	ids = new int[3];
+    	// The arrays are recreated, so an empty team slot reads -1 and has no boxModels entry.
+    	ids = new int[] { -1, -1, -1 };
     	idsMonster = new string[3];
+    	boxModels = new BoxModel[3];
       // save infos about monster into list
     	if (userMonster.Monster1 != -1) {
 	    	ids [0] = userMonster.Monster1;
@@ -731,9 +731,9 @@ public class UiManager : MonoBehaviour {
     MonsterSpawner.GetMonsterContainer.SetActive (false);
     requestedObject.SetActive (true);
 
-    // An empty oldKey passes this null check, and the dictionary lookup then throws, because
-    // ClearKey stores string.Empty rather than null.
-    if (oldKey != null) {
+    // An empty or unregistered oldKey, as left by ClearKey or an unknown ShowUI name, is
+    // skipped.
+    if (!string.IsNullOrEmpty(oldKey) && dictionary.ContainsKey(oldKey)) {
       dictionary [oldKey].SetActive (false);
     }
 

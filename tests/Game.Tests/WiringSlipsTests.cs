@@ -150,4 +150,27 @@ public class WiringSlipsTests : TestHost
         Assert.InRange(test.image.sprite.texture.GetPixel(0, 0).r, 0.05f, 0.07f);
         Assert.Empty(HostLoop.Errors);
     }
+
+    [Fact]
+    public void AScreenShowsAfterAnUnknownOne()
+    {
+        GameObject help = new GameObject("Help");
+        help.SetActive(false);
+        GameObject helpBackground = new GameObject("Background");
+        helpBackground.SetActive(false);
+        Set(help.AddComponent<HelpManager>(), "background", helpBackground);
+        help.SetActive(true);
+        UiManager ui = Part<UiManager>("UiManager");
+        Set(new GameObject("MonsterSpawner").AddComponent<MonsterSpawner>(), "container", new GameObject("Monsters"));
+        GameObject mail = new GameObject("Mail");
+        mail.SetActive(false);
+        Get<Dictionary<string, GameObject>>(ui, "dictionary").Add("Mail", mail);
+
+        ui.ShowUI("Gift Box");
+        ui.ShowUI("Mail");
+        HostLoop.RunFrames(2);
+
+        Assert.True(mail.activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
 }
