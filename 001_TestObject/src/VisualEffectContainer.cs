@@ -30,7 +30,7 @@ public class VisualEffectContainer : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
-            instance = this;
+            return;
         }
     }
 
