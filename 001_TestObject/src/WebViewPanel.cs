@@ -27,10 +27,10 @@ public class WebViewPanel : MonoBehaviour
         {
             if(instance != this)
             {
-                // A later duplicate destroys its own game object and then takes over the static
-                // reference, so instance ends up pointing at the destroyed copy.
+                // A later duplicate destroys its own game object and leaves the static
+                // reference on the first instance.
                 Destroy(this.gameObject);
-                instance = this;
+                return;
             }
         }
     }
