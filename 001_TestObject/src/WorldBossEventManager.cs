@@ -43,7 +43,7 @@ public class WorldBossEventManager : MonoBehaviour
 		else if (instance != this)
 		{
 			Destroy(gameObject);
-			instance = this;
+			return;
 		}
 	}
 	private void OnEnable()
