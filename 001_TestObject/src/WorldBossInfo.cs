@@ -67,8 +67,8 @@ public class WorldBossInfo : MonoBehaviour
 
     private void Awake()
     {
-        // The newest instance always ends up in the static field; when an older one exists, this
-        // object is destroyed but still assigned.
+        // The first instance stays in the static field; when an older one exists, this
+        // object is destroyed.
         if (instance == null)
         {
             instance = this;
@@ -76,7 +76,7 @@ public class WorldBossInfo : MonoBehaviour
         else if (instance != this)
         {
             Destroy(gameObject);
-            instance = this;
+            return;
         }
 
         anim = GetComponent<LeantweenEditor>();
