@@ -18,8 +18,9 @@ public class Experience
 		exp = new float[exps.Length];
 		for (var i = 0; i < exps.Length; i++)
 		{
-			// float.Parse uses the current culture and throws on text it cannot read.
-			exp[i] = float.Parse(exps[i]);
+			// float.Parse uses the invariant culture, so a decimal point is read the same on every
+			// locale, and throws on text it cannot read.
+			exp[i] = float.Parse(exps[i], System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 
