@@ -119,6 +119,8 @@ public class HistoryInfo : MonoBehaviour
 
         a.OnFailure += msg =>
         {
+            UiManager.instance.HideLoadingNetwork();
+            UiManager.instance.GetUIObject("Loading").SetActive(false);
             hModels = null;
         };
 
