@@ -71,14 +71,19 @@ public class PlayerProfile : MonoBehaviour
     }
 
     /// <summary>
-    /// Slots are filled in team order, one per fixed step. The first unknown monster id hides its
-    /// slot and stops the loop, so later slots keep their previous state.
+    /// Slots past the team's size are hidden, then slots are filled in team order, one per fixed
+    /// step. The first unknown monster id hides its slot and stops the loop, so later slots keep
+    /// their previous state.
     /// </summary>
     IEnumerator SetMonsterStat()
     {
         // Assumes the team has no more members than monstersSlot has entries, otherwise indexing
         // fails.
         int count = model.Monsters.Count;
+        for (int i = count; i < monstersSlot.Length; i++)
+        {
+            monstersSlot[i].gameObject.SetActive(false);
+        }
         for (int i = 0; i < count; i++)
         {
             MonsterModel mod = list.Get(model.Monsters[i].MonsterId);
