@@ -449,6 +449,49 @@ public class BattleTests : TestHost
         Assert.Equal(new[] { 0, 2 }, new[] { row.ActorElemental, row.TargetElemental });
     }
 
+    [Fact]
+    public void ChallengeOnATeamOfTwoThatFailsSkillSetupAcceptsNoBattle()
+    {
+        LogIn();
+        Session();
+        Scene<TempVariable>("TempVariable");
+        Scene<JSONinitializer>("JSONinitializer");
+        Assert.True(HostLoop.RunUntil(() => TempVariable.instance != null && TempVariable.instance.arrMonster != null, 20));
+        StartGame master = Wire(new GameObject("Battle").AddComponent<StartGame>());
+        BattleMaster.SetMaster(master);
+        UiManager ui = new GameObject("UiManager").AddComponent<UiManager>();
+        Set(ui, "Loading", new GameObject("LoadingNetwork"));
+        Set(master, "uiManager", ui);
+        // PVPEnemy.Challenge shows the loading screen before it starts the coroutine.
+        GameObject loading = Get<GameObject>(master, "loading");
+        loading.SetActive(true);
+        MatchModel match = JsonUtility.FromJson<MatchModel>("{\"n\":\"Bob\",\"u\":100,\"m\":[{\"i\":\"M00001\",\"h\":100,\"k\":\"SK0001\"},{\"i\":\"M00002\",\"h\":100,\"k\":\"SK0001\"}]}");
+
+        master.StartCoroutine(master.GetEnemyIdentified(match, true, 0));
+        HostLoop.RunFrames(30);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.DoesNotContain(GameServer.Received, request => request.Key == "b");
+        Assert.False(loading.activeSelf);
+    }
+
+    [Fact]
+    public void SecondItemUseAfterAnEmptyFirstSlotUsesTheNextItem()
+    {
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(
+            "{\"u\":{\"i\":\"U7\",\"p\":\"0X1X-1\"},\"m\":{\"List\":[{\"i\":1,\"m\":\"M00001\"}]},"
+            + "\"i\":{\"List\":[{\"i\":\"IT0007\",\"q\":3}]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}"));
+        UiManager ui = new GameObject("UiManager").AddComponent<UiManager>();
+        ui.itemChoosen.AddRange(new[] { new InventoryItemModel(), new InventoryItemModel("IT0007", 1), new InventoryItemModel("IT0007", 1) });
+        UIBattle hud = Asleep<UIBattle>("BattleUI");
+
+        hud.DeleteOnUse();
+        hud.DeleteOnUse();
+
+        Assert.Equal(1, SessionManager.CurrentSession.GetInventory().Get("IT0007").Quantity);
+        Assert.Null(ui.itemChoosen[2]);
+    }
+
     private static PrefabMaterial[] Slots()
     {
         return new[] { Scene<PrefabMaterial>("Slot0"), Scene<PrefabMaterial>("Slot1"), Scene<PrefabMaterial>("Slot2") };
@@ -476,6 +519,31 @@ public class BattleTests : TestHost
     }
 
     [Fact]
+    public void ItemPopupLeavesTheSmallPotionStockAsItIs()
+    {
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(
+            "{\"u\":{\"i\":\"U7\",\"p\":\"0X1X-1\"},\"m\":{\"List\":[{\"i\":1,\"m\":\"M00001\"},{\"i\":2,\"m\":\"M00002\"}]},"
+            + "\"i\":{\"List\":[{\"i\":\"IT0007\",\"q\":3},{\"i\":\"IT0009\",\"q\":2}]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}"));
+        new GameObject("UiManager").AddComponent<UiManager>();
+        BattlePreparation preparation = Scene<BattlePreparation>("BattlePreparation", screen =>
+        {
+            Set(screen, "monstersSlot", Slots());
+            Set(screen, "anim", screen.gameObject.AddComponent<LeantweenHelper>());
+            Set(screen.GetComponent<LeantweenHelper>(), "animationName", new List<AnimationName>());
+            Set(screen, "battlePrepTabItems", new[] { Asleep<BattlePreparationItemTab>("Small"), Asleep<BattlePreparationItemTab>("Medium"), Asleep<BattlePreparationItemTab>("Large") });
+        });
+        // A small potion in the first slot and a large one in the second; the third slot is tapped.
+        UiManager.instance.itemChoosen[0] = new InventoryItemModel("IT0007", 1);
+        UiManager.instance.itemChoosen[1] = new InventoryItemModel("IT0009", 1);
+
+        preparation.ShowItemEquipPopup(2);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.Equal(3, SessionManager.CurrentSession.GetInventory().Get("IT0007").Quantity);
+        Assert.Equal("2", Get<BattlePreparationItemTab[]>(preparation, "battlePrepTabItems")[0].itemStack.text);
+    }
+
+    [Fact]
     public void WonCampaignBattleLeavesTheWinFlagForTheStageMap()
     {
         Scene<AudioManager>("AudioManager");
@@ -498,5 +566,34 @@ public class BattleTests : TestHost
 
         Assert.Empty(HostLoop.Errors);
         Assert.True(UIBattlePveManager.IsWin);
+    }
+
+    [Fact]
+    public void LostBattleAfterAWinShowsNoNextStage()
+    {
+        Scene<AudioManager>("AudioManager");
+        StartGame master = Wire(new GameObject("Battle").AddComponent<StartGame>());
+        Set(master, "transactionModel", new TransactionModel());
+        BattleMaster.SetMaster(master);
+        Set(Scene<AdsManager>("Ads"), "adsButton", new List<Button> { new GameObject("Ad0").AddComponent<Button>(), new GameObject("Ad1").AddComponent<Button>() });
+        UIBattlePveManager result = Scene<UIBattlePveManager>("BattleResult", screen =>
+        {
+            Set(screen, "colorFontWinLose", new Color[2]);
+            Set(screen, "sizeFontWinLose", new float[2]);
+            Set(screen, "posTextWinLose", new Vector3[2]);
+            Set(screen, "monsters", Slots());
+            Get<TextMeshProUGUI>(screen, "textStatus").gameObject.AddComponent<FontType>();
+        });
+        UIBattlePveManager.SetupStatus(STATUS_BATTLE.WIN, new[] { GameData.Instance.Monsters.Get("M00001") }, 3);
+        HostLoop.RunFrames(120);
+        result.gameObject.SetActive(false);
+
+        result.gameObject.SetActive(true);
+        UIBattlePveManager.SetupStatus(STATUS_BATTLE.LOSE, new MonsterModel[0], 0);
+        HostLoop.RunFrames(10);
+
+        Assert.Empty(HostLoop.Errors);
+        Assert.False(Get<Button>(result, "nextStage").gameObject.activeSelf);
+        Assert.False(Get<Button[]>(result, "confirmButtons")[1].gameObject.activeSelf);
     }
 }

@@ -114,6 +114,33 @@ public class NetworkSessionTests : TestHost
     }
 
     [Fact]
+    public void ALostConnectionDuringATradeHidesTheLoading()
+    {
+        BuildUi();
+        LogIn();
+        Audio();
+        GameObject loading = new GameObject("LoadingNetwork");
+        Set(UiManager.instance, "Loading", loading);
+        GameObject popupUniversal = new GameObject("PopUpUniversal");
+        GiveParts(popupUniversal.AddComponent<PopupUniversal>());
+        Set(UiManager.instance, "PopUpUniversal", popupUniversal);
+        Set(UiManager.instance, "popupUniversal", popupUniversal.GetComponent<PopupUniversal>());
+        TradeMonster trade = Part<TradeMonster>("TradeMonster");
+        GiveParts(trade);
+        GameObject tradeButton = new GameObject("Trade");
+        tradeButton.AddComponent<TMPro.TextMeshProUGUI>();
+        Set(trade, "buttonTrade", tradeButton.AddComponent<ButtonText2>());
+
+        GameServer.DropConnection();
+        trade.Trade();
+        HostLoop.RunFrames(2);
+
+        Assert.True(popupUniversal.activeSelf);
+        Assert.False(loading.activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
     public void GameTimeRunsWithFramesAndASyncOnTheNextDayMovesOn()
     {
         Reply("6", "{\"6\":" + Noon + "}");
@@ -128,6 +155,24 @@ public class NetworkSessionTests : TestHost
         Assert.Equal(synced + 60 * 16, GameData.GameTime);
 
         Reply("6", "{\"6\":" + (Noon + 24L * 3600 * 1000) + "}");
+        PvpTournamentRegister.TournamentStat = TourneyStat.RegistrationStart;
+        HostLoop.RunFrames(15 * 60);
+
+        Assert.Equal(TourneyStat.None, PvpTournamentRegister.TournamentStat);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void ASyncAfterTheMonthTurnedMovesOn()
+    {
+        // 30 January 2024, 12:00 UTC, so the next day is the 31st; the next sync comes on 1 February.
+        const long lateInJanuary = 1706616000000;
+        Reply("6", "{\"6\":" + lateInJanuary + "}");
+        BuildUi();
+        LogIn();
+        HostLoop.RunFrames(2);
+
+        Reply("6", "{\"6\":" + (lateInJanuary + 2 * 24L * 3600 * 1000) + "}");
         PvpTournamentRegister.TournamentStat = TourneyStat.RegistrationStart;
         HostLoop.RunFrames(15 * 60);
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -47,6 +48,24 @@ public class WiringSlipsTests : TestHost
         HostLoop.RunFrames(5);
 
         Assert.True(quest.wasSet);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void TheQuestCountdownRunsToTheNextMidnightOnceTheDayHasTurned()
+    {
+        // Two seconds before local midnight; the game time then passes it.
+        DateTime beforeMidnight = new DateTime(2024, 3, 10, 23, 59, 58, DateTimeKind.Local);
+        GameData.GameTime = (long)(beforeMidnight.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalMilliseconds;
+        DailyQuestTab tab = Part<DailyQuestTab>("Daily Quest Tab");
+        GiveParts(tab);
+        Set(tab, "itemIcon", Part<Image>("Icon"));
+        tab.Set(GameData.Instance.DailyQuests.List[0]);
+
+        GameData.GameTime += 3000;
+        HostLoop.RunFrames(2 * 60 + 5);
+
+        Assert.Equal("23:59:58", Get<TextMeshProUGUI>(tab, "timeleftText").text);
         Assert.Empty(HostLoop.Errors);
     }
 
@@ -129,6 +148,29 @@ public class WiringSlipsTests : TestHost
         // Half the size, and the red corner averaged with the 15 clear pixels of its 4x4 block.
         Assert.Equal(4, test.image.sprite.texture.width);
         Assert.InRange(test.image.sprite.texture.GetPixel(0, 0).r, 0.05f, 0.07f);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void AScreenShowsAfterAnUnknownOne()
+    {
+        GameObject help = new GameObject("Help");
+        help.SetActive(false);
+        GameObject helpBackground = new GameObject("Background");
+        helpBackground.SetActive(false);
+        Set(help.AddComponent<HelpManager>(), "background", helpBackground);
+        help.SetActive(true);
+        UiManager ui = Part<UiManager>("UiManager");
+        Set(new GameObject("MonsterSpawner").AddComponent<MonsterSpawner>(), "container", new GameObject("Monsters"));
+        GameObject mail = new GameObject("Mail");
+        mail.SetActive(false);
+        Get<Dictionary<string, GameObject>>(ui, "dictionary").Add("Mail", mail);
+
+        ui.ShowUI("Gift Box");
+        ui.ShowUI("Mail");
+        HostLoop.RunFrames(2);
+
+        Assert.True(mail.activeSelf);
         Assert.Empty(HostLoop.Errors);
     }
 }
