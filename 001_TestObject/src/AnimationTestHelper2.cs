@@ -218,9 +218,9 @@ public class AnimationTestHelper2 : MonoBehaviour
 
     private IEnumerator LoadVFX() {
         yield return new WaitForFixedUpdate();
-        GameObject bileEarth = Resources.Load<GameObject>(vfxPath + "BiteEarth");
+        GameObject biteEarth = Resources.Load<GameObject>(vfxPath + "BiteEarth");
         yield return new WaitForFixedUpdate();
-        monster = Instantiate(bileEarth,spawnPoint);
+        monster = Instantiate(biteEarth,spawnPoint);
     }
 
     /// <summary>

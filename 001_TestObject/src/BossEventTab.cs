@@ -62,13 +62,13 @@ public class BossEventTab : MonoBehaviour
         notAvailableString = GameData.Instance.UIContent.Get("txt_NOT_AVAILABLE").Content;
 
         if (UiManager.isXRes) {
-            var twerkVector = new Vector2(-120, 2.7f);
+            var xResVector = new Vector2(-120, 2.7f);
 
-            imageRect.localPosition = (twerkVector);
+            imageRect.localPosition = (xResVector);
 
-            twerkVector = new Vector2(200, 130f);
+            xResVector = new Vector2(200, 130f);
 
-            imageRect.sizeDelta = twerkVector;
+            imageRect.sizeDelta = xResVector;
         }
     }
 

@@ -416,8 +416,8 @@ public class CharacterManagerSkill : MonoBehaviour
     /// </summary>
     private void CheckSkill()
     {
-        var skilLenght = monsterSkills.Count;
-        for (var index = 0; index < skilLenght; index++)
+        var skillLength = monsterSkills.Count;
+        for (var index = 0; index < skillLength; index++)
         {
             if (monsterSkills[index].IsLocked)
             {
@@ -673,8 +673,8 @@ public class CharacterManagerSkill : MonoBehaviour
         uidSkillShuffle.ticket = reshuffleTicketBeforeShuffle;
 
         // Only the first five skills are given analytics fields, and any further ones are ignored.
-        var monSkillLenght = monsterSkills.Count;
-        for (var i = 0; i < monSkillLenght; i++)
+        var monSkillLength = monsterSkills.Count;
+        for (var i = 0; i < monSkillLength; i++)
         {
             switch (i)
             {
@@ -755,17 +755,17 @@ public class CharacterManagerSkill : MonoBehaviour
     {
         var skillLevel = monsterSkills[indexSkill].SkillLevel;
 
-        var materialLenght = skillMaterials.Count;
-        var result = new bool[materialLenght];
+        var materialLength = skillMaterials.Count;
+        var result = new bool[materialLength];
         int count = 0;
         bool startUpgrade = false;
         materialNames.Clear();
         materialNeeds.Clear();
 
         // An empty material list is treated as max level, and nothing is sent.
-        if (materialLenght > 0)
+        if (materialLength > 0)
         {
-            for (var i = 0; i < materialLenght; i++)
+            for (var i = 0; i < materialLength; i++)
             {
                 var material = inventoryList.Get(skillMaterials[i].ItemId);
                 if (material != null)
@@ -793,7 +793,7 @@ public class CharacterManagerSkill : MonoBehaviour
                 }
             }
 
-            for (var i = 0; i < materialLenght; i++)
+            for (var i = 0; i < materialLength; i++)
             {
                 if (result[i])
                 {
@@ -815,7 +815,7 @@ public class CharacterManagerSkill : MonoBehaviour
         if (startUpgrade)
         {
             // The upgrade request is sent only when every material is sufficient.
-            if (count == materialLenght)
+            if (count == materialLength)
             {
                 UiManager.instance.ShowLoadingNetwork();
                 SkillUpgrade();

@@ -419,11 +419,11 @@ public class GachaSummonManager : MonoBehaviour
 
         // On the diamond tab a premium draw passes one more roll to the result screen than was
         // requested, e.g. 10 becomes 11, matching the 11-draw label on that tab.
-        int isTiket = isDiamond ? 1 : 0;
+        int extraRoll = isDiamond ? 1 : 0;
 
         if (isPremium)
         {
-            GachaResult.instance.SetGemMonsterPremium(model, rollCount + isTiket);
+            GachaResult.instance.SetGemMonsterPremium(model, rollCount + extraRoll);
         }
         else
         {

@@ -139,10 +139,10 @@ public class HelpEditor : MonoBehaviour {
         GameObject text = new GameObject();
         text.transform.SetParent(boxTemp.transform);
         text.AddComponent<TextMeshProUGUI>();
-        TextMeshProUGUI tmn = text.GetComponent<TextMeshProUGUI>();
-        tmn.rectTransform.anchorMin = dataHelp.textBox.rectTransform.anchorMin;
-        tmn.rectTransform.anchorMax = dataHelp.textBox.rectTransform.anchorMax;
-        tmn.rectTransform.sizeDelta = dataHelp.textBox.rectTransform.sizeDelta;
+        TextMeshProUGUI boxText = text.GetComponent<TextMeshProUGUI>();
+        boxText.rectTransform.anchorMin = dataHelp.textBox.rectTransform.anchorMin;
+        boxText.rectTransform.anchorMax = dataHelp.textBox.rectTransform.anchorMax;
+        boxText.rectTransform.sizeDelta = dataHelp.textBox.rectTransform.sizeDelta;
         text.name = "text";
         squareSpawn = model.BoxPosition.Length;
         for (int i = 0; i < squareSpawn; i++)

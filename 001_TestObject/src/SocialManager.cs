@@ -372,9 +372,9 @@ public class SocialManager : MonoBehaviour
         else
             removeButton.gameObject.SetActive(false);
 
-        Sprite rll;
-        rankTitleInfo.text = RatingPoint.GetTitle(theFriendModel.PVPPoint, out rll);
-        rankLogoInfo.sprite = rll;
+        Sprite badge;
+        rankTitleInfo.text = RatingPoint.GetTitle(theFriendModel.PVPPoint, out badge);
+        rankLogoInfo.sprite = badge;
 
         // A point value of zero or less is shown as 1500, e.g. a new player with 0 points shows
         // "1500". The rank title still uses the raw value.

@@ -56,9 +56,9 @@ public class SocialTab : MonoBehaviour
         playerPotrait.sprite = SpriteManager.GetSprite("avatar_"+theFriendModel.UserAvatar);
         ResetButton();
 
-        Sprite rll;
-        rankTitleText.text = RatingPoint.GetTitle(theFriendModel.PVPPoint, out rll);
-        rankLogoImage.sprite = rll;
+        Sprite badge;
+        rankTitleText.text = RatingPoint.GetTitle(theFriendModel.PVPPoint, out badge);
+        rankLogoImage.sprite = badge;
 
         int pvpPointCount = theFriendModel.PVPPoint <= 0 ? 1500 : theFriendModel.PVPPoint;
         pvpPointText.text = pvpPointCount.ToString();

@@ -126,34 +126,34 @@ public class TPLoader : MonoBehaviour
         });
 
         temp.name = nameTake;
-        Sprite tempsrpite = Sprite.Create(temp.texture, new Rect(0, 0, temp.texture.width, temp.texture.height), Vector2.down, 100);
-        tempsrpite.name = temp.name;
+        Sprite tempSprite = Sprite.Create(temp.texture, new Rect(0, 0, temp.texture.width, temp.texture.height), Vector2.down, 100);
+        tempSprite.name = temp.name;
         bool sk = false;
-        yield return SingletonL.Run(SingletonL.Instance.sb._CreateBlurImage(tempsrpite), (bool output) =>
+        yield return SingletonL.Run(SingletonL.Instance.sb._CreateBlurImage(tempSprite), (bool output) =>
         {
             sk = output;
         });
-        yield return StartCoroutine(LoadBlur(tempsrpite.name));
+        yield return StartCoroutine(LoadBlur(tempSprite.name));
     }
 
     private IEnumerator LoadBlur(string nameS)
     {
-        Sprite toAplly = null;
+        Sprite toApply = null;
 
         yield return SingletonL.Run(SingletonL.Instance.sb._LoadBlurImage(nameS), (Sprite output) =>
         {
-            toAplly = output;
+            toApply = output;
         });
 
-        toAplly.name = nameS;
+        toApply.name = nameS;
 
-        Vector2 r = toAplly.uv[0];
-        Vector2 g = toAplly.uv[1];
-        Vector2 b = toAplly.uv[2];
+        Vector2 r = toApply.uv[0];
+        Vector2 g = toApply.uv[1];
+        Vector2 b = toApply.uv[2];
 
         // A fixed 600x960 region starting at 10,50 with a top-left pivot; the texture must cover
         // that rectangle.
-        Sprite final = Sprite.Create(toAplly.texture, new Rect(10, 50, 600, 960), new Vector2(0, 1), 100);
+        Sprite final = Sprite.Create(toApply.texture, new Rect(10, 50, 600, 960), new Vector2(0, 1), 100);
 
         temp = final;
         applied.sprite = final;

@@ -298,8 +298,8 @@ public class TradeMonster : MonoBehaviour
     private void SetIdMonsterFormation()
     {
         ids.Clear();
-        int lenght = idMonsterFormation.Count;
-        for(int i = 0; i < lenght;++i)
+        int length = idMonsterFormation.Count;
+        for(int i = 0; i < length;++i)
         {
             bool hasEmpty = idMonsterFormation[i] == -1;
             int id = hasEmpty ? -1 : idMonsterFormation[i] - lessCountMonsters[i];

@@ -1111,9 +1111,9 @@ public class UIBattle : IUIObject
         }
         else
         {
-            foreach (var amin in monsterAnimations)
+            foreach (var monsterAnim in monsterAnimations)
             {
-                amin.Play("Roll " + timerPlayerMonster);
+                monsterAnim.Play("Roll " + timerPlayerMonster);
             }
         }
 
