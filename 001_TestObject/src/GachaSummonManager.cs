@@ -214,8 +214,8 @@ public class GachaSummonManager : MonoBehaviour
             InventoryItemModel itm = SessionManager.CurrentSession.GetInventory().Get(ticket1);
             if (itm != null)
             {
-                // The text shifts 10 units left to make room for the ticket icon; line 199
-                // restores originPos each call so the shift never accumulates.
+                // The text shifts 10 units left to make room for the ticket icon; originPos is
+                // restored above on each call so the shift never accumulates.
                 textStandart.transform.localPosition = new Vector3(originPos.x - 10, originPos.y, 0);
                 iconsCurrency[0].sprite = SpriteManager.GetSprite("icon_ticket");
                 textStandart.text = "1";
