@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class WiringSlipsTests : TestHost
+public class MenuScreenTests : TestHost
 {
     private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
         + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
