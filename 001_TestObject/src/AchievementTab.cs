@@ -107,7 +107,7 @@ public class AchievementTab : MonoBehaviour
 
     public void Claim()
     {
-        AudioManager.instance.PlayUISFX(7);
+        AudioManager.instance.PlayUISFX(UISFX.TRADE);
         UiManager.SetLoadingOn();
         NetworkRequest req = new NetworkRequest("V");
         DailyMissionRewardModel dailyMission = new DailyMissionRewardModel();

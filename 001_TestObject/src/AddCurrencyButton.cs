@@ -49,6 +49,6 @@ public class AddCurrencyButton : MonoBehaviour
         //close news before open shop
         NewsManager.CloseNews();
         ShopManager.instance.ShowItemListInShop(shopIndex);
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
     }
 }

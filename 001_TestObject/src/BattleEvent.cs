@@ -122,7 +122,7 @@ public class BattleEvent : MonoBehaviour {
     /// </summary>
     public static void ClaimReward(int indexDifficulty)
     {
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         UiManager.SetLoadingOn();
         NetworkRequest req = new NetworkRequest("X");
         BattleEventActionModel model = new BattleEventActionModel();
@@ -156,14 +156,14 @@ public class BattleEvent : MonoBehaviour {
 
     private void GoToMap()
     {
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         BattleMaster.GetMaster().AddCharacter();
         UiManager.instance.ShowUI(mapKey);
     }
 
     private void Back()
     {
-        AudioManager.instance.PlayUISFX(3);
+        AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         UiManager.instance.ShowUI(eventKey);
     }
 

@@ -254,6 +254,6 @@ public class BossEventTab : MonoBehaviour
 
         UiManager.instance.ShowUI(bossInfoUiKey);
 
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
     }
 }

@@ -330,7 +330,7 @@ public class CharacterManager : IUIObject
         if (indexBefore == 2)
 			CharacterManagerEvolve.instance.ToNewMonster();
 
-        AudioManager.instance.PlayUISFX(0);
+        AudioManager.instance.PlayUISFX(UISFX.ARROW);
 	}
 
     public void SetCharacter(MonsterHeroMenu _characterUi)
@@ -527,7 +527,7 @@ public class CharacterManager : IUIObject
         {
             StartCoroutine(HeroCollection.instance.Disable());
             popOpen = false;
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
             return;
         }
 
@@ -536,21 +536,21 @@ public class CharacterManager : IUIObject
             if (SkillUp.isActive)
                 SkillUp.instance.DisableThis();
             popUpOpen = false;
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
             return;
         }
 
         if (popSuccess)
         {
             SetOutUpgradeSucces();
-            AudioManager.instance.PlayUISFX(5);
+            AudioManager.instance.PlayUISFX(UISFX.SELECT);
             return;
         }
 
         if (PopupUniversal.isActive)
         {
             UiManager.instance.HidePopup();
-            AudioManager.instance.PlayUISFX(5);
+            AudioManager.instance.PlayUISFX(UISFX.SELECT);
             return;
         }
 

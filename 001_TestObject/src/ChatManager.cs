@@ -167,7 +167,7 @@ public class ChatManager : MonoBehaviour
 
 	public void Close()
 	{
-		AudioManager.instance.PlayUISFX(3);
+		AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
 		anim.Play(1);
 		// The 0.25 s delay lets the close animation finish before the panel is hidden.
 		Invoke("Disable", 0.25f);

@@ -70,7 +70,7 @@ public class CreditsManager : MonoBehaviour {
     }
 
 	void Back() {
-        AudioManager.instance.PlayUISFX(1);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
         UiManager.instance.ShowUI(targetUi);
 	}
 

@@ -249,7 +249,7 @@ public class DailyQuest : IUIObject {
 
     public void Back() {
         WorldMap.SetDraggable(true);
-        AudioManager.instance.PlayUISFX(1);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
         UiManager.instance.ShowUI("Main Menu UI", 0);
     }
 

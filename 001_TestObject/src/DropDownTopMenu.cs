@@ -82,14 +82,14 @@ public class DropDownTopMenu : MonoBehaviour {
 
     public void Set()
     {
-        AudioManager.instance.PlayUISFX(9);
+        AudioManager.instance.PlayUISFX(UISFX.ANIMATION);
         // Toggles the menu open or closed.
         SetButton(!isOpened);
 	}
 		
 	public void PullUp()
     {
-        AudioManager.instance.PlayUISFX(9);
+        AudioManager.instance.PlayUISFX(UISFX.ANIMATION);
         anim.Play("up");
         SetButton(false);
 	}

@@ -36,7 +36,7 @@ public class Encyclopedia : MonoBehaviour
 		// Plays the exit animation while switching back to the main menu.
 		helper.Play("Out Encyclopedia");
 
-		AudioManager.instance.PlayUISFX(1);
+		AudioManager.instance.PlayUISFX(UISFX.BACK);
         UiManager.instance.ShowUI("Main Menu UI", 0);
     }
 

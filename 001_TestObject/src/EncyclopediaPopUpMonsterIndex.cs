@@ -301,7 +301,7 @@ public class EncyclopediaPopUpMonsterIndex : MonoBehaviour
 
         model = EncyclopediaMonsterIndex.ActiveMonsters[currentIndexMonster].GetComponent<EncyclopediaMonster>().model;
         StartCoroutine(SetInfoMonster());
-        AudioManager.instance.PlayUISFX(0);
+        AudioManager.instance.PlayUISFX(UISFX.ARROW);
     }
     private void PrevMonster()
     {
@@ -311,7 +311,7 @@ public class EncyclopediaPopUpMonsterIndex : MonoBehaviour
 
         model = EncyclopediaMonsterIndex.ActiveMonsters[currentIndexMonster].GetComponent<EncyclopediaMonster>().model;
         StartCoroutine(SetInfoMonster());
-        AudioManager.instance.PlayUISFX(0);
+        AudioManager.instance.PlayUISFX(UISFX.ARROW);
     }
 
     public MonsterModel Model { set => instance.model = value; }

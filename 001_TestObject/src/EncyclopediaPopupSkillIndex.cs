@@ -102,7 +102,7 @@ public class EncyclopediaPopupSkillIndex : MonoBehaviour
 
     private void Close()
     {
-        AudioManager.instance.PlayUISFX(3);
+        AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         gameObject.SetActive(false);
     }
 
@@ -232,7 +232,7 @@ public class EncyclopediaPopupSkillIndex : MonoBehaviour
 
         SetupStat();
 
-        AudioManager.instance.PlayUISFX(0);
+        AudioManager.instance.PlayUISFX(UISFX.ARROW);
     }
 
     private void PrevSkill()
@@ -251,7 +251,7 @@ public class EncyclopediaPopupSkillIndex : MonoBehaviour
 
         SetupStat();
 
-        AudioManager.instance.PlayUISFX(0);
+        AudioManager.instance.PlayUISFX(UISFX.ARROW);
     }
 
     string TakeDescription(int lvl)

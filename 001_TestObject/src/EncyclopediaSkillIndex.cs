@@ -291,13 +291,13 @@ public class EncyclopediaSkillIndex : IUIObject
         // Back closes the popup first if it is open; only a second Back leaves the screen.
         if (popupMonsterInfo.activeSelf)
         {
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
             popupMonsterInfo.SetActive(false);
         }
         else
         {
             isOnElemental = false;
-            AudioManager.instance.PlayUISFX(1);
+            AudioManager.instance.PlayUISFX(UISFX.BACK);
             UiManager.instance.ShowUI("Encyclopedia");
         }
     }

@@ -35,7 +35,7 @@ public class EventManager : MonoBehaviour
 
     public void Back()
     {
-        AudioManager.instance.PlayUISFX(3);
+        AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         UiManager.instance.ShowUI(fromAdventure ? "Adventure" : "Main Menu UI");
         fromAdventure = false;
     }

@@ -53,7 +53,7 @@ public class EvolutingMonster : MonoBehaviour
 
     public void Close()
     {
-        AudioManager.instance.PlayUISFX(1);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
         UiManager.instance.ShowUI("CharacterManager");
     }
 }

@@ -82,7 +82,7 @@ public class GachaResult : MonoBehaviour
 
     public void Back()
     {
-        AudioManager.instance.PlayUISFX(1);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
         UiManager.instance.ShowUI("GachaSummon");
     }
 }

@@ -41,7 +41,7 @@ public class HelpManager : MonoBehaviour {
 	{
 		Analytic.Instance.Send(AnalyticType.help, on.ToString());
 
-		AudioManager.instance.PlayUISFX(5);
+		AudioManager.instance.PlayUISFX(UISFX.SELECT);
 		instance.SetupHelp(on, buttonPos);
 
 		isShowed = true;
@@ -160,7 +160,7 @@ public class HelpManager : MonoBehaviour {
 			return;
 		}
 		
-		AudioManager.instance.PlayUISFX(3);
+		AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
 
 		foreach(GameObject go in containers)
 		{

@@ -242,7 +242,7 @@ public class HeroMenu : IUIObject {
     }
 
     private void OnSuccessUpdateParty() {
-        AudioManager.instance.PlayUISFX(1);
+        AudioManager.instance.PlayUISFX(UISFX.BACK);
         SessionManager.SaveSession();
         UiManager.ResetHomeAction();
         string a = isOnTrade ? "0" : "Out";

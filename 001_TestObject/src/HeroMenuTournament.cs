@@ -274,7 +274,7 @@ public class HeroMenuTournament : MonoBehaviour
     /// </summary>
     private void Confirm()
     {
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
 
         if (!CheckId())
         {

@@ -78,7 +78,7 @@ public class HistoryInfo : MonoBehaviour
 
         HistoryManager.instance.setBlocker();
 
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         GetHistoryReplay();
     }
 

@@ -160,7 +160,7 @@ public class MailManager : IUIObject {
         // After returning to the origin screen, origin is cleared so the next Back goes to the
         // main menu.
         if (origin != string.Empty && origin != "Mail"){
-            AudioManager.instance.PlayUISFX(1);
+            AudioManager.instance.PlayUISFX(UISFX.BACK);
             UiManager.instance.ShowUI(origin, 0.21f);
 			if(origin == "Worldmap"){
 				UiManager.instance.backClick += WorldMap.instance.Back;
@@ -169,7 +169,7 @@ public class MailManager : IUIObject {
 			origin = "";
         }
 		else{
-			AudioManager.instance.PlayUISFX(1);
+			AudioManager.instance.PlayUISFX(UISFX.BACK);
 			UiManager.instance.ShowUI ("Main Menu UI", 0.21f);
 		}
 	}

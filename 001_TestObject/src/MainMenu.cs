@@ -401,13 +401,13 @@ public class MainMenu : MonoBehaviour
         if(rateEnable)
         {
             UiManager.instance.SetRatePopUp(0);
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
             rateEnable = false;
         }
         else if (xproEnable)
         {
             DisableXPromo();
-            AudioManager.instance.PlayUISFX(1);
+            AudioManager.instance.PlayUISFX(UISFX.BACK);
             xproEnable = false;
         }
         else if (ChatManager.isActive)
@@ -425,12 +425,12 @@ public class MainMenu : MonoBehaviour
         else if(LanguageMenu.isActive)
         {
             UiManager.instance.HideLang();
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         }
         else if(playerProfileActv)
         {
             ClosePlayerProfile();
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         }
         else if (RankPoint.isActive)
         {
@@ -449,7 +449,7 @@ public class MainMenu : MonoBehaviour
         else
         {
             UiManager.instance.HidePopup();
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         }
     }
 
@@ -744,7 +744,7 @@ public class MainMenu : MonoBehaviour
         shwAvt = true;
         panelAvatar.SetActive(true);
         anim.Play("Out Profile");
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         SetAvatarImage();
     }
 

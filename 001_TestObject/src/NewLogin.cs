@@ -300,7 +300,7 @@ public class NewLogin : MonoBehaviour
 
     public void LoginGame()
     {
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
 
         TitleScreen.instance.ConnectingInform();
 

@@ -27,7 +27,7 @@ public class NewsTitleTab : MonoBehaviour
     public void ViewContent()
     {
         NewsManager.ViewNews(model.Url);
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         // The tab stays disabled until the next ViewContent resets every tab or the panel closes.
         button.interactable = false;
     }

@@ -200,7 +200,7 @@ public class NewsManager : MonoBehaviour
     }
     void Close()
     {
-        AudioManager.instance.PlayUISFX(3);
+        AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         DeactivateTabs();
         WebView.Hide();
         gameObject.SetActive(false);

@@ -126,7 +126,7 @@ public class PVP: MonoBehaviour {
 	public void Back () {
 		if (pvpEntryPanel.activeInHierarchy) {
 			pvpEntryPanel.SetActive(false);
-			AudioManager.instance.PlayUISFX(1);
+			AudioManager.instance.PlayUISFX(UISFX.BACK);
 			return;
 		}
 		if (pvpRankInfo) {
@@ -136,12 +136,12 @@ public class PVP: MonoBehaviour {
 		if (isTierOpen) {
 			goTier.SetActive (false);
 			isTierOpen = false;
-			AudioManager.instance.PlayUISFX (3);
+			AudioManager.instance.PlayUISFX (UISFX.CLOSE_WINDOW);
 			return;
 		}
 		if (PopupUniversal.isActive) {
 			UiManager.instance.HidePopup ();
-			AudioManager.instance.PlayUISFX (5);
+			AudioManager.instance.PlayUISFX (UISFX.SELECT);
 			return;
 		}
 

@@ -83,7 +83,7 @@ public class PVPEnemy : MonoBehaviour {
             return;
         }
         canClick = false;
-        AudioManager.instance.PlayUISFX (2);
+        AudioManager.instance.PlayUISFX (UISFX.GO_BATTLE);
         if (PVP.GetPvpChances <= 0) {
             PVP.instance.OpenPvpEntry ();
             canClick = true;

@@ -103,7 +103,7 @@ public class PvpChancesManager: MonoBehaviour {
 
 	private void Close () {
 		gameObject.SetActive (false);
-		AudioManager.instance.PlayUISFX (3);
+		AudioManager.instance.PlayUISFX (UISFX.CLOSE_WINDOW);
 	}
 
 	private void ToShop () {

@@ -70,7 +70,7 @@ public class PvpManager : MonoBehaviour {
         if ((indexBefore == 2) && (!HistoryManager.instance.isSpawned)) {
             return;
         }
-        AudioManager.instance.PlayUISFX (6);
+        AudioManager.instance.PlayUISFX (UISFX.MOVE_PAGE);
         DisableContainer (index);
         buttons[index].transform.localPosition = TopPos (index);
         // The team panel and refresh button belong only to tab 0.

@@ -49,7 +49,7 @@ public class Setting : MonoBehaviour
 
     public void Close()
     {
-        AudioManager.instance.PlayUISFX(3);
+        AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         gameObject.SetActive(false);
     }
 

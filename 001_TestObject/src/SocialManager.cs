@@ -579,11 +579,11 @@ public class SocialManager : MonoBehaviour
         if (playerInfoActive) 
         {
             ClosePlayerInfo();
-            AudioManager.instance.PlayUISFX(3);
+            AudioManager.instance.PlayUISFX(UISFX.CLOSE_WINDOW);
         }
         else
         {
-            AudioManager.instance.PlayUISFX(1);
+            AudioManager.instance.PlayUISFX(UISFX.BACK);
             UiManager.instance.ShowUI("Main Menu UI", 0f);
         }
     }

@@ -665,7 +665,7 @@ public class UiManager : MonoBehaviour {
         AudioManager.PlayingBGM(0);
       }else if(namaObjek == "PvpTournament"){
         AudioManager.PlayingBGM(3);
-        AudioManager.instance.PlayUISFX(5);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
       }
       
       // oldKey is the screen to hide and the target for ShowOldUI. It has to be set before

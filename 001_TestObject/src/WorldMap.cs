@@ -402,7 +402,7 @@ public class WorldMap : MonoBehaviour
             mapManager.SetActive(false);
             UiManager.instance.Cam.SetActive(true);
 
-            AudioManager.instance.PlayUISFX(1);
+            AudioManager.instance.PlayUISFX(UISFX.BACK);
             UiManager.instance.ShowUI("Adventure");
 
             gameObject.SetActive(false);
