@@ -109,7 +109,7 @@ public class PvpTournamentRegister : MonoBehaviour
     /// </summary>
     public void ToFormation()
     {
-        AudioManager.instance.PlayUISFX((int)UISFX.SELECT);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         UiManager.instance.ShowUI("HeroMenuTournament");
         HeroMenuTournament.TargetUi = "PvpTournament";
         HeroMenuTournament.IsPvpTournament = true;

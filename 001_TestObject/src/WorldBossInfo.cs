@@ -365,7 +365,7 @@ public class WorldBossInfo : MonoBehaviour
 
     public void ToFormation()
     {
-        AudioManager.instance.PlayUISFX((int)UISFX.SELECT);
+        AudioManager.instance.PlayUISFX(UISFX.SELECT);
         // The formation screen is told to come back here and gets a copy of the current box ids.
         UiManager.instance.ShowUI("HeroMenuTournament");
         HeroMenuTournament.TargetUi = "WorldBossInfo";
@@ -423,7 +423,7 @@ public class WorldBossInfo : MonoBehaviour
     /// </summary>
     public void Battle()
     {
-        AudioManager.instance.PlayUISFX((int)UISFX.GO_BATTLE);
+        AudioManager.instance.PlayUISFX(UISFX.GO_BATTLE);
 
         if (!isCounting)
         {
