@@ -904,6 +904,6 @@ public class CharacterManagerEvolve : IUIObject
     {
         materialInformation.SetActive(false);
         UiManager.instance.OpenShopDirectly("CharacterManager");
-        ShopManager.ShopType = 2;
+        ShopManager.ShopType = ShopIndex.PACK;
     }
 }

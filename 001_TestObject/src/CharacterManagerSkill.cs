@@ -936,7 +936,7 @@ public class CharacterManagerSkill : MonoBehaviour
     {
         skillUpScreen.SetActive(false);
         UiManager.instance.OpenShopDirectly("CharacterManager");
-        ShopManager.ShopType = 0;
+        ShopManager.ShopType = ShopIndex.REGULAR;
     }
 
     /// <summary>

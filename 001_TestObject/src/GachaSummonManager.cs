@@ -513,8 +513,7 @@ public class GachaSummonManager : MonoBehaviour
 		gachaPopup.SetActive(false);
 		UiManager.instance.OpenShopDirectly("GachaSummon");
 		// Diamonds open shop type 3 and coins shop type 4.
-		int shoptype = isDiamond ? 3 : 4;
-		ShopManager.ShopType = shoptype;
+		ShopManager.ShopType = isDiamond ? ShopIndex.DIAMOND : ShopIndex.COIN;
 	}
 
     public void Show(int index)

@@ -312,7 +312,7 @@ public class ShopManager : MonoBehaviour
 
 	public void ResetCurrentShopType()
 	{
-		currentShopType = 3;
+		currentShopType = ShopIndex.DIAMOND;
 	}
 
 	private IEnumerator Initiate()
@@ -623,16 +623,16 @@ public class ShopManager : MonoBehaviour
 		int index = 0;
 		switch (currentShopType)
 		{
-		case 4:
+		case ShopIndex.COIN:
 			index = 3;
 			break;
-		case 0:
+		case ShopIndex.REGULAR:
 			index = 2;
 			break;
-		case 2:
+		case ShopIndex.PACK:
 			index = 1;
 			break;
-		case 3:
+		case ShopIndex.DIAMOND:
 			index = 0;
 			break;
 		}

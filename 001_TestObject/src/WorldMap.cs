@@ -251,7 +251,7 @@ public class WorldMap : MonoBehaviour
 
         UiManager.instance.OpenShopDirectly("Worldmap");
         ShopManager.instance.FromWorldMap(true);
-        ShopManager.ShopType = 0;
+        ShopManager.ShopType = ShopIndex.REGULAR;
 
         #region Analytic
         UIDStaminaShop a = new UIDStaminaShop();
