@@ -54,24 +54,24 @@ public class InventoryItemModelList: WithDictionary<InventoryItemModel>
     public List<InventoryItemModel> GetItemsOfType (int itemTypeId)
     {
         List<InventoryItemModel> result = new List<InventoryItemModel>();
-        if (itemTypeId == -1) { //All items except type 3
+        if (itemTypeId == ItemType.TYPE_ALL) { //All items except type 3
             foreach (InventoryItemModel ii in SessionManager.CurrentSession.GetInventory ().List) {
 				int t = ii.GetType();
-				if(t != 3) { 
+				if(t != ItemType.TYPE_CURRENCY) { 
 					result.Add (ii);
 				}
 			}
-		} else if (itemTypeId == 99) { //Return all use items
+		} else if (itemTypeId == ItemType.TYPE_ITEM) { //Return all use items
 			foreach (InventoryItemModel ii in SessionManager.CurrentSession.GetInventory ().List) {
 				int t = ii.GetType();
 				switch (t) {
-					case 1:
-					case 4:
-					case 5:
-					case 6:
-					case 10:
-					case 11:
-					case 13:
+					case ItemType.TYPE_POTION:
+					case ItemType.TYPE_KEY:
+					case ItemType.TYPE_CHEST:
+					case ItemType.TYPE_TICKET:
+					case ItemType.TYPE_BOX:
+					case ItemType.TYPE_STAMINA_POTION:
+					case ItemType.TYPE_CARD:
 						result.Add (ii);
 						break;
 				}

@@ -10,20 +10,20 @@ public class ItemModelList : WithDictionary<ItemModel>
 
         // -1 returns the catalogue list itself, not a copy, so changing the result changes the
         // catalogue.
-        if (itemTypeId == -1)
+        if (itemTypeId == ItemType.TYPE_ALL)
         {
             li = GameData.Instance.Items.List;
         }
-        else if (itemTypeId == 99)
+        else if (itemTypeId == ItemType.TYPE_ITEM)
         {
             foreach (var item in GameData.Instance.Items.List)
             {
                 switch (item.ItemTypeId)
                 {
-                    case 1:
-                    case 4:
-                    case 5:
-                    case 6:
+                    case ItemType.TYPE_POTION:
+                    case ItemType.TYPE_KEY:
+                    case ItemType.TYPE_CHEST:
+                    case ItemType.TYPE_TICKET:
                         li.Add(item);
                         break;
                 }
