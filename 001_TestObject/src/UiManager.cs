@@ -422,7 +422,7 @@ public class UiManager : MonoBehaviour {
     SessionManager.CurrentSession.GetUserModel().SerializeUnlock();
 
     // State 37 means the tutorial is finished. Any other state resumes the tutorial at that step.
-    if(tutorialState != 37){
+    if(tutorialState != (int)TutorialState.Finish){
       isTutorialOn = true;
       tutorial.SetState (tutorialState);
       tutorial.gameObject.SetActive(true);
@@ -531,7 +531,7 @@ public class UiManager : MonoBehaviour {
     GetMonsterTournament();
 
     int tutorialState = SessionManager.CurrentSession.GetUserModel().TutorialState;
-    if(tutorialState == 37){
+    if(tutorialState == (int)TutorialState.Finish){
       GameData.UpdateShop();
       if(SessionManager.CurrentSession.GetUserModel().FirstLoginOfTheDay){
         ShowDailyLoginWeekly();
@@ -551,7 +551,7 @@ public class UiManager : MonoBehaviour {
     AdsManager.maxErrorAdsTxt = GameData.Instance.UIContent.Get("pop_ERROR_MAX_ADS").Content;
     AdsManager.closeTxt = GameData.Instance.UIContent.Get("txt_CLOSE").Content;
 
-    if(tutorialState != 37){
+    if(tutorialState != (int)TutorialState.Finish){
       isTutorialOn = true;
       tutorial.SetState (tutorialState);
       tutorial.gameObject.SetActive(true);
