@@ -365,7 +365,7 @@ public class NewLogin : MonoBehaviour
 
             UserSession session = SessionManager.CreateNewUserSession();
 
-            int guestStatus = 0;
+            int guestStatus = (int)GuestStatus.NoLogin;
 
             if (data == null || data.Length == 0)
             {
@@ -373,7 +373,7 @@ public class NewLogin : MonoBehaviour
                 session.UniqueId = Util.GenerateGuestUniqueID();
                 session.G = 1;
 
-                guestStatus = 1;
+                guestStatus = (int)GuestStatus.Guest;
             }
             else
             {
@@ -381,7 +381,7 @@ public class NewLogin : MonoBehaviour
                 // data[0] is Unique ID and data[1] is token
                 session.UniqueId = data[0];
                 session.Token = data[1];
-                guestStatus = 2;
+                guestStatus = (int)GuestStatus.Registered;
             }
 
             PlayerPrefs.SetInt("gsk", guestStatus);
@@ -413,7 +413,7 @@ public class NewLogin : MonoBehaviour
                 UiManager.instance.CloseSetting();
                 UiManager.instance.HideBindingAccountBtn();
 
-                PlayerPrefs.SetInt("gsk", 2);
+                PlayerPrefs.SetInt("gsk", (int)GuestStatus.Registered);
                 PlayerPrefs.SetString("Unique ID", login.uniqueId);
                 PlayerPrefs.SetString("Temp Unique ID", login.uniqueId);
                 PlayerPrefs.SetString("Saved_Token", login.token);
