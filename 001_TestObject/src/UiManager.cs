@@ -491,7 +491,7 @@ public class UiManager : MonoBehaviour {
     string title = GameData.Instance.UIContent.Get("txt_SYSTEM").Content;
     string message = GameData.Instance.UIContent.Get("txt_STAMINA_FULL").Content;
     // delaySec is converted to milliseconds, so 60 becomes 60000.
-    return LocalNotificationAgasper.SendNotification(1, delaySec*1000, title, message, Color.black, true, true, true, "app_icon", null, "default", new LocalNotificationAgasper.Action[0]);
+    return LocalNotificationAgasper.SendNotification(Constant.localNotifID, delaySec*1000, title, message, Color.black, true, true, true, "app_icon", null, "default", new LocalNotificationAgasper.Action[0]);
   }
 
   IEnumerator SetUserName () {
