@@ -390,7 +390,7 @@ public class CharacterManager : IUIObject
         var limitExp = (float)monsterModel.ProgressBar;
         var currentExp = (float)boxModel.Experience;
         // Fraction of the level's experience, for example 30 of 120 gives a 0.25 fill.
-        var total = ((float)(currentExp) / (float)limitExp);
+        var total = currentExp / limitExp;
 
         yield return new WaitForEndOfFrame();
 

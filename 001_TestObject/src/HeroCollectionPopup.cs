@@ -233,19 +233,19 @@ public class HeroCollectionPopup : MonoBehaviour {
 
         if(f >= 1 && f < 2) {
             fi -= 0.2f;
-            max = (float) maxProgress / 2.5f;
+            max = maxProgress / 2.5f;
         }
         else if(f >= 2 && f < 3) {
             fi -= 0.4f;
-            max = (float) maxProgress / 1.6667f;
+            max = maxProgress / 1.6667f;
         }
         else if(f >= 3 && f < 4) {
             fi -= 0.6f;
-            max = (float) maxProgress / 1.25f;
+            max = maxProgress / 1.25f;
         }
         else if(f >= 4 && f <= 5) {
             fi -= 0.8f;
-            max = (float) maxProgress;
+            max = maxProgress;
         }
         else if(f < 1 && f >= 0) {
             max = (float) maxProgress / 5;

@@ -157,7 +157,7 @@ public class InitializerStart : MonoBehaviour
 
         // Each prefab field is replaced by its live instance, so later steps and other classes use
         // the instance, not the prefab; the name is copied to drop the "(Clone)" suffix.
-        GameObject go = (GameObject)Instantiate(Canvas);
+        GameObject go = Instantiate(Canvas);
         go.name = Canvas.name;
         Canvas = go;
         bool isReady = false;
@@ -180,7 +180,7 @@ public class InitializerStart : MonoBehaviour
         // component.
         UpdateLoadingBar(0.5f, "Loading Battle Master"); // 0.5f
         
-        go = (GameObject)Instantiate(battleMaster);
+        go = Instantiate(battleMaster);
         go.name = battleMaster.name;
         battleMaster = go;
         yield return StartCoroutine(battleMaster.GetComponent<StartGame>().GetRefferenceAtStart());
@@ -189,7 +189,7 @@ public class InitializerStart : MonoBehaviour
 
         UpdateLoadingBar(0.6f, "Loading Audio"); // 0.6f
 
-        go = (GameObject)Instantiate(audioManager);
+        go = Instantiate(audioManager);
         go.name = audioManager.name;
         audioManager = go;
         
@@ -197,7 +197,7 @@ public class InitializerStart : MonoBehaviour
 
         UpdateLoadingBar(0.7f, "Loading Camera Character"); // 0.7f
 
-        go = (GameObject)Instantiate(camStatus);
+        go = Instantiate(camStatus);
         go.name = camStatus.name;
         camStatus = go;
         
@@ -205,13 +205,13 @@ public class InitializerStart : MonoBehaviour
 
         UpdateLoadingBar(0.75f, "Loading Camera"); // 0.75f
 
-        go = (GameObject)Instantiate(camBattle);
+        go = Instantiate(camBattle);
         go.name = camBattle.name;
         camBattle = go;
         
         yield return new WaitForFixedUpdate();
 
-        go = (GameObject)Instantiate(world);
+        go = Instantiate(world);
         go.name = world.name;
         world = go;
         
