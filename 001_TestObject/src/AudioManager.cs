@@ -374,9 +374,7 @@ public class AudioManager : MonoBehaviour
         // Works out to volumeBgm * volumeMaster, e.g. 0.8 * 0.5 gives 0.4.
         float sisa = 1f - volumeMaster;
         float hasil = 1f - sisa;
-        float vol = (volumeBgm * hasil) / 1f;
-
-        return vol;
+        return volumeBgm * hasil;
     }
 
     public static void ApplyVolumeBGM()
@@ -450,9 +448,7 @@ public class AudioManager : MonoBehaviour
     {
         float sisa = 1f - volumeMaster;
         float hasil = 1f - sisa;
-        float vol = (volumeSfx * hasil) / 1f;
-
-        return vol;
+        return volumeSfx * hasil;
     }
 
     public static void ApplyVolumeSFX()
