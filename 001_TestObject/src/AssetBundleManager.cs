@@ -70,15 +70,13 @@ public class AssetBundleManager {
     public GameObject[] LoadAllAssets(AssetBundle bundle) {
         if(bundle == null)
             return null;
-        GameObject[] asset = bundle.LoadAllAssets<GameObject>();
-        return asset;
+        return bundle.LoadAllAssets<GameObject>();
     }
 
     public GameObject LoadGameObject(AssetBundle bundle, string assetName) {
         if(bundle == null)
             return null;
-        GameObject gObj = bundle.LoadAsset<GameObject>(assetName);
-        return gObj;
+        return bundle.LoadAsset<GameObject>(assetName);
     }
 
     public void DownloadAssetbundles() {

@@ -206,8 +206,7 @@ public class BattleModel
     /// </summary>
     public string[] ActorBuffs{
         get {
-            string[] buffs = y.Split(new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries);
-            return buffs; 
+            return y.Split(new char[]{'|'}, System.StringSplitOptions.RemoveEmptyEntries);
         }
     }
 
@@ -216,8 +215,7 @@ public class BattleModel
     {
         get
         {
-            string[] buffs = h.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
-            return buffs;
+            return h.Split(new char[] { '|' }, System.StringSplitOptions.RemoveEmptyEntries);
         }
     }
 }

@@ -128,8 +128,7 @@ public class MonsterSkill
 		{
 			SkillModel skillData = GameData.Instance.Skills.Get( i );
             // Param is indexed by level minus one: level 1 uses Param[0]. A level of 0 throws.
-            string description = Util.GetFormattedString(skillData.SkillDescription, skillData.Param[l - 1]);
-			return description;
+			return Util.GetFormattedString(skillData.SkillDescription, skillData.Param[l - 1]);
 		}
 	}
 

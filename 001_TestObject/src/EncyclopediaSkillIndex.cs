@@ -16,8 +16,7 @@ public class EncyclopediaSkillIndex : IUIObject
     {
         get
         {
-            var res = instance.isOnElemental ? instance.activeElementalSkill : instance.activeSkill;
-            return res;
+            return instance.isOnElemental ? instance.activeElementalSkill : instance.activeSkill;
         }
     }
 

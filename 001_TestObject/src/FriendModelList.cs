@@ -53,8 +53,7 @@ public class FriendModelList
 
     public FriendModel GetFriend(string id)
     {
-        FriendModel foundModel = l.Find(x => x.UserId == id);
-        return foundModel;
+        return l.Find(x => x.UserId == id);
     }
 
     public int Total

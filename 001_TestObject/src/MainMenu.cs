@@ -1010,8 +1010,7 @@ public class MainMenu : MonoBehaviour
         {
             // When no menu instance exists, a new Unix epoch value is returned, equal to the
             // field's default.
-            var defTime = instance != null ? instance.defaultTime : new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            return defTime;
+            return instance != null ? instance.defaultTime : new DateTime(1970, 1, 1, 0, 0, 0, 0);
         }
     }
 

@@ -174,9 +174,7 @@ public class MapManager : MonoBehaviour
 
     private GameObject LoadAssetBundle()
     {
-        GameObject go = AssetBundleManager.Instance.LoadMapBundle("MapObject");
-
-        return go;
+        return AssetBundleManager.Instance.LoadMapBundle("MapObject");
     }
 
     private void LoadingMapObject()

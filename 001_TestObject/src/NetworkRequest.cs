@@ -256,17 +256,13 @@ public sealed class NetworkRequest : NetworkInterface.INetworkRequest
                             tourneyDetail.DeserializeData();
                             return tourneyDetail;
                         case (int)TourneyAction.Bracket:
-                            TourneyBracketContainerModel bracket = JsonUtility.FromJson<TourneyBracketContainerModel>(res.GetUtfString("T"));
-                            return bracket;
+                            return JsonUtility.FromJson<TourneyBracketContainerModel>(res.GetUtfString("T"));
                         case (int)TourneyAction.Register:
-                            TransactionModel registerResult = JsonUtility.FromJson<TransactionModel>(res.GetUtfString("R"));
-                            return registerResult;
+                            return JsonUtility.FromJson<TransactionModel>(res.GetUtfString("R"));
                         case (int)TourneyAction.GetMatchModel:
-                            MatchModel match = JsonUtility.FromJson<MatchModel>(res.GetUtfString("T"));
-                            return match;
+                            return JsonUtility.FromJson<MatchModel>(res.GetUtfString("T"));
                         case (int)TourneyAction.GetTotalParticipant:
-                            Int64 totalParticipant = res.GetLong("T");
-                            return totalParticipant;
+                            return res.GetLong("T");
                         default:
                             return res;
                     }

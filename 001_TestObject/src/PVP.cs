@@ -388,8 +388,7 @@ public class PVP: MonoBehaviour {
 	/// </summary>
 	public static int GetPvpChances {
 		get {
-			int chance = instance.pvpTicket != null ? instance.pvpTicket.Quantity : 0;
-			return chance;
+			return instance.pvpTicket != null ? instance.pvpTicket.Quantity : 0;
 		}
 	}
 

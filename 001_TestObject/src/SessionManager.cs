@@ -16,8 +16,7 @@ public class SessionManager {
             // changes made to it are lost.
             if (currentSession == null)
             {
-                UserSession session = new UserSession();
-                return session;
+                return new UserSession();
             } else
             {
                 return currentSession;

@@ -137,9 +137,7 @@ public class TourneyModel
 	private InventoryItemModel DeserializeEachMaterial(string mat)
 	{
 		string[] array = mat.Split(new char[] { ';' });
-		InventoryItemModel result = new InventoryItemModel(array[0], int.Parse(array[1]));
-		
-		return result;
+		return new InventoryItemModel(array[0], int.Parse(array[1]));
 	}
 
 	/// <summary>

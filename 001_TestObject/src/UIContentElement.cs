@@ -36,9 +36,7 @@ public class UIContentElement : MonoBehaviour
         {
             Awake();
         }
-        string s = uiContentData.Get(label).Content;
-
-        return s;
+        return uiContentData.Get(label).Content;
     }
 
     /// <summary>
