@@ -209,6 +209,16 @@ namespace UnityEngine
             }
         }
 
+        internal static T[] FindAll<T>(bool includeInactive) where T : Object
+        {
+            List<T> found = new List<T>();
+            foreach (Object obj in FindActive(typeof(T), includeInactive))
+            {
+                found.Add((T)obj);
+            }
+            return found.ToArray();
+        }
+
         private static List<MonoBehaviour> RunningScripts()
         {
             List<MonoBehaviour> list = new List<MonoBehaviour>();

@@ -130,12 +130,7 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Object
         {
-            List<T> found = new List<T>();
-            foreach (Object obj in HostLoop.FindActive(typeof(T)))
-            {
-                found.Add((T)obj);
-            }
-            return found.ToArray();
+            return HostLoop.FindAll<T>(false);
         }
 
         internal static bool IsNull(Object obj)

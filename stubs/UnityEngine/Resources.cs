@@ -65,12 +65,7 @@ namespace UnityEngine
         // Every live object of the type, active or not, the host's prefabs included.
         public static T[] FindObjectsOfTypeAll<T>() where T : Object
         {
-            List<T> found = new List<T>();
-            foreach (Object obj in HostLoop.FindActive(typeof(T), true))
-            {
-                found.Add((T)obj);
-            }
-            return found.ToArray();
+            return HostLoop.FindAll<T>(true);
         }
 
         public static ResourceRequest LoadAsync(string path)
