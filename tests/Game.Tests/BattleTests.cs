@@ -543,16 +543,18 @@ public class BattleTests : TestHost
         Assert.Equal("2", Get<BattlePreparationItemTab[]>(preparation, "battlePrepTabItems")[0].itemStack.text);
     }
 
-    [Fact]
-    public void WonCampaignBattleLeavesTheWinFlagForTheStageMap()
+    /// <summary>
+    /// The campaign result screen after a battle, with the ad buttons of the screens before it
+    /// (battle preparation's is the second).
+    /// </summary>
+    private static UIBattlePveManager ResultScreen()
     {
         Scene<AudioManager>("AudioManager");
         StartGame master = Wire(new GameObject("Battle").AddComponent<StartGame>());
         Set(master, "transactionModel", new TransactionModel());
         BattleMaster.SetMaster(master);
-        // The ad buttons of the screens before it (battle preparation's is the second).
         Set(Scene<AdsManager>("Ads"), "adsButton", new List<Button> { new GameObject("Ad0").AddComponent<Button>(), new GameObject("Ad1").AddComponent<Button>() });
-        Scene<UIBattlePveManager>("BattleResult", screen =>
+        return Scene<UIBattlePveManager>("BattleResult", screen =>
         {
             Set(screen, "colorFontWinLose", new Color[2]);
             Set(screen, "sizeFontWinLose", new float[2]);
@@ -560,6 +562,12 @@ public class BattleTests : TestHost
             Set(screen, "monsters", Slots());
             Get<TextMeshProUGUI>(screen, "textStatus").gameObject.AddComponent<FontType>();
         });
+    }
+
+    [Fact]
+    public void WonCampaignBattleLeavesTheWinFlagForTheStageMap()
+    {
+        ResultScreen();
 
         UIBattlePveManager.SetupStatus(STATUS_BATTLE.WIN, new[] { GameData.Instance.Monsters.Get("M00001"), null }, 3);
         HostLoop.RunFrames(120);
@@ -571,19 +579,7 @@ public class BattleTests : TestHost
     [Fact]
     public void LostBattleAfterAWinShowsNoNextStage()
     {
-        Scene<AudioManager>("AudioManager");
-        StartGame master = Wire(new GameObject("Battle").AddComponent<StartGame>());
-        Set(master, "transactionModel", new TransactionModel());
-        BattleMaster.SetMaster(master);
-        Set(Scene<AdsManager>("Ads"), "adsButton", new List<Button> { new GameObject("Ad0").AddComponent<Button>(), new GameObject("Ad1").AddComponent<Button>() });
-        UIBattlePveManager result = Scene<UIBattlePveManager>("BattleResult", screen =>
-        {
-            Set(screen, "colorFontWinLose", new Color[2]);
-            Set(screen, "sizeFontWinLose", new float[2]);
-            Set(screen, "posTextWinLose", new Vector3[2]);
-            Set(screen, "monsters", Slots());
-            Get<TextMeshProUGUI>(screen, "textStatus").gameObject.AddComponent<FontType>();
-        });
+        UIBattlePveManager result = ResultScreen();
         UIBattlePveManager.SetupStatus(STATUS_BATTLE.WIN, new[] { GameData.Instance.Monsters.Get("M00001") }, 3);
         HostLoop.RunFrames(120);
         result.gameObject.SetActive(false);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,14 +9,11 @@ using Xunit;
 
 public class MenuScreenTests : TestHost
 {
-    private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
-        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
-
     [Fact]
     public void ANewDayRefreshesTheDailyQuests()
     {
         LogIn();
-        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(GuestSession));
         UiManager ui = Part<UiManager>("UiManager");
         ui.mainMenu = new GameObject("Main Menu UI");
         Set(ui, "Loading", new GameObject("LoadingNetwork"));
@@ -35,7 +31,7 @@ public class MenuScreenTests : TestHost
             Set(tabs[i], "checkMark", new GameObject("Check"));
         }
         Set(weekly.AddComponent<DailyLoginWeeklyManager>(), "dailyLoginWeeklyTabArray", tabs);
-        Dictionary<string, GameObject> screens = (Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui);
+        Dictionary<string, GameObject> screens = Get<Dictionary<string, GameObject>>(ui, "dictionary");
         screens.Add("Daily Login Weekly", weekly);
         Set(Part<DailyLoginMonthlyManager>("Daily Login Monthly"), "dailyLoginMonthlyTabArray", new DailyLoginTab[0]);
         // The quest screen as the UI loading leaves it: tabs built, then hidden.

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,16 +6,13 @@ using Xunit;
 
 public class ShopAndRewardTests : TestHost
 {
-    private const string Session = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
-        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
-
     private GameObject loading;
 
     // The logged-in session and the part of the UI these jobs reach: UiManager with its loading overlay.
     private UiManager BuildUi()
     {
         LogIn();
-        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(Session));
+        SessionManager.SetLoginSession(JsonUtility.FromJson<UserSession>(GuestSession));
         UiManager ui = Part<UiManager>("UiManager");
         loading = new GameObject("LoadingNetwork");
         loading.SetActive(false);
@@ -32,7 +28,7 @@ public class ShopAndRewardTests : TestHost
         GameObject popup = new GameObject("PopupAdReward");
         popup.SetActive(false);
         popup.AddComponent<PopupAdReward>();
-        ((Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ui)).Add("PopupAdReward", popup);
+        Get<Dictionary<string, GameObject>>(ui, "dictionary").Add("PopupAdReward", popup);
         Part<AdsManager>("AdsManager");
         Reply("Z", "{\"R\":" + Quote("{\"m\":[],\"i\":[],\"o\":[]}") + "}");
 

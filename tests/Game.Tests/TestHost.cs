@@ -37,6 +37,10 @@ public abstract class TestHost : IDisposable
         File.WriteAllText(Path.Combine(Replies, code + ".json"), json);
     }
 
+    // A guest with no monsters, items or quests.
+    protected const string GuestSession = "{\"UNIQUE_ID\":\"guest-7\",\"u\":{\"i\":\"U7\",\"n\":\"Tester\"},\"m\":{\"List\":[]},"
+        + "\"i\":{\"List\":[]},\"s\":{\"List\":[]},\"q\":\"0,0\",\"c\":\"\",\"b\":\"\",\"w\":\"\"}";
+
     protected static string Quote(string json)
     {
         return Newtonsoft.Json.JsonConvert.ToString(json);

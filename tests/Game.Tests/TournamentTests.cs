@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Server;
 using TMPro;
 using UnityEngine;
@@ -13,7 +12,6 @@ public class TournamentTests : TestHost
 
     private const string Entry = "{\"t\":1,\"l\":\"Spring Cup\",\"i\":\"Best of eight\",\"p\":10,\"b\":0,\"y\":\"\"}";
 
-    private const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     private readonly Dictionary<string, GameObject> screens;
 
@@ -31,7 +29,7 @@ public class TournamentTests : TestHost
         Set(ui, "Loading", new GameObject("LoadingNetwork"));
         SetAll(ui, new GameObject("Texts").AddComponent<TextMeshProUGUI>());
         SetAll(ui, new GameObject("Report").AddComponent<Image>());
-        screens = (Dictionary<string, GameObject>)typeof(UiManager).GetField("dictionary", Fields).GetValue(ui);
+        screens = Get<Dictionary<string, GameObject>>(ui, "dictionary");
 
         Audio();
 
@@ -82,7 +80,7 @@ public class TournamentTests : TestHost
         Button registerButton;
         OpenScreen(out title, out registerButton);
         Reply("T", "{\"a\":1,\"R\":" + Quote("{\"m\":[],\"i\":[{\"i\":\"IT0036\",\"q\":-10}],\"o\":[]}") + "}");
-        List<NetworkInterface.INetworkRequest> waiting = (List<NetworkInterface.INetworkRequest>)typeof(NetworkManager).GetField("requests", Fields).GetValue(NetworkManager.instance);
+        List<NetworkInterface.INetworkRequest> waiting = Get<List<NetworkInterface.INetworkRequest>>(NetworkManager.instance, "requests");
 
         registerButton.onClick.Invoke();
 
@@ -94,43 +92,19 @@ public class TournamentTests : TestHost
         Assert.Empty(HostLoop.Errors);
     }
 
-    [Fact]
-    public void SavingTheFirstTournamentTeamStoresItsIds()
+    /// <summary>
+    /// Opens the team screen for the tournament; the server takes the saved team.
+    /// </summary>
+    private GameObject OpenTeamScreen(out ButtonText2 confirm, out GameObject info)
     {
         GameObject go = new GameObject("HeroMenuTournament");
         go.SetActive(false);
         go.AddComponent<LeantweenEditor>();
-        go.AddComponent<TextMeshProUGUI>();
-        ButtonText2 confirm = go.AddComponent<ButtonText2>();
-        HeroMenuTournament menu = go.AddComponent<HeroMenuTournament>();
-        Set(menu, "confirmButton", confirm);
-        screens.Add("HeroMenuTournament", go);
-        screens.Add("PvpTournament", new GameObject("PvpTournament"));
-        Reply("T", "{\"a\":2}");
-
-        UiManager.instance.ShowUI("HeroMenuTournament");
-        HeroMenuTournament.TargetUi = "PvpTournament";
-        HeroMenuTournament.IsPvpTournament = true;
-        HeroMenuTournament.TargetBoxIds = new List<int>() { 2, 0, 1 };
-        confirm.onClick.Invoke();
-        HostLoop.RunFrames(3);
-
-        Assert.Equal(new[] { 2, 0, 1 }, UiManager.BoxIdMonsterTournament);
-        Assert.False(go.activeSelf);
-        Assert.True(screens["PvpTournament"].activeSelf);
-        Assert.Empty(HostLoop.Errors);
-    }
-    [Fact]
-    public void BackWithFewerThanThreePicksSendsNoParty()
-    {
-        GameObject go = new GameObject("HeroMenuTournament");
-        go.SetActive(false);
-        go.AddComponent<LeantweenEditor>();
-        ButtonText2 confirm = go.AddComponent<ButtonText2>();
+        confirm = go.AddComponent<ButtonText2>();
         HeroMenuTournament menu = go.AddComponent<HeroMenuTournament>();
         Set(menu, "confirmButton", confirm);
         Set(menu, "textInfo", go.AddComponent<TextMeshProUGUI>());
-        GameObject info = new GameObject("Info");
+        info = new GameObject("Info");
         info.SetActive(false);
         Set(menu, "bgInfo", info);
         screens.Add("HeroMenuTournament", go);
@@ -140,6 +114,29 @@ public class TournamentTests : TestHost
         UiManager.instance.ShowUI("HeroMenuTournament");
         HeroMenuTournament.TargetUi = "PvpTournament";
         HeroMenuTournament.IsPvpTournament = true;
+        return go;
+    }
+
+    [Fact]
+    public void SavingTheFirstTournamentTeamStoresItsIds()
+    {
+        ButtonText2 confirm;
+        GameObject go = OpenTeamScreen(out confirm, out _);
+        HeroMenuTournament.TargetBoxIds = new List<int>() { 2, 0, 1 };
+        confirm.onClick.Invoke();
+        HostLoop.RunFrames(3);
+
+        Assert.Equal(new[] { 2, 0, 1 }, UiManager.BoxIdMonsterTournament);
+        Assert.False(go.activeSelf);
+        Assert.True(screens["PvpTournament"].activeSelf);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void BackWithFewerThanThreePicksSendsNoParty()
+    {
+        GameObject info;
+        GameObject go = OpenTeamScreen(out _, out info);
         HeroMenuTournament.TargetBoxIds = new List<int>() { 2 };
         // The back key raises the screen's back handler.
         Get<UiManager.ClickBack>(UiManager.instance, "backClick")();
