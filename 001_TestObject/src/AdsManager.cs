@@ -232,7 +232,8 @@ public class AdsManager : MonoBehaviour
             int ik = instance.adsButton.IndexOf(btn);
             Button rewardAdsBtn = instance.adsButton[ik];
             instance.adsButton.Insert(idx, rewardAdsBtn);
-            instance.adsButton.RemoveAt(ik);
+            // Inserting at or below ik moves the added copy up to ik + 1.
+            instance.adsButton.RemoveAt(ik + 1);
             instance.CheckButton();
         }
     }

@@ -5,7 +5,7 @@ using Spine.Unity;
 
 /// <summary>
 /// Plays a Spine background animation from a single static instance; Run and Stop always act on the
-/// last object that ran Start.
+/// last object that was enabled or ran Start.
 /// </summary>
 public class AnimationEnvironment : MonoBehaviour
 {
@@ -58,6 +58,7 @@ public class AnimationEnvironment : MonoBehaviour
         isStart = true;
     }
     void OnEnable() {
+	    anim = this;
 	    if (isStart) {
 		    Run(0,4);
         }

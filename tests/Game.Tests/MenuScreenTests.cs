@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Spine.Unity;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -168,5 +169,33 @@ public class MenuScreenTests : TestHost
 
         Assert.True(mail.activeSelf);
         Assert.Empty(HostLoop.Errors);
+    }
+
+    [Fact]
+    public void ABackgroundEnabledAfterAnotherStartedPlaysItsOwnAnimation()
+    {
+        int[] starts = new int[2];
+
+        Background(() => starts[0]++);
+        Background(() => starts[1]++);
+
+        Assert.Equal(new[] { 1, 1 }, starts);
+        Assert.Empty(HostLoop.Errors);
+    }
+
+    // A screen background: a skeleton with one animation and a non-looping AnimationEnvironment,
+    // enabled and left to start its animation.
+    private static void Background(Action started)
+    {
+        GameObject go = new GameObject("Background");
+        go.SetActive(false);
+        SkeletonAnimation skeleton = go.AddComponent<SkeletonAnimation>();
+        skeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        skeleton.skeletonDataAsset.GetSkeletonData(false).FindAnimation("idle");
+        skeleton.Initialize(false);
+        skeleton.AnimationState.Start += entry => started();
+        go.AddComponent<AnimationEnvironment>().isLoop = AnimationEnvironment.IsLooping.False;
+        go.SetActive(true);
+        HostLoop.RunFrames(60);
     }
 }

@@ -56,4 +56,17 @@ public class ShopAndRewardTests : TestHost
         Assert.Empty(HostLoop.Errors);
         Assert.False(loading.activeSelf);
     }
+
+    [Fact]
+    public void AnAdButtonAddedBelowTheLastSlotKeepsEverySlotOnItsButton()
+    {
+        Part<AdsManager>("AdsManager");
+        Button menu = Part<Button>("Menu"), prep = Part<Button>("Prep"), lost = Part<Button>("Lost");
+
+        AdsManager.AddButton(menu, 0);
+        AdsManager.AddButton(lost, 2);
+        AdsManager.AddButton(prep, 1);
+
+        Assert.Equal(new[] { menu, prep, lost }, Get<List<Button>>(AdsManager.instance, "adsButton"));
+    }
 }
